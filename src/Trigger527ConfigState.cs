@@ -1,0 +1,21 @@
+using System;
+using System.Threading;
+
+class Trigger527ConfigState
+{
+    public static Object mutex = new Object();
+    /// <summary>
+    /// Uses the AddCam state and operation enums, so its states are the same values
+    /// AddCamConfigState uses.
+    /// </summary>
+    public static addCamThreadState_t state = addCamThreadState_t.IDLE;
+    public static addCamOperation_t mode = addCamOperation_t.SCRATCH;
+    public static String lastVersionString = null;
+    public static Thread Trigger527Thread = null;
+    // Allocate maximum size for config, also default config size
+    public static byte[] config = new byte[16 * 1024];
+    /// <summary>
+    /// 16 * 1024 = 16384 bytes. configSize must not exceed config.Length.
+    /// </summary>
+    public static int configSize = 16 * 1024;
+}

@@ -1,0 +1,498 @@
+#define DEBUG
+
+using System;
+using System.Runtime.InteropServices;
+using System.IO;
+using System.Security.Cryptography;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+
+internal class Logging
+{
+  private static StreamWriter stream;
+  private static int verbosity;
+  private static string[] logLevels = new string[6] {"FATAL", "ERROR", "WARNING", "INFO", "DEBUG", "TRACE"};
+
+  public static void SetVerbosity(int v)
+  {
+    if (v >= Logging.logLevels.Length)
+      v = Logging.logLevels.Length - 1;
+    else if (v < 0)
+      v = 0;
+    Logging.verbosity = v;
+  }
+
+  public static int GetVerbosity() => Logging.verbosity;
+
+  public static void Log(int verbosity, string toLog)
+  {
+    if (verbosity >= Logging.logLevels.Length)
+      verbosity = Logging.logLevels.Length - 1;
+    else if (verbosity < 0)
+      verbosity = 0;
+    if (verbosity > Logging.verbosity)
+      return;
+    Logging.Log(Logging.logLevels[verbosity], toLog);
+  }
+
+  public static void Log(string verbosity, string toLog)
+  {
+    Console.WriteLine("[" + verbosity + "] " + toLog);
+    System.Diagnostics.Debug.WriteLine("[" + verbosity + "] " + toLog);
+    Logging.stream.WriteLine("[" + verbosity + "] " + toLog);
+    Logging.stream.Flush();
+  }
+
+  public static void LogWithHex(string verbosity, string toLog, byte[] data)
+  {
+    string str = "[" + verbosity + "] " + toLog + "(";
+    for (int index = 0; index < data.Length; ++index)
+      str = str + " " + Convert.ToString(data[index], 16);
+    string s = str + " )";
+    Console.WriteLine(s);
+    System.Diagnostics.Debug.WriteLine(s);
+    Logging.stream.WriteLine(s);
+    Logging.stream.Flush();
+  }
+
+  public static void LogWithHex(int verbosity, string toLog, byte[] data)
+  {
+    if (verbosity >= Logging.logLevels.Length)
+      verbosity = Logging.logLevels.Length - 1;
+    else if (verbosity < 0)
+      verbosity = 0;
+    if (verbosity > Logging.verbosity)
+      return;
+    Logging.LogWithHex(Logging.logLevels[verbosity], toLog, data);
+  }
+
+  public static unsafe void LogWithHex(int verbosity, string toLog, byte* data, int dataLen)
+  {
+    if (verbosity >= Logging.logLevels.Length)
+      verbosity = Logging.logLevels.Length - 1;
+    else if (verbosity < 0)
+      verbosity = 0;
+    if (verbosity > Logging.verbosity)
+      return;
+    Logging.LogWithHex(Logging.logLevels[verbosity], toLog, data, dataLen);
+  }
+
+  public static unsafe void LogWithHex(string verbosity, string toLog, byte* data, int dataLen)
+  {
+    string str = "[" + verbosity + "] " + toLog + "(";
+    for (int index = 0; index < dataLen; ++index)
+      str = str + " " + Convert.ToString((int) *(data + index), 16);
+    string s = str + " )";
+    Console.WriteLine(s);
+    System.Diagnostics.Debug.WriteLine(s);
+    Logging.stream.WriteLine(s);
+    Logging.stream.Flush();
+  }
+}
+internal partial class ElderixDB
+{
+  protected static unsafe sbyte* getPath()
+  {
+    if (Module1.elderixDBPath == (sbyte*) 0)
+    {
+      Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Elderix Updater");
+      Module1.elderixDBPath = (sbyte*) (void*) Marshal.StringToHGlobalAnsi(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Elderix Updater\\" + "elderix.sqlite3");
+    }
+    return Module1.elderixDBPath;
+  }
+
+  private static string EscapeSql(string value) => value == null ? null : value.Replace("'", "''");
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  public static unsafe bool verifyFirmwareMD5(sqlite3* db, string boardID, string checksumIn)
+  {
+    if (null == checksumIn)
+    {
+      Logging.Log(2, "No checksum from manifest for boardID '" + boardID + "'; ignoring!");
+      return true;
+    }
+    byte[] hash1;
+    byte[] firmware = ElderixDB.loadFirmware(db, boardID);
+    if (firmware == null)
+      return false;
+    try
+    {
+      hash1 = new MD5Cng().ComputeHash(firmware);
+    }
+    catch (CryptographicException ex)
+    {
+      Logging.Log(2, "Failed to calculate checksum for ID '" + boardID + "': \"" + ex.ToString());
+      return true;
+    }
+    Logging.LogWithHex(5, "checksum for ID '" + boardID + "' = ", hash1);
+    string strB = "";
+    for (int index = 0; index < hash1.Length; ++index)
+    {
+      if ((int) hash1[index] < 16)
+        strB += "0";
+      strB += Convert.ToString((int) hash1[index], 16);
+    }
+    Logging.Log(5, "compare \"" + checksumIn + "\" to \"" + strB + "\"");
+    return 0 == string.Compare(checksumIn.ToLower(), strB.ToLower(), StringComparison.Ordinal);
+  }
+
+  public static unsafe int removeEntry(sqlite3* db, string boardID) => 1;
+
+  public static unsafe int addConnectionType(
+    sqlite3* db,
+    int USBVID,
+    int USBPID,
+    string connectionType)
+  {
+    string sql = "REPLACE INTO Connections (USBVID, USBPID, ConnectionType) VALUES (" + (object) USBVID + "," + (object) USBPID + ", '" + ElderixDB.EscapeSql(connectionType) + "');";
+    Logging.Log(5, "sql: " + sql);
+    void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
+    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
+    Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
+    return rc;
+  }
+
+  public static unsafe int addAlternate(sqlite3* db, string boardID, string altID, string description)
+  {
+    string str = "','";
+    string sql = "INSERT INTO FirmwareAlternates (BoardID, AltID, Description) VALUES ('" + ElderixDB.EscapeSql(boardID) + str + ElderixDB.EscapeSql(altID) + str + ElderixDB.EscapeSql(description) + "');";
+    Logging.Log(5, "sql: " + sql);
+    void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
+    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
+    if (rc != 0)
+      Logging.Log(1, "sqlite3_exec call for adding alternate returned code " + (object) rc);
+    Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
+    return rc;
+  }
+
+  public static unsafe int addAdditional(
+    sqlite3* db,
+    string boardID,
+    string addID,
+    int SectionNumber)
+  {
+    string str = "','";
+    string sql = "INSERT INTO AdditionalFiles (BoardID, SectionID, SectionNumber) VALUES ('" + ElderixDB.EscapeSql(boardID) + str + ElderixDB.EscapeSql(addID) + str + (object) SectionNumber + "');";
+    Logging.Log(5, "sql: " + sql);
+    void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
+    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
+    if (rc != 0)
+      Logging.Log(1, "sqlite3_exec call for adding additional returned code " + (object) rc);
+    Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
+    return rc;
+  }
+}
+internal partial class ElderixDBResults
+{
+  protected int numRows;
+  protected int numCols;
+  protected string[] ColumnNames;
+  protected List<object[]> RowResults;
+
+  public static unsafe ElderixDBResults ExecuteSQLStatement(
+    string strQuery,
+    int* rc,
+    [MarshalAs(UnmanagedType.U1)] bool WorkingDBOnly)
+  {
+    sqlite3* database = ElderixDB.getDatabase(WorkingDBOnly);
+    ElderixDBResults sqlStatement = ElderixDBResults.ExecuteSQLStatement(database, strQuery, rc);
+    Module1.sqlite3_close(database);
+    return sqlStatement;
+  }
+
+  public ElderixDBResults(int c)
+  {
+    this.RowResults = new List<object[]>();
+    this.ColumnNames = new string[c];
+  }
+
+  public int getRows() => this.numRows;
+
+  public int getColumns() => this.numCols;
+
+  public string getColumnName(int columnNum)
+  {
+    return columnNum >= 0 && columnNum < this.numCols ? this.ColumnNames[columnNum] : (string) null;
+  }
+
+  public int getColumnNumber(string columnName)
+  {
+    return !((IList<string>) this.ColumnNames).Contains<string>(columnName) ? -1 : Array.IndexOf<string>(this.ColumnNames, columnName);
+  }
+
+  [return: MarshalAs(UnmanagedType.U1)]
+  public bool hasColumn(string columnName) => ((IList<string>) this.ColumnNames).Contains<string>(columnName);
+
+  public object getResult(int row, string columnName)
+  {
+    int column;
+    if (((IList<string>) this.ColumnNames).Contains<string>(columnName))
+      column = Array.IndexOf<string>(this.ColumnNames, columnName);
+    else
+      column = -1;
+    return this.getResult(row, column);
+  }
+
+  public object getResult(int row, int column)
+  {
+    return row >= 0 && row < this.numRows && column >= 0 && column < this.numCols ? this.RowResults[row][column] : (object) null;
+  }
+}
+internal class Switch12VFunction384
+{
+  public int id;
+  public string Name;
+
+  public override string ToString() => this.Name;
+}
+internal class VSSOutFunction384
+{
+  public int id;
+  public string Name;
+
+  public override string ToString() => this.Name;
+}
+internal class VSSInFunction384
+{
+  public int id;
+  public string Name;
+
+  public override string ToString() => this.Name;
+}
+internal class TriggerSource384
+{
+  public int id;
+  public string Name;
+  public bool useSpeedLimit;
+  public bool useTimeLimit;
+  public Switch12VFunction384 ForceSwitch12VFunction;
+  public VSSOutFunction384 ForceVSSOutFunction;
+  public VSSInFunction384 ForceVSSInFunction;
+
+  public override string ToString() => this.Name;
+}
+internal class AppMode384
+{
+  public int id;
+  public string Name;
+  public OEMProgrammingOption_t OEMProgrammingOption;
+  public List<TriggerSource384> AllowedTriggerSources;
+
+  public override string ToString() => this.Name;
+}
+internal class VehicleEntry384
+{
+  public string Year;
+  public string Make;
+  public string Model;
+  public AppMode384 AppMode;
+}
+internal class ConfigData384
+{
+  public static object mutex = new object();
+  public static string initString;
+  public static VehicleEntry384 SelectedVehicle = (VehicleEntry384) null;
+  public static List<VehicleEntry384> VehicleEntryList = new List<VehicleEntry384>();
+  public static List<AppMode384> AppModeList = new List<AppMode384>();
+  public static AppMode384 SelectedAppMode = (AppMode384) null;
+  public static List<TriggerSource384> TriggerSourceList = new List<TriggerSource384>();
+  public static TriggerSource384 SelectedTrigger1 = (TriggerSource384) null;
+  public static int TriggerSpeedLimit1 = 0;
+  public static int TriggerTimeLimit1 = 0;
+  public static TriggerSource384 SelectedTrigger2 = (TriggerSource384) null;
+  public static int TriggerSpeedLimit2 = 0;
+  public static int TriggerTimeLimit2 = 0;
+  public static TriggerSource384 SelectedTrigger3 = (TriggerSource384) null;
+  public static int TriggerSpeedLimit3 = 0;
+  public static int TriggerTimeLimit3 = 0;
+  public static TriggerSource384 SelectedTrigger4 = (TriggerSource384) null;
+  public static int TriggerSpeedLimit4 = 0;
+  public static int TriggerTimeLimit4 = 0;
+  public static int[] SwitchDelay = new int[4];
+  public static List<Switch12VFunction384> Switch12VFunctionList = new List<Switch12VFunction384>();
+  public static Switch12VFunction384 SelectedSwitch12VFunction = (Switch12VFunction384) null;
+  public static List<VSSOutFunction384> VSSOutFunctionList = new List<VSSOutFunction384>();
+  public static VSSOutFunction384 SelectedVSSOutFunction = (VSSOutFunction384) null;
+  public static List<VSSInFunction384> VSSInFunctionList = new List<VSSInFunction384>();
+  public static VSSInFunction384 SelectedVSSInFunction = (VSSInFunction384) null;
+  public static OEMProgrammingOption_t OEMProgramming;
+
+  public static int MphToKphInt(int mph) => mph * 160934 / 100000;
+
+  public static int KphToMphInt(int kph) => kph * 100000 / 160934;
+
+  public static void LoadDataOld()
+  {
+    Monitor.Enter(ConfigData384.mutex);
+    string str1 = "[0;0,Disable;1,Accessory;2,Camera Active;[1;0,Disable;1,VSS Input;2,Trigger Input (High Only);[2;0,Disable;1,VSS Output;2,Camera Active;3,Trigger Input (Low Only);[3;0,Disable,0,0,0,0,0;1,Backup Camera,0,0,0,0,0;2,Left Blinker,0,0,0,0,0;3,Right Blinker,0,0,0,0,0;4,Analog Input 1 High Level,0,0,0,0,0;5,Analog Input 1 Low Level,0,0,0,0,0;6,Analog Input 2 High Level,0,0,0,0,0;7,Analog Input 2 Low Level,0,0,0,0,0;8,VSS In High Level,0,0,0,0,1;9,VSS Out Low Level,0,0,0,1,0;[4;0,None,0,*;1,Chrysler MyGIG LS,0,1,4,5,6,7,8,9;2,Chrysler MyGIG HS,0,*;3,Chrysler Type 1,0,*;4,Chrysler Type 2,0,*;5,Chrysler Type 3,0,*;16,Ford 500K,0,*;[5";
+    string str2 = "[";
+    char[] chArray = ";".ToCharArray();
+    string[] strArray = str1.Split(chArray);
+    int index1 = -1;
+    ConfigData384.VehicleEntryList.Clear();
+    ConfigData384.AppModeList.Clear();
+    ConfigData384.TriggerSourceList.Clear();
+    ConfigData384.Switch12VFunctionList.Clear();
+    ConfigData384.VSSOutFunctionList.Clear();
+    ConfigData384.VSSInFunctionList.Clear();
+    for (int index2 = 0; index2 < strArray.Length; ++index2)
+    {
+      string str3 = (string) strArray.GetValue(index2);
+      if (str3.StartsWith(str2))
+      {
+        index1 = int.Parse(str3.Replace(str2, ""));
+      }
+      else
+      {
+        switch (index1)
+        {
+          case 0:
+            ConfigData384.Switch12VFunctionList.Add(ConfigData384.ReadSwitch12VFunction(str3));
+            continue;
+          case 1:
+            ConfigData384.VSSInFunctionList.Add(ConfigData384.ReadVSSInFunction(str3));
+            continue;
+          case 2:
+            ConfigData384.VSSOutFunctionList.Add(ConfigData384.ReadVSSOutFunction(str3));
+            continue;
+          case 3:
+            ConfigData384.TriggerSourceList.Add(ConfigData384.ReadTriggerSource(str3));
+            continue;
+          case 4:
+            ConfigData384.AppModeList.Add(ConfigData384.ReadAppMode(str3));
+            continue;
+          case 5:
+            ConfigData384.VehicleEntryList.Add(ConfigData384.ReadVehicleEntry(str3));
+            continue;
+          default:
+            continue;
+        }
+      }
+    }
+    Monitor.Exit(ConfigData384.mutex);
+  }
+
+  public static VehicleEntry384 ReadVehicleEntry(string DataLine)
+  {
+    Logging.Log(5, "Reading Vehicle Entry: \"" + DataLine + "\"");
+    string[] strArray = DataLine.Split(",".ToCharArray());
+    if (strArray.Length != 4)
+      return (VehicleEntry384) null;
+    int num = int.Parse((string) strArray.GetValue(0));
+    if (num < 0 || num >= ConfigData384.AppModeList.Count)
+      return (VehicleEntry384) null;
+    VehicleEntry384 vehicleEntry384 = new VehicleEntry384();
+    vehicleEntry384.AppMode = ConfigData384.AppModeList[num];
+    vehicleEntry384.Year = (string) strArray.GetValue(1);
+    vehicleEntry384.Make = (string) strArray.GetValue(2);
+    vehicleEntry384.Model = (string) strArray.GetValue(3);
+    return vehicleEntry384;
+  }
+
+  public static AppMode384 ReadAppMode(string DataLine)
+  {
+    Logging.Log(5, "Reading AppMode Entry: \"" + DataLine + "\"");
+    string[] strArray = DataLine.Split(",".ToCharArray());
+    if (strArray.Length < 4)
+      return (AppMode384) null;
+    int num1 = int.Parse((string) strArray.GetValue(0));
+    int num2 = int.Parse((string) strArray.GetValue(2));
+    if (num1 < 0 || (uint) num2 > 2U)
+      return (AppMode384) null;
+    AppMode384 appMode384 = new AppMode384();
+    appMode384.id = num1;
+    appMode384.Name = (string) strArray.GetValue(1);
+    appMode384.OEMProgrammingOption = (OEMProgrammingOption_t) num2;
+    List<TriggerSource384> triggerSource384List = new List<TriggerSource384>();
+    appMode384.AllowedTriggerSources = triggerSource384List;
+    if (((string) strArray.GetValue(3)).StartsWith("*"))
+    {
+      for (int index = 0; index < ConfigData384.TriggerSourceList.Count; ++index)
+        triggerSource384List.Add(ConfigData384.TriggerSourceList[index]);
+    }
+    else
+    {
+      for (int index1 = 3; index1 < strArray.Length; ++index1)
+      {
+        int index2 = int.Parse((string) strArray.GetValue(index1));
+        if (index2 < 0 || index2 >= ConfigData384.TriggerSourceList.Count)
+          break;
+        triggerSource384List.Add(ConfigData384.TriggerSourceList[index2]);
+      }
+    }
+    return appMode384;
+  }
+
+  public static TriggerSource384 ReadTriggerSource(string DataLine)
+  {
+    Logging.Log(5, "Reading TriggerSource Entry: \"" + DataLine + "\"");
+    string[] strArray = DataLine.Split(",".ToCharArray());
+    if (strArray.Length != 7)
+      return (TriggerSource384) null;
+    int num1 = int.Parse((string) strArray.GetValue(0));
+    bool flag1 = 0 != int.Parse((string) strArray.GetValue(2));
+    int num2 = 0 == int.Parse((string) strArray.GetValue(3)) ? 0 : 1;
+    bool flag2 = ((uint) num2 > 0U);
+    int num3 = int.Parse((string) strArray.GetValue(4));
+    int num4 = int.Parse((string) strArray.GetValue(5));
+    int num5 = int.Parse((string) strArray.GetValue(6));
+    if (num1 < 0 || num3 < 0 || num3 >= ConfigData384.Switch12VFunctionList.Count || num4 < 0 || num4 >= ConfigData384.VSSOutFunctionList.Count || num5 < 0 || num5 >= ConfigData384.VSSInFunctionList.Count)
+      return (TriggerSource384) null;
+    TriggerSource384 triggerSource384 = new TriggerSource384();
+    triggerSource384.id = num1;
+    triggerSource384.Name = (string) strArray.GetValue(1);
+    triggerSource384.useSpeedLimit = flag1;
+    triggerSource384.useTimeLimit = flag2;
+    triggerSource384.ForceSwitch12VFunction = ConfigData384.Switch12VFunctionList[num3];
+    triggerSource384.ForceVSSOutFunction = ConfigData384.VSSOutFunctionList[num4];
+    triggerSource384.ForceVSSInFunction = ConfigData384.VSSInFunctionList[num5];
+    return triggerSource384;
+  }
+
+  public static VSSInFunction384 ReadVSSInFunction(string DataLine)
+  {
+    Logging.Log(5, "Reading VSSInFunction Entry: \"" + DataLine + "\"");
+    string[] strArray = DataLine.Split(",".ToCharArray());
+    if (strArray.Length != 2)
+      return (VSSInFunction384) null;
+    int num = int.Parse((string) strArray.GetValue(0));
+    if (num < 0)
+      return (VSSInFunction384) null;
+    VSSInFunction384 vssInFunction384 = new VSSInFunction384();
+    vssInFunction384.id = num;
+    vssInFunction384.Name = (string) strArray.GetValue(1);
+    return vssInFunction384;
+  }
+
+  public static VSSOutFunction384 ReadVSSOutFunction(string DataLine)
+  {
+    Logging.Log(5, "Reading VSSOutFunction Entry: \"" + DataLine + "\"");
+    string[] strArray = DataLine.Split(",".ToCharArray());
+    if (strArray.Length != 2)
+      return (VSSOutFunction384) null;
+    int num = int.Parse((string) strArray.GetValue(0));
+    if (num < 0)
+      return (VSSOutFunction384) null;
+    VSSOutFunction384 vssOutFunction384 = new VSSOutFunction384();
+    vssOutFunction384.id = num;
+    vssOutFunction384.Name = (string) strArray.GetValue(1);
+    return vssOutFunction384;
+  }
+
+  public static Switch12VFunction384 ReadSwitch12VFunction(string DataLine)
+  {
+    Logging.Log(5, "Reading Switch12V Entry: \"" + DataLine + "\"");
+    string[] strArray = DataLine.Split(",".ToCharArray());
+    if (strArray.Length != 2)
+      return (Switch12VFunction384) null;
+    int num = int.Parse((string) strArray.GetValue(0));
+    if (num < 0)
+      return (Switch12VFunction384) null;
+    Switch12VFunction384 switchV12Function384 = new Switch12VFunction384();
+    switchV12Function384.id = num;
+    switchV12Function384.Name = (string) strArray.GetValue(1);
+    return switchV12Function384;
+  }
+}
