@@ -4,7 +4,7 @@ using System.Threading;
 class AddCamConfigState
 {
     public static Object mutex = new Object();
-    public static addCamThreadState_t state = addCamThreadState_t.IDLE;
+    public static addCamThreadState_t state = addCamThreadState_t.STATE_INACTIVE;
     public static addCamOperation_t mode = addCamOperation_t.SCRATCH;
 	public static String lastVersionString = null;
     public static Thread addCamThread = null;

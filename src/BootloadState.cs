@@ -6,7 +6,7 @@ using System.Threading;
 class BootloadState
 {
     public static Object mutex = new Object();
-    public static bootloadThreadState_t state = bootloadThreadState_t.BOOTLOAD_STATE_PRECHECK;
+    public static bootloadThreadState_t state = bootloadThreadState_t.NONE;
     public static String customFileName = null;
     public static byte[] customFirmwareData = null;
     public static String errorMessage = null; //read after bootloadThread.

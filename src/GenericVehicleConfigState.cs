@@ -7,7 +7,7 @@ using System.Threading;
 class GenericVehicleConfigState
 {
     public static Object mutex = new Object();
-    public static genericVehicleThreadState_t state = genericVehicleThreadState_t.IDLE;
+    public static genericVehicleThreadState_t state = genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ZERO;
     public static genericVehicleOperation_t mode = genericVehicleOperation_t.SCRATCH;
     public static String lastVersionString = null;
     public static Thread thread = null;

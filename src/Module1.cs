@@ -298,7 +298,7 @@ internal partial class Module1
 			return 1;
 		}
 		int* count = (int*)cbReturn;
-		strcpy_s((sbyte*)cbReturn + *count * 16 + 4, 128u, text);
+		strcpy_s((sbyte*)cbReturn + *count * 16 + 4, 16u, text);
 		strcpy_s((sbyte*)cbReturn + *count * 128 + 260, 128u, colText[1]);
 		*count = *count + 1;
 		return 0;
@@ -367,7 +367,7 @@ internal partial class Module1
 		Monitor.Enter(AddCamConfigState.mutex);
 		// Busy means the state is neither idle nor at or past successful. This depends on the enum
 		// values being ordered with the running states below successful.
-		bool flag = (AddCamConfigState.state == addCamThreadState_t.addCamThreadState_idle ? false : AddCamConfigState.state < addCamThreadState_t.addCamThreadState_successful);
+		bool flag = (AddCamConfigState.state == addCamThreadState_t.STATE_INACTIVE ? false : AddCamConfigState.state < addCamThreadState_t.STATE_SUCCESS_READ);
 		Monitor.Exit(AddCamConfigState.mutex);
 		if (flag)
 		{
@@ -380,7 +380,7 @@ internal partial class Module1
 			// once can both pass the check. Starting is set before the thread exists so that a
 			// second caller sees the job as busy.
 			Monitor.Enter(AddCamConfigState.mutex);
-			AddCamConfigState.state = addCamThreadState_t.addCamThreadState_starting;
+			AddCamConfigState.state = addCamThreadState_t.STATE_INIT;
 			Monitor.Exit(AddCamConfigState.mutex);
 			AddCamConfigState.addCamThread = new Thread(new ThreadStart(nf));
 			// The counter only makes thread names unique for the logs; it grows on every start.
@@ -409,12 +409,12 @@ internal partial class Module1
 	{
 		Monitor.Enter(BootloadState.mutex);
 		// Relies on the enum order: any state from successful onward counts as finished.
-		bool flag = ((BootloadState.state == bootloadThreadState_t.bootloadThreadState_idle || BootloadState.state >= bootloadThreadState_t.bootloadThreadState_successful) && BootloadState.state != bootloadThreadState_t.bootloadThreadState_lastOpFailed);
+		bool flag = ((BootloadState.state == bootloadThreadState_t.NONE || BootloadState.state >= bootloadThreadState_t.BOOTLOAD_SUCCESS) && BootloadState.state != bootloadThreadState_t.FAILED_EXCEPTION);
 		Monitor.Exit(BootloadState.mutex);
 		if (flag)
 		{
 			Monitor.Enter(BootloadState.mutex);
-			BootloadState.state = bootloadThreadState_t.bootloadThreadState_starting;
+			BootloadState.state = bootloadThreadState_t.STARTING;
 			// -1 marks the byte counts as unknown until the new thread fills them in, so progress
 			// readers must handle negative values.
 			BootloadState.totalBytes = -1;
@@ -440,7 +440,7 @@ internal partial class Module1
 	internal static bool CWGenericVehicleConfigureThreadGo()
 	{
 		Monitor.Enter(GenericVehicleConfigState.mutex);
-		bool flag = (GenericVehicleConfigState.state == genericVehicleThreadState_t.genericVehicleThreadState_idle ? false : GenericVehicleConfigState.state < genericVehicleThreadState_t.genericVehicleThreadState_successful);
+		bool flag = (GenericVehicleConfigState.state == genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ZERO ? false : GenericVehicleConfigState.state < genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_SUCCESS_READ);
 		Monitor.Exit(GenericVehicleConfigState.mutex);
 		if (flag)
 		{
@@ -450,7 +450,7 @@ internal partial class Module1
 		else
 		{
 			Monitor.Enter(GenericVehicleConfigState.mutex);
-			GenericVehicleConfigState.state = genericVehicleThreadState_t.genericVehicleThreadState_starting;
+			GenericVehicleConfigState.state = genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_GOING;
 			Monitor.Exit(GenericVehicleConfigState.mutex);
 			GenericVehicleConfigState.thread = new Thread(new ThreadStart(nh));
 			Module1.fb = Module1.fb + 1;
@@ -467,7 +467,7 @@ internal partial class Module1
 	internal static bool CWSWCConfigThreadGo()
 	{
 		Monitor.Enter(SWCConfigState.mutex);
-		bool flag = (SWCConfigState.state == swcThreadState_t.swcThreadState_idle ? false : SWCConfigState.state < swcThreadState_t.swcThreadState_successful);
+		bool flag = (SWCConfigState.state == swcThreadState_t.IDLE ? false : SWCConfigState.state < swcThreadState_t.FINISHED_SUCCESS_READ);
 		Monitor.Exit(SWCConfigState.mutex);
 		if (flag)
 		{
@@ -477,7 +477,7 @@ internal partial class Module1
 		else
 		{
 			Monitor.Enter(SWCConfigState.mutex);
-			SWCConfigState.state = swcThreadState_t.swcThreadState_starting;
+			SWCConfigState.state = swcThreadState_t.THREAD_STARTED;
 			Monitor.Exit(SWCConfigState.mutex);
 			SWCConfigState.SWCConfigThread = new Thread(new ThreadStart(ni));
 			Module1.fc = Module1.fc + 1;
@@ -495,7 +495,7 @@ internal partial class Module1
 	internal static bool CWTrigger527ConfigureThreadGo()
 	{
 		Monitor.Enter(Trigger527ConfigState.mutex);
-		bool flag = (Trigger527ConfigState.state == addCamThreadState_t.addCamThreadState_idle ? false : Trigger527ConfigState.state < addCamThreadState_t.addCamThreadState_successful);
+		bool flag = (Trigger527ConfigState.state == addCamThreadState_t.STATE_INACTIVE ? false : Trigger527ConfigState.state < addCamThreadState_t.STATE_SUCCESS_READ);
 		Monitor.Exit(Trigger527ConfigState.mutex);
 		if (flag)
 		{
@@ -505,7 +505,7 @@ internal partial class Module1
 		else
 		{
 			Monitor.Enter(Trigger527ConfigState.mutex);
-			Trigger527ConfigState.state = addCamThreadState_t.addCamThreadState_starting;
+			Trigger527ConfigState.state = addCamThreadState_t.STATE_INIT;
 			Monitor.Exit(Trigger527ConfigState.mutex);
 			Trigger527ConfigState.Trigger527Thread = new Thread(new ThreadStart(nj));
 			Module1.fd = Module1.fd + 1;
@@ -552,7 +552,7 @@ internal partial class Module1
 	{
 		bool flag;
 		Monitor.Enter(DownloadState.mutex);
-		flag = (DownloadState.state == webDownloadThreadState_t.webDownloadThreadState_idle || DownloadState.state == webDownloadThreadState_t.webDownloadThreadState_successful || DownloadState.state == webDownloadThreadState_t.webDownloadThreadState_lastOpFailed);
+		flag = (DownloadState.state == webDownloadThreadState_t.UNINITIALIZED || DownloadState.state == webDownloadThreadState_t.DONE || DownloadState.state == webDownloadThreadState_t.FAILED);
 		Monitor.Exit(DownloadState.mutex);
 		if (flag)
 		{
@@ -561,7 +561,7 @@ internal partial class Module1
 			DownloadState.totalFiles = DownloadState.currentFile;
 			// Clears any error left from the previous run so it is not reported against this one.
 			DownloadState.errorPending = false;
-			DownloadState.state = webDownloadThreadState_t.webDownloadThreadState_starting;
+			DownloadState.state = webDownloadThreadState_t.STARTING;
 			DownloadState.downloadThread = new Thread(new ThreadStart(nl));
 			Module1.ff = Module1.ff + 1;
 			DownloadState.downloadThread.Name = string.Concat("Web Download Thread ", Module1.ff);

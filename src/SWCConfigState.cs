@@ -4,7 +4,7 @@ using System.Threading;
 class SWCConfigState
 {
     public static Object mutex = new Object();
-    public static swcThreadState_t state = swcThreadState_t.SWC_READ;
+    public static swcThreadState_t state = swcThreadState_t.IDLE;
     public static Thread SWCConfigThread;
     public static bool write = false;
     /// <summary>

@@ -8,7 +8,7 @@ class Trigger527ConfigState
     /// Uses the AddCam state and operation enums, so its states are the same values
     /// AddCamConfigState uses.
     /// </summary>
-    public static addCamThreadState_t state = addCamThreadState_t.IDLE;
+    public static addCamThreadState_t state = addCamThreadState_t.STATE_INACTIVE;
     public static addCamOperation_t mode = addCamOperation_t.SCRATCH;
     public static String lastVersionString = null;
     public static Thread Trigger527Thread = null;

@@ -6,7 +6,7 @@ using System.Threading;
 class TriggerConfigState
 {
     public static Object mutex = new Object();
-    public static triggerThreadState_t state = triggerThreadState_t.TRIGGER_STATE_N;
+    public static triggerThreadState_t state = triggerThreadState_t.triggerThreadState_idle;
     /// <summary>
     /// A fixed 65-byte parameter buffer whose length is set only here.
     /// </summary>

@@ -26,6 +26,13 @@ internal class Logging
 
   public static int GetVerbosity() => Logging.verbosity;
 
+  public static void Open(string path, int v)
+  {
+    Directory.CreateDirectory(Path.GetDirectoryName(path));
+    Logging.stream = new StreamWriter(path, true);
+    Logging.SetVerbosity(v);
+  }
+
   public static void Log(int verbosity, string toLog)
   {
     if (verbosity >= Logging.logLevels.Length)

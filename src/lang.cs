@@ -167,7 +167,7 @@ internal partial class I18n
     /// Reads the same line format as load, but each entry becomes one INSERT row and nothing is
     /// added to the in-memory table.
     /// </summary>
-    public static void loadToDB(String content)
+    public static unsafe void loadToDB(String content)
     {
         try
         {
@@ -198,7 +198,7 @@ internal partial class I18n
                 // ("locale", "key", "value").
                 String separator = "\", \"";
                 //Insert begin/build dictionary
-                ElderixDBResults.ExecuteSQLStatement(("INSERT INTO Lang (Locale, Key, Value) VALUES (\"" + escapeSql(localeName) + separator + escapeSql(splitPoint[0]) + separator + escapeSql(splitPoint[1]) + "\");"), 0, false);
+                ElderixDBResults.ExecuteSQLStatement(("INSERT INTO Lang (Locale, Key, Value) VALUES (\"" + escapeSql(localeName) + separator + escapeSql(splitPoint[0]) + separator + escapeSql(splitPoint[1]) + "\");"), null, false);
             }
         }
         catch (Exception e)

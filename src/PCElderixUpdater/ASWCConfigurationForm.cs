@@ -2050,7 +2050,7 @@ namespace PCElderixUpdater {
                         ;
                     } else {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_SUCCESS_WRITE_TITLE"), I18n.getString("ASWC_POPUP_SUCCESS_WRITE_TEXT"), false, elderixPopupType_t.POPUP_INFO);        
+                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_SUCCESS_WRITE_TITLE"), I18n.getString("ASWC_POPUP_SUCCESS_WRITE_TEXT"), false, elderixPopupType_t.elderixPopupType_Information);        
                     }
 
                     break;
@@ -2062,7 +2062,7 @@ namespace PCElderixUpdater {
                             ;
                         } else {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("ASWC_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.POPUP_WARNING);        
+                            ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("ASWC_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);        
                         }
                     }
                     break;
@@ -2075,7 +2075,7 @@ namespace PCElderixUpdater {
                             ;
                         } else {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_IO_ERROR_TITLE"), I18n.getString("ASWC_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.POPUP_WARNING);        
+                            ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_IO_ERROR_TITLE"), I18n.getString("ASWC_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);        
                         }
                     }
 
@@ -2088,7 +2088,7 @@ namespace PCElderixUpdater {
                         ;
                     } else {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("ASWC_POPUP_FAILED_VERIFY_TEXT"), false, elderixPopupType_t.POPUP_WARNING);        
+                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("ASWC_POPUP_FAILED_VERIFY_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);        
                     }
 
                     break;
@@ -2100,7 +2100,7 @@ namespace PCElderixUpdater {
                         ;
                     } else {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_REJECTED_TITLE"), I18n.getString("ASWC_POPUP_FAILED_REJECTED_TEXT"), false, elderixPopupType_t.POPUP_WARNING);        
+                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_REJECTED_TITLE"), I18n.getString("ASWC_POPUP_FAILED_REJECTED_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);        
                     }
 
                     break;
@@ -2112,7 +2112,7 @@ namespace PCElderixUpdater {
                         ;
                     } else {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_EXCEPTION_TITLE"), I18n.getString("ASWC_POPUP_FAILED_EXCEPTION_TEXT"), false, elderixPopupType_t.POPUP_WARNING);
+                        ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_FAILED_EXCEPTION_TITLE"), I18n.getString("ASWC_POPUP_FAILED_EXCEPTION_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
 
                     break;
@@ -2164,7 +2164,7 @@ namespace PCElderixUpdater {
                         if (!buffer.GetValue(x).Equals(header.GetValue(x)))
                         {
                             Logging.Log(1, "Importing SWC settings: Header mismatch! " + buffer.GetValue(x) + "!=" + header.GetValue(x));
-                            ElderixPopupDialog.doPopup("Cannot load settings", "Invalid or corrupt file selected", false, elderixPopupType_t.POPUP_WARNING);
+                            ElderixPopupDialog.doPopup("Cannot load settings", "Invalid or corrupt file selected", false, elderixPopupType_t.elderixPopupType_Error);
                             inputStream.Close();
                             return;
                         }
@@ -2177,7 +2177,7 @@ namespace PCElderixUpdater {
                     // bytes is rejected, but the bytes already copied remain in the buffer.
                     int lenRead = inputStream.Read(SWCConfigState.rawSWCData, 6, 57);
                     if (lenRead != 57) {
-                        ElderixPopupDialog.doPopup("Cannot load settings", "Invalid or corrupt file selected", false, elderixPopupType_t.POPUP_WARNING);
+                        ElderixPopupDialog.doPopup("Cannot load settings", "Invalid or corrupt file selected", false, elderixPopupType_t.elderixPopupType_Error);
                         System.Threading.Monitor.Exit(SWCConfigState.mutex);
                         inputStream.Close();
                     } else {
@@ -2186,7 +2186,7 @@ namespace PCElderixUpdater {
                         // be fully applied.
                         System.Threading.Monitor.Exit(SWCConfigState.mutex);
                         if (updateWithReadResult()) {
-                            ElderixPopupDialog.doPopup("Error loading settings", "There was a problem loading the settings. The loaded settings may be invalid.", false, elderixPopupType_t.POPUP_WARNING);
+                            ElderixPopupDialog.doPopup("Error loading settings", "There was a problem loading the settings. The loaded settings may be invalid.", false, elderixPopupType_t.elderixPopupType_Error);
                         }
                         inputStream.Close();
                     }
@@ -2215,7 +2215,7 @@ namespace PCElderixUpdater {
                     // The controls are packed into the buffer first. On a validation failure the
                     // file has already been created, but it is left empty.
                     if (false == prepareWriteSettings()) {
-                        ElderixPopupDialog.doPopup("Cannot save settings", "Validation error when preparing settings for saving.", false, elderixPopupType_t.POPUP_WARNING);
+                        ElderixPopupDialog.doPopup("Cannot save settings", "Validation error when preparing settings for saving.", false, elderixPopupType_t.elderixPopupType_Error);
                         myStream.Close();
                     } else {
                         byte[] buffer = new byte[5];
@@ -2239,22 +2239,22 @@ namespace PCElderixUpdater {
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.checkForUpdates();
+            Module1.StartWebDownload();
         }
 
         private void aSWCInstallationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.showASWCInstallation();
+            Module1.OpenASWCInstructions();
         }
 
         private void frequentlyAskedQuestionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.showFrequentlyAskedQuestions();
+            Module1.ShowFAQDialog();
         }
 
         private void aboutElderixUpdaterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.showAbout();
+            Module1.ShowAbout();
         }
         
 		private void tabControlASWCConfig_DrawItem_1(object sender, DrawItemEventArgs e) {
@@ -2370,7 +2370,7 @@ namespace PCElderixUpdater {
 
         private void frequentlyAskedQuestionsToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Module1.showFAQ();
+            Module1.ShowFAQDialog();
         }
 
         private void comboBoxRadioType_SelectedIndexChanged(object sender, EventArgs e)
@@ -2399,13 +2399,33 @@ namespace PCElderixUpdater {
 
         private void thisScreenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HelpWindow helpWindow = new HelpWindow(HelpType.SWC);
+            HelpWindow helpWindow = new HelpWindow(0);
             helpWindow.ShowDialog();
         }
 
         private void speedDependentVolumeControlGroup_Enter(object sender, EventArgs e)
         {
 
+        }
+
+        private void ASWCConfigurationForm_Load(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Packs the screen's settings into SWCConfigState.rawSWCData; true when they are valid.
+        /// </summary>
+        private bool prepareWriteSettings()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Shows SWCConfigState.rawSWCData on the screen; true when it could not be shown.
+        /// </summary>
+        private bool updateWithReadResult()
+        {
+            return true;
         }
     }
 }

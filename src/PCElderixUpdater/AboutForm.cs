@@ -153,7 +153,7 @@ namespace PCElderixUpdater
 		/// </summary>
 		private void linkLabelSupportEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-		    Module1.OpenSupportEmail();
+		    Module1.EmailTechSupport();
 		}
 	}
 }

@@ -1396,7 +1396,7 @@ namespace PCElderixUpdater
                         string fnVSSminver = getFunctionMinVersion((LocalizedAddCamField)comboBoxVSSInput.SelectedItem, 3);
                         string fnVSSOutputminver = getFunctionMinVersion((LocalizedAddCamField)comboBoxVSSOutput.SelectedItem, 4);
 
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.POPUP_NORMAL_BELIEVE_ME);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.elderixPopupType_Success);
                     }
                     break;
 
@@ -1408,7 +1408,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.POPUP_CONFIG_INVALID_DIALOG);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
 
@@ -1418,7 +1418,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_WRONG_DEVICE_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.POPUP_CONFIG_INVALID_DIALOG);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_WRONG_DEVICE_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
 
@@ -1428,7 +1428,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.POPUP_CONFIG_INVALID_DIALOG);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
 
@@ -1438,7 +1438,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.POPUP_CONFIG_INVALID_DIALOG);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
 
@@ -1448,7 +1448,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_REJECTED_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_REJECTED_TEXT"), false, elderixPopupType_t.POPUP_CONFIG_INVALID_DIALOG);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_REJECTED_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_REJECTED_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
 
@@ -1799,37 +1799,37 @@ namespace PCElderixUpdater
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.checkForUpdate();
+            Module1.StartWebDownload();
         }
 
         private void usersGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.helpUsersGuide();
+            Module1.ShowHelp();
         }
 
         private void frequentlyAskedQuestionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.helpFAQ();
+            Module1.ShowFAQDialog();
         }
 
         private void aSWCInstallationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.helpWebsite();
+            Module1.OpenASWCInstructions();
         }
 
         private void aboutElderixUpdaterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.helpAbout();
+            Module1.ShowAbout();
         }
 
         private void loadAddCamConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ElderixPopupDialog.doPopup(@"Unimplemented", @"Unimplemented", false, elderixPopupType_t.POPUP_INFO_TYPE);
+            ElderixPopupDialog.doPopup(@"Unimplemented", @"Unimplemented", false, elderixPopupType_t.elderixPopupType_Information);
         }
 
         private void saveAddCamConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ElderixPopupDialog.doPopup(@"Unimplemented", @"Unimplemented", false, elderixPopupType_t.POPUP_INFO_TYPE);
+            ElderixPopupDialog.doPopup(@"Unimplemented", @"Unimplemented", false, elderixPopupType_t.elderixPopupType_Information);
         }
 
 
@@ -1891,6 +1891,57 @@ namespace PCElderixUpdater
         {
             HelpWindow hw = new HelpWindow(2);
             hw.ShowDialog();
+        }
+
+        private void AddCam384ConfigForm_Load(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleMake_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleModel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleOptions_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxAppMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void TriggerSourceChange(int index, object sender, EventArgs e)
+        {
+        }
+
+        private void buttonWriteConfig_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void updateWithReadResult()
+        {
+        }
+
+        private string get384DBVersion()
+        {
+            return null;
+        }
+
+        private string getAppModeMinVersion(string appMode)
+        {
+            return null;
+        }
+
+        private string getFunctionMinVersion(LocalizedAddCamField field, int kind)
+        {
+            return null;
         }
     }
 }

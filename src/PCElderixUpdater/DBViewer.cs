@@ -145,6 +145,28 @@ namespace PCElderixUpdater
             addCamEditor.ShowDialog(this);
         }
 
+        /// <summary>
+        /// Runs the text and shows its rows in the grid, or SQLite's error in labelSQLError.
+        /// </summary>
+        private unsafe void doQuery(string query)
+        {
+            int rc = 0;
+            sqlite3* db = ElderixDB.getDatabase(false);
+            ElderixDBResults results = ElderixDBResults.ExecuteSQLStatement(db, query, &rc);
+            labelSQLError.Text = rc == 0 ? "" : new string(Module1.sqlite3_errmsg(db));
+            Module1.sqlite3_close(db);
+            dataGridDBView.Columns.Clear();
+            for (int c = 0; c < results.getColumns(); ++c)
+                dataGridDBView.Columns.Add(results.getColumnName(c), results.getColumnName(c));
+            for (int r = 0; r < results.getRows(); ++r)
+            {
+                object[] row = new object[results.getColumns()];
+                for (int c = 0; c < row.Length; ++c)
+                    row[c] = results.getResult(r, c);
+                dataGridDBView.Rows.Add(row);
+            }
+        }
+
         private void buttonGenericEditor_Click(object sender, EventArgs e)
         {
             DBGenericEditor fwEditor = new DBGenericEditor();

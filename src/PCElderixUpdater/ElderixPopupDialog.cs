@@ -253,7 +253,7 @@ namespace PCElderixUpdater
 
         private void linkLabelSupportEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-           Module1.OpenSupportEmail();
+           Module1.EmailTechSupport();
         }
     }
 }

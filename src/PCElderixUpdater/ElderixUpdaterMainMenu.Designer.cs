@@ -350,7 +350,7 @@ namespace PCElderixUpdater
 
         private void buttonHelp_Click(object sender, EventArgs e)
         {
-            Module1.frequentlyAskedQuestions();
+            Module1.ShowFAQDialog();
         }
 
         private void ElderixUpdaterMainMenu_Load(object sender, EventArgs e)
@@ -362,6 +362,7 @@ namespace PCElderixUpdater
                 buttonUpdateFirmwareConnectScreen.Location = new Point(130, buttonUpdateFirmwareConnectScreen.Location.Y - 41);
 
                 buttonAddCamConfiguration.Location = new Point(130, buttonAddCamConfiguration.Location.Y - 41);
+                buttonGenericVehicleSelector.Location = new Point(130, buttonGenericVehicleSelector.Location.Y - 41);
                 buttonTriggerConfiguration.Visible = false;
                 labelAppVersion.Location = new Point(464, labelAppVersion.Location.Y - 41);
             }
@@ -371,6 +372,7 @@ namespace PCElderixUpdater
                 ClientSize = new Size(526, ClientSize.Height - 41);
                 buttonHelp.Location = new Point(130, buttonHelp.Location.Y - 41);
                 buttonUpdateFirmwareConnectScreen.Location = new Point(130, buttonUpdateFirmwareConnectScreen.Location.Y - 41);
+                buttonGenericVehicleSelector.Location = new Point(130, buttonGenericVehicleSelector.Location.Y - 41);
                 buttonAddCamConfiguration.Visible = false;
                 labelAppVersion.Location = new Point(464, labelAppVersion.Location.Y - 41);
             }
@@ -399,7 +401,7 @@ namespace PCElderixUpdater
 
             switch (DownloadState.state)
             {
-                case downloadState_t.ELDERIX_DOWNLOAD_IDLE:
+                case webDownloadThreadState_t.STARTING:
                     mainMenuStatusText.Text = I18n.getString("MAINMENU_STATUS_CONNECTING");
                     buttonTriggerConfiguration.Enabled = false;
                     buttonAddCamConfiguration.Enabled = false;
@@ -407,7 +409,7 @@ namespace PCElderixUpdater
                     buttonGenericVehicleSelector.Enabled = false;
                     buttonUpdateFirmwareConnectScreen.Enabled = false;
                     break;
-                case downloadState_t.ELDERIX_DOWNLOAD_GET_CONNECTION_TYPES:
+                case webDownloadThreadState_t.GATHERING_CONNECTION_TYPES:
                     mainMenuStatusText.Text = I18n.getString("MAINMENU_STATUS_GET_CONNECTION_TYPES");
                     buttonTriggerConfiguration.Enabled = false;
                     buttonAddCamConfiguration.Enabled = false;
@@ -415,7 +417,7 @@ namespace PCElderixUpdater
                     buttonGenericVehicleSelector.Enabled = false;
                     buttonUpdateFirmwareConnectScreen.Enabled = false;
                     break;
-                case downloadState_t.ELDERIX_DOWNLOAD_GET_MANIFEST:
+                case webDownloadThreadState_t.GATHERING_MANIFEST:
                     mainMenuStatusText.Text = I18n.getString("MAINMENU_STATUS_GET_MANIFEST");
                     buttonTriggerConfiguration.Enabled = false;
                     buttonAddCamConfiguration.Enabled = false;
@@ -423,7 +425,7 @@ namespace PCElderixUpdater
                     buttonGenericVehicleSelector.Enabled = false;
                     buttonUpdateFirmwareConnectScreen.Enabled = false;
                     break;
-                case downloadState_t.ELDERIX_DOWNLOAD_GET_ADDITIONAL_DATA:
+                case webDownloadThreadState_t.GATHERING_ADDITIONAL_DATA:
                     mainMenuStatusText.Text = I18n.getString("MAINMENU_STATUS_GET_ADDITIONAL_DATA");
                     buttonTriggerConfiguration.Enabled = false;
                     buttonAddCamConfiguration.Enabled = false;
@@ -431,7 +433,7 @@ namespace PCElderixUpdater
                     buttonGenericVehicleSelector.Enabled = false;
                     buttonUpdateFirmwareConnectScreen.Enabled = false;
                     break;
-                case downloadState_t.ELDERIX_DOWNLOAD_GET_FIRMWARE:
+                case webDownloadThreadState_t.DOWNLOADING_FIRMWARE:
                     mainMenuStatusText.Text = String.Format(I18n.getString("MAINMENU_STATUS_GET_FIRMWARE"), DownloadState.currentFile, DownloadState.totalFiles);
                     buttonTriggerConfiguration.Enabled = true;
                     buttonAddCamConfiguration.Enabled = true;
@@ -439,9 +441,7 @@ namespace PCElderixUpdater
                     buttonGenericVehicleSelector.Enabled = true;
                     buttonUpdateFirmwareConnectScreen.Enabled = true;
                     break;
-                case downloadState_t.ELDERIX_DOWNLOAD_FIRMWARE_DONE:
-                    break;
-                case downloadState_t.ELDERIX_DOWNLOAD_DONE:
+                case webDownloadThreadState_t.DONE:
                     mainMenuStatusText.Text = I18n.getString("MAINMENU_STATUS_DONE");
                     if (DownloadState.appUpdateNotify == appUpdateNotify_t.ELDERIX_UPDATER_APP_UPDATE_CHECK)
                     {
@@ -449,7 +449,7 @@ namespace PCElderixUpdater
                         String title = I18n.getString("NEW_APP_VERSION_POPUP_TITLE");
                         String msg = I18n.getString("NEW_APP_VERSION_POPUP_TEXT");
 
-                        if (DialogResult.Yes == ElderixPopupDialog.doPopup(title, msg, true, elderixPopupType_t.ELDERIX_POPUP_TYPE_ALERT))
+                        if (DialogResult.Yes == ElderixPopupDialog.doPopup(title, msg, true, elderixPopupType_t.elderixPopupType_Question))
                         {
                             System.Diagnostics.Process.Start("https://downloads.example/windows.php");
                         }
@@ -461,7 +461,7 @@ namespace PCElderixUpdater
                     buttonUpdateFirmwareConnectScreen.Enabled = true;
                     break;
 
-                case downloadState_t.ELDERIX_DOWNLOAD_FAILED:
+                case webDownloadThreadState_t.FAILED:
                     mainMenuStatusText.Text = I18n.getString("MAINMENU_STATUS_FAILED");
                     if (DownloadState.errorPending)
                     {
@@ -469,7 +469,7 @@ namespace PCElderixUpdater
                         String title = I18n.getString("WEB_DOWNLOAD_FAILED_POPUP_TITLE");
                         String msg = I18n.getString("WEB_DOWNLOAD_FAILED_POPUP_TEXT");
 
-                        ElderixPopupDialog.doPopup(title, msg, false, elderixPopupType_t.ELDERIX_POPUP_TYPE_ERROR);
+                        ElderixPopupDialog.doPopup(title, msg, false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     buttonTriggerConfiguration.Enabled = true;
                     buttonAddCamConfiguration.Enabled = true;
@@ -490,27 +490,27 @@ namespace PCElderixUpdater
 
         private void ElderixUpdaterMainMenu_FormClosing(object sender, FormClosingEventArgs e)
         {
-            DownloadState.downloadThread.Abort();
+            DownloadState.downloadThread?.Abort();
         }
 
         private void aboutElderixUpdaterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.aboutElderixUpdater();
+            Module1.ShowAbout();
         }
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.checkForUpdates();
+            Module1.StartWebDownload();
         }
 
         private void aSWCInstallationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.aswcInstallationVideo();
+            Module1.OpenASWCInstructions();
         }
 
         private void frequentlyAskedQuestiondsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.frequentlyAskedQuestions();
+            Module1.ShowFAQDialog();
         }
 
         private void pictureBox1_Click(object sender, EventArgs e)
@@ -520,7 +520,7 @@ namespace PCElderixUpdater
 
         private void frequentlyAskedQuestionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.outOfResetExitActions();
+            Module1.ShowFAQDialog();
         }
 
         private void buttonTriggerConfiguration_Click(object sender, EventArgs e)
@@ -555,14 +555,14 @@ namespace PCElderixUpdater
             {
                 String locale = (String)(((ToolStripMenuItem)sender).Tag);
 
-                Logging.Log(Logging.logLevel_t.DEBUG, String.Format("Trying to set locale to \"{0}\"", locale));
+                Logging.Log((int)loggingLevel_t.DEBUG, String.Format("Trying to set locale to \"{0}\"", locale));
                 I18n.setLanguage(locale);
 
                 unsafe
                 {
                     var db = ElderixDB.getDatabase(false);
                     String safeLocale = (locale ?? String.Empty).Replace("\"", "\"\"");
-                    ElderixDBResults.ExecuteSQLStatement(db, String.Format("REPLACE INTO Settings (Key, Value) VALUES (\"{0}\", \"{1}\");", "Lang", safeLocale), 0);
+                    ElderixDBResults.ExecuteSQLStatement(db, String.Format("REPLACE INTO Settings (Key, Value) VALUES (\"{0}\", \"{1}\");", "Lang", safeLocale), null);
                     Module1.sqlite3_close(db);
                 }
 
@@ -570,7 +570,7 @@ namespace PCElderixUpdater
             }
             catch (Exception exception)
             {
-                Logging.Log(Logging.logLevel_t.ERROR, "Main menu language select error: " + exception.ToString());
+                Logging.Log((int)loggingLevel_t.ERROR, "Main menu language select error: " + exception.ToString());
             }
         }
 

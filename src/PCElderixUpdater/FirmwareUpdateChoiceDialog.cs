@@ -452,7 +452,7 @@ namespace PCElderixUpdater
             labelTimeRemaining.Text = String.Format(I18n.getString("UPDATER_CHOOSER_COUNTDOWN"), BootloadState.alternateTicksRemaining / 10);
             // Close raises FormClosing, which enters the same mutex again; Monitor is re-entrant
             // on one thread, so this does not deadlock.
-            if (BootloadState.state == bootloadThreadState_t.bootThreadDoWrapUpPopup)
+            if (BootloadState.state == bootloadThreadState_t.FAILED_NO_ALTERNATE_PICKED)
             {
                 Close();
             }

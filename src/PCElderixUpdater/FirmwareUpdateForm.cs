@@ -318,7 +318,7 @@ namespace PCElderixUpdater
             Monitor.Exit(BootloadState.mutex);
 
             // Abort if in the middle of an update.
-            if (abort && ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_ABORT_WARNING_TITLE"), I18n.getString("UPDATER_POPUP_ABORT_WARNING_TEXT"), true, elderixPopupType_t.QUESTION) == DialogResult.No)
+            if (abort && ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_ABORT_WARNING_TITLE"), I18n.getString("UPDATER_POPUP_ABORT_WARNING_TEXT"), true, elderixPopupType_t.elderixPopupType_Question) == DialogResult.No)
             {
                 // Cancelling the close keeps the form and the bootload thread alive, and the main
                 // menu stays hidden.
@@ -362,7 +362,7 @@ namespace PCElderixUpdater
                 Monitor.Exit(BootloadState.mutex);
                 // CWBootloadThreadGo returns false when a bootload thread is already running; the
                 // form still switches to the in-progress state in that case.
-                if (Module1.CWBootloadThreadGo() == false) ElderixPopupDialog.doPopup("BUG", "An update seems to already be in progress? BUG", false, elderixPopupType_t.ERROR);
+                if (Module1.CWBootloadThreadGo() == false) ElderixPopupDialog.doPopup("BUG", "An update seems to already be in progress? BUG", false, elderixPopupType_t.elderixPopupType_Error);
                 updateInProgress = true;
                 buttonStartFirmwareUpdate.Text = I18n.getString("UPDATER_BUTTON_STOP_SEARCH");
                 customDownloadToolStripMenuItem.Enabled = false;
@@ -393,7 +393,7 @@ namespace PCElderixUpdater
                 // cancelled.
                 pendingMessagePopup = false;
 
-                if (abort) ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_ABORTED_TITLE"), I18n.getString("UPDATER_POPUP_ABORTED_TEXT"), false, elderixPopupType_t.WARNING);
+                if (abort) ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_ABORTED_TITLE"), I18n.getString("UPDATER_POPUP_ABORTED_TEXT"), false, elderixPopupType_t.elderixPopupType_Information);
             }
         }
 
@@ -590,7 +590,7 @@ namespace PCElderixUpdater
                             pendingMessagePopup = false;
                             if (customUpdateCopy == true)
                             {
-                                ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_SUCCESS_CUSTOM_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_SUCCESS_CUSTOM_TEXT"), customFileNameCopy), false, elderixPopupType_t.INFO);
+                                ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_SUCCESS_CUSTOM_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_SUCCESS_CUSTOM_TEXT"), customFileNameCopy), false, elderixPopupType_t.elderixPopupType_Information);
                             }
                             else
                             {
@@ -603,7 +603,7 @@ namespace PCElderixUpdater
                                 {
                                     oldVersionString = oldVersionCopy;
                                 }
-                                ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_SUCCESS_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_SUCCESS_TEXT"), oldVersionString, newVersionCopy), false, elderixPopupType_t.INFO);
+                                ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_SUCCESS_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_SUCCESS_TEXT"), oldVersionString, newVersionCopy), false, elderixPopupType_t.elderixPopupType_Information);
                             }
                         }
                         break;
@@ -619,7 +619,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_SUCCESS_ADDITIONAL_TITLE"), I18n.getString("UPDATER_POPUP_SUCCESS_ADDITIONAL_TEXT"), false, elderixPopupType_t.INFO);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_SUCCESS_ADDITIONAL_TITLE"), I18n.getString("UPDATER_POPUP_SUCCESS_ADDITIONAL_TEXT"), false, elderixPopupType_t.elderixPopupType_Information);
                         }
                         break;
                     case bootloadThreadState_t.BOOTLOAD_NOT_UPDATED:
@@ -635,7 +635,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_NOT_UPDATED_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_NOT_UPDATED_TEXT"), oldVersionCopy), false, elderixPopupType_t.WARNING);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_NOT_UPDATED_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_NOT_UPDATED_TEXT"), oldVersionCopy), false, elderixPopupType_t.elderixPopupType_Information);
                         }
                         break;
 
@@ -650,7 +650,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.ERROR);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                         }
                         break;
 
@@ -667,7 +667,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NO_ALTERNATE_PICKED_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NO_ALTERNATE_PICKED_TEXT"), false, elderixPopupType_t.WARNING);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NO_ALTERNATE_PICKED_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NO_ALTERNATE_PICKED_TEXT"), false, elderixPopupType_t.elderixPopupType_Information);
                         }
                         break;
 
@@ -682,7 +682,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NO_FIRMWARE_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NO_FIRMWARE_TEXT"), false, elderixPopupType_t.ERROR);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NO_FIRMWARE_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NO_FIRMWARE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                         }
                         break;
 
@@ -706,7 +706,7 @@ namespace PCElderixUpdater
                             else
                                 message = I18n.getString(BootloadState.errorMessage);
 
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_IO_ERROR_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_FAILED_IO_ERROR_TEXT"), message), false, elderixPopupType_t.ERROR);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_IO_ERROR_TITLE"), String.Format(I18n.getString("UPDATER_POPUP_FAILED_IO_ERROR_TEXT"), message), false, elderixPopupType_t.elderixPopupType_Error);
                             Monitor.Exit(BootloadState.mutex);
                         }
                         break;
@@ -722,7 +722,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NOT_SUPPORTED_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NOT_SUPPORTED_TEXT"), false, elderixPopupType_t.ERROR);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_NOT_SUPPORTED_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_NOT_SUPPORTED_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                         }
                         break;
 
@@ -740,7 +740,7 @@ namespace PCElderixUpdater
                         if (pendingMessagePopup)
                         {
                             pendingMessagePopup = false;
-                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_EXCEPTION_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_EXCEPTION_TEXT"), false, elderixPopupType_t.ERROR);
+                            ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_EXCEPTION_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_EXCEPTION_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                         }
                         break;
 
@@ -859,7 +859,7 @@ namespace PCElderixUpdater
                     Monitor.Exit(BootloadState.mutex);
 
                     // Do the update now.
-                    if (Module1.CWBootloadThreadGo() == false) ElderixPopupDialog.doPopup("BUG", "An update seems to already be in progress? BUG", false, elderixPopupType_t.ERROR);
+                    if (Module1.CWBootloadThreadGo() == false) ElderixPopupDialog.doPopup("BUG", "An update seems to already be in progress? BUG", false, elderixPopupType_t.elderixPopupType_Error);
                     customDownloadToolStripMenuItem.Enabled = false;
                     pendingMessagePopup = true;
 
@@ -870,8 +870,8 @@ namespace PCElderixUpdater
             }
             catch (Exception e)
             {
-                Logging.Log(Logging.logImportance_t.NONE, "Failed to open custom file: " + e);
-                ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_LOAD_CUSTOM_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_LOAD_CUSTOM_TEXT"), false, elderixPopupType_t.ERROR);
+                Logging.Log((int)loggingLevel_t.ERROR, "Failed to open custom file: " + e);
+                ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_LOAD_CUSTOM_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_LOAD_CUSTOM_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
             }
         }
 
@@ -891,22 +891,22 @@ namespace PCElderixUpdater
 
         private void aboutElderixUpdaterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.ShowAboutDialog();
+            Module1.ShowAbout();
         }
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.CheckForUpdates();
+            Module1.StartWebDownload();
         }
 
         private void frequentlyAskedQuestionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.ShowFrequentlyAskedQuestions();
+            Module1.ShowFAQDialog();
         }
 
         private void aSWCInstallationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.ShowAswcInstallationHelp();
+            Module1.OpenASWCInstructions();
         }
         private void buttonMainMenu_Click(object sender, EventArgs e)
         {
@@ -915,12 +915,12 @@ namespace PCElderixUpdater
 
         private void usersGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.ShowUsersGuide();
+            Module1.ShowHelp();
         }
 
         private void labelFTDIDisabled_DoubleClick(object sender, EventArgs e)
         {
-            Logging.Log(Logging.logImportance_t.CUSTOM_INFO, "FTDI disable dblclicked!");
+            Logging.Log((int)loggingLevel_t.INFO, "FTDI disable dblclicked!");
         }
         private void labelFTDIDisabled_Click(object sender, EventArgs e)
         {
@@ -957,6 +957,9 @@ namespace PCElderixUpdater
         {
             // 4 selects which help page is shown.
             new HelpWindow(4).ShowDialog();
+        }
+        private void FirmwareUpdateForm_Load(object sender, EventArgs e)
+        {
         }
     }
 }

@@ -368,12 +368,12 @@ namespace PCElderixUpdater
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.displayAbout();
+            Module1.ShowAbout();
         }
 
         private void aSWCInstallationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.displayDocumentation();
+            Module1.OpenASWCInstructions();
         }
 
         private void hELPTHISSCREENToolStripMenuItem_Click(object sender, EventArgs e)
@@ -384,7 +384,7 @@ namespace PCElderixUpdater
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.checkInternetUpdate();
+            Module1.StartWebDownload();
         }
 
         private void buttonMainMenu_Click(object sender, EventArgs e)
@@ -489,7 +489,7 @@ namespace PCElderixUpdater
                         if (String.Compare(minVersion, version) > 0)
                         {
                                 if (DialogResult.Yes == ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_NEED_UPDATE_TITLE"),
-                                    I18n.getString("GENERIC_POPUP_NEED_UPDATE_TEXT"), true, elderixPopupType_t.ELDERIX_POPUP_NOTICE_WITH_YESNO))
+                                    I18n.getString("GENERIC_POPUP_NEED_UPDATE_TEXT"), true, elderixPopupType_t.elderixPopupType_Question))
                                 {
                                     invokeTheUpdateEngine();
                                 }
@@ -497,7 +497,7 @@ namespace PCElderixUpdater
                         else if (newVersionAvailable)
                         {
                                 if (DialogResult.Yes == ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_HAS_UPDATE_TITLE"),
-                                    I18n.getString("GENERIC_POPUP_HAS_UPDATE_TEXT"), true, elderixPopupType_t.ELDERIX_POPUP_NOTICE_WITH_YESNO))
+                                    I18n.getString("GENERIC_POPUP_HAS_UPDATE_TEXT"), true, elderixPopupType_t.elderixPopupType_Question))
                                 {
                                     invokeTheUpdateEngine();
                                 }
@@ -506,7 +506,7 @@ namespace PCElderixUpdater
                         else
                         {
                             ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_SUCCESS_WRITING_TITLE"),
-                            I18n.getString("GENERIC_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.ELDERIX_POPUP_SUCCESS);
+                            I18n.getString("GENERIC_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.elderixPopupType_Success);
                         }
                     }
                     break;
@@ -525,7 +525,7 @@ namespace PCElderixUpdater
                     {
                         pendingMessagePopup = false;
                         ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_FAILED_NO_DEVICE_TITLE"),
-                            I18n.getString("GENERIC_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.ELDERIX_POPUP_ERROR);
+                            I18n.getString("GENERIC_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 case genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_WRONG_DEVICE:
@@ -535,7 +535,7 @@ namespace PCElderixUpdater
                     {
                         pendingMessagePopup = false;
                         ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_FAILED_WRONG_DEVICE_TITLE"),
-                            I18n.getString("GENERIC_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.ELDERIX_POPUP_ERROR);
+                            I18n.getString("GENERIC_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 case genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_IO_ERROR:
@@ -545,7 +545,7 @@ namespace PCElderixUpdater
                     {
                         pendingMessagePopup = false;
                         ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_FAILED_IO_ERROR_TITLE"),
-                            I18n.getString("GENERIC_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.ELDERIX_POPUP_ERROR);
+                            I18n.getString("GENERIC_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 case genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_VERIFY:
@@ -555,7 +555,7 @@ namespace PCElderixUpdater
                     {
                         pendingMessagePopup = false;
                         ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_FAILED_VERIFY_TITLE"),
-                            I18n.getString("GENERIC_POPUP_FAILED_VERIFY_TEXT"), false, elderixPopupType_t.ELDERIX_POPUP_ERROR);
+                            I18n.getString("GENERIC_POPUP_FAILED_VERIFY_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 case genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FATAL:
@@ -565,7 +565,7 @@ namespace PCElderixUpdater
                     {
                         pendingMessagePopup = false;
                         ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_FAILED_FATAL_TITLE"),
-                            I18n.getString("GENERIC_POPUP_FAILED_FATAL_TEXT"), false, elderixPopupType_t.ELDERIX_POPUP_ERROR);
+                            I18n.getString("GENERIC_POPUP_FAILED_FATAL_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 default:

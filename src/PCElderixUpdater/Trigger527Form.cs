@@ -1076,34 +1076,34 @@ namespace PCElderixUpdater
             // buttons enabled so the user can try again.
             switch (localState)
             {
-                case addCamThreadState_t.CAM_READY:
+                case addCamThreadState_t.STATE_INACTIVE:
                     statusLabelTriggerConfig.Text = I18n.getString("Ready");
                     break;
                 // No status text is set while setting up, so the previous message stays on screen.
-                case addCamThreadState_t.CAM_SETTING_UP:
+                case addCamThreadState_t.STATE_INIT:
                     mayTouchDevice = false;
                     break;
-                case addCamThreadState_t.CAM_SEARCHING:
+                case addCamThreadState_t.STATE_SEARCHING:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_SEARCHING");
                     mayTouchDevice = false;
                     break;
-                case addCamThreadState_t.CAM_FOUND_WAIT_FOR_BOOT:
+                case addCamThreadState_t.STATE_SEARCHING_FOUND_AWAITING_BOOT:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FOUND_WAIT_FOR_BOOT");
                     mayTouchDevice = false;
                     break;
-                case addCamThreadState_t.CAM_READ_IN_PROGRESS:
+                case addCamThreadState_t.STATE_READING:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_READING");
                     mayTouchDevice = false;
                     break;
-                case addCamThreadState_t.CAM_WRITE_IN_PROGRESS:
+                case addCamThreadState_t.STATE_WRITING:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_WRITING");
                     mayTouchDevice = false;
                     break;
-                case addCamThreadState_t.CAM_UNLOCK_IN_PROGRESS:
+                case addCamThreadState_t.STATE_UNLOCKING_FOR_WRITE:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_UNLOCKING");
                     mayTouchDevice = false;
                     break;
-                case addCamThreadState_t.CAM_SUCCESS_READ:
+                case addCamThreadState_t.STATE_SUCCESS_READ:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_SUCCESS_READING");
                     // The read result is applied once per click. pendingReadResult stops later
                     // ticks that still see CAM_SUCCESS_READ from overwriting the user's edits.
@@ -1119,14 +1119,14 @@ namespace PCElderixUpdater
                         pendingMessagePopup = false;
                     }
                     break;
-                case addCamThreadState_t.CAM_SUCCESS_WRITE:
+                case addCamThreadState_t.STATE_SUCCESS_WRITE:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_SUCCESS_WRITING");
                     if (pendingWriteResult)
                     {
                         pendingWriteResult = false;
                     }
                     break;
-                case addCamThreadState_t.CAM_FAILED_NO_DEVICE:
+                case addCamThreadState_t.STATE_FAILED_NO_DEVICE:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FAILED_NO_DEVICE");
                     // Each failure popup is shown at most once per Read click, because the state
                     // can stay unchanged across many ticks. The flag is set in
@@ -1134,40 +1134,40 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("AXOG_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.POPUP_TYPE_ALERT);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_NO_DEVICE_TITLE"), I18n.getString("AXOG_POPUP_FAILED_NO_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
-                case addCamThreadState_t.CAM_FAILED_WRONG_DEVICE:
+                case addCamThreadState_t.STATE_FAILED_WRONG_DEVICE:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FAILED_WRONG_DEVICE");
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_STATUS_POPUP_FAILED_WRONG_DEVICE_TITLE"), I18n.getString("AXOG_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.POPUP_TYPE_ALERT);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_STATUS_POPUP_FAILED_WRONG_DEVICE_TITLE"), I18n.getString("AXOG_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
-                case addCamThreadState_t.CAM_FAILED_IO_ERROR:
+                case addCamThreadState_t.STATE_FAILED_IO_ERROR:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FAILED_IO_ERROR");
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TITLE"), I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.POPUP_TYPE_ALERT);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TITLE"), I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
-                case addCamThreadState_t.CAM_FAILED_VERIFY:
+                case addCamThreadState_t.STATE_FAILED_VERIFY:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FAILED_VERIFY");
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
                         // The verify failure uses the IO-error body text with its own title.
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.POPUP_TYPE_ALERT);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
-                case addCamThreadState_t.CAM_FAILED_REJECTED:
+                case addCamThreadState_t.STATE_FAILED_REJECTED:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FAILED_REJECTED");
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_REJECTED_TITLE"), I18n.getString("AXOG_POPUP_FAILED_REJECTED_TEXT"), false, elderixPopupType_t.POPUP_TYPE_ALERT);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_REJECTED_TITLE"), I18n.getString("AXOG_POPUP_FAILED_REJECTED_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 default:
@@ -1189,7 +1189,7 @@ namespace PCElderixUpdater
         {
             lock (Trigger527ConfigState.mutex)
             {
-                Trigger527ConfigState.mode = addCamOperation_t.CAM_READ_CONFIG;
+                Trigger527ConfigState.mode = addCamOperation_t.OPERATION_READ;
                 // 16 * 1024 = 16384, the configuration size requested for a read.
                 Trigger527ConfigState.configSize = 16 * 1024;
             }
@@ -1279,5 +1279,29 @@ namespace PCElderixUpdater
         }
 
 
+
+        private void Trigger527ConfigurationForm_Load(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleMake_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void comboBoxVehicleModel_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void buttonWriteConfig_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void updateWithReadResult()
+        {
+        }
     }
 }

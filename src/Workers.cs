@@ -1,0 +1,61 @@
+using System.Threading;
+
+// Worker thread bodies not joined yet: each ends in its failed state.
+internal partial class Module1
+{
+	internal static void nf()
+	{
+		Logging.Log(1, "The Add-Cam worker is not joined yet");
+		Monitor.Enter(AddCamConfigState.mutex);
+		AddCamConfigState.state = addCamThreadState_t.STATE_FAILED_IO_ERROR;
+		Monitor.Exit(AddCamConfigState.mutex);
+	}
+
+	internal static void ng()
+	{
+		Logging.Log(1, "The bootload worker is not joined yet");
+		Monitor.Enter(BootloadState.mutex);
+		BootloadState.state = bootloadThreadState_t.FAILED_NOT_SUPPORTED;
+		Monitor.Exit(BootloadState.mutex);
+	}
+
+	internal static void nh()
+	{
+		Logging.Log(1, "The generic vehicle worker is not joined yet");
+		Monitor.Enter(GenericVehicleConfigState.mutex);
+		GenericVehicleConfigState.state = genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FATAL;
+		Monitor.Exit(GenericVehicleConfigState.mutex);
+	}
+
+	internal static void ni()
+	{
+		Logging.Log(1, "The SWC worker is not joined yet");
+		Monitor.Enter(SWCConfigState.mutex);
+		SWCConfigState.state = swcThreadState_t.FINISHED_FAIL_EXCEPTION;
+		Monitor.Exit(SWCConfigState.mutex);
+	}
+
+	internal static void nj()
+	{
+		Logging.Log(1, "The Trigger 527 worker is not joined yet");
+		Monitor.Enter(Trigger527ConfigState.mutex);
+		Trigger527ConfigState.state = addCamThreadState_t.STATE_FAILED_IO_ERROR;
+		Monitor.Exit(Trigger527ConfigState.mutex);
+	}
+
+	internal static void nk()
+	{
+		Logging.Log(1, "The trigger worker is not joined yet");
+		Monitor.Enter(TriggerConfigState.mutex);
+		TriggerConfigState.state = triggerThreadState_t.triggerThreadState_failed;
+		Monitor.Exit(TriggerConfigState.mutex);
+	}
+
+	internal static void nl()
+	{
+		Logging.Log(1, "The download worker is not joined yet");
+		Monitor.Enter(DownloadState.mutex);
+		DownloadState.state = webDownloadThreadState_t.FAILED;
+		Monitor.Exit(DownloadState.mutex);
+	}
+}
