@@ -832,22 +832,22 @@ internal partial class Module1
 
 	internal unsafe static int Hid293RenesasReadPacket(USBDriver_HID293Renesas* c, byte* e)
 	{
-		return -1;
+		return HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout);
 	}
 
 	internal unsafe static int Hid293RenesasReadPacketTimeout(USBDriver_HID293Renesas* c, byte* e, int t)
 	{
-		return -1;
+		return HidReadPacket((IUSBDriver*)c, e, t);
 	}
 
 	internal unsafe static int Hid293RenesasWritePacketTimeout(USBDriver_HID293Renesas* c, byte* e, int t)
 	{
-		return -1;
+		return HidWritePacket((IUSBDriver*)c, e);
 	}
 
 	internal unsafe static int Hid293RenesasWritePacket(USBDriver_HID293Renesas* c, byte* e)
 	{
-		return -1;
+		return HidWritePacket((IUSBDriver*)c, e);
 	}
 
 	internal unsafe static int Hid293RenesasSendControl(USBDriver_HID293Renesas* c, int e, int t)
@@ -892,17 +892,17 @@ internal partial class Module1
 
 	internal unsafe static int HidCW1459ReadPacket(USBDriver_HIDCW1459* c, byte* e)
 	{
-		return -1;
+		return HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout);
 	}
 
 	internal unsafe static int HidCW1459WritePacketTimeout(USBDriver_HIDCW1459* c, byte* e, int t)
 	{
-		return -1;
+		return HidWritePacket((IUSBDriver*)c, e);
 	}
 
 	internal unsafe static int HidCW1459WritePacket(USBDriver_HIDCW1459* c, byte* e)
 	{
-		return -1;
+		return HidWritePacket((IUSBDriver*)c, e);
 	}
 
 	internal unsafe static int HidCW1459Reset(USBDriver_HIDCW1459* c)
@@ -927,12 +927,12 @@ internal partial class Module1
 
 	internal unsafe static int HidNoChecksumReadPacket(USBDriver_HIDNoChecksum* c, byte* e)
 	{
-		return -1;
+		return HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout);
 	}
 
 	internal unsafe static int HidNoChecksumWritePacket(USBDriver_HIDNoChecksum* c, byte* e)
 	{
-		return -1;
+		return HidWritePacket((IUSBDriver*)c, e);
 	}
 
 	internal unsafe static int HidNoChecksumSendControl(USBDriver_HIDNoChecksum* c, int e, int t)

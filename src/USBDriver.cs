@@ -1,34 +1,130 @@
+using System;
 using System.Runtime.InteropServices;
 
-// The USB drivers Module1's driver functions take. Each holds its device handle at offset 272;
-// the CDC driver holds its Serial32* at offset 336.
+// The USB drivers Module1's driver functions take. Each holds its kind at offset 0 and its device
+// handle at offset 272; the CDC driver holds its Serial32* at offset 336. The kinds are named as
+// the Connections table's ConnectionType names them.
 
-[StructLayout(LayoutKind.Explicit, Size = 344)]
-internal struct IUSBDriver
+internal enum USBDriverKind
 {
+	HID293Renesas,
+	HIDCW1459,
+	HIDNoChecksum,
+	FTDI,
+	CDC
+}
+
+/// <summary>
+/// What a job holds: each operation goes to the function of the driver's own kind; a HID kind
+/// without a function of its own for it uses the HID293Renesas one.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 344)]
+internal unsafe struct IUSBDriver
+{
+	[FieldOffset(0)] internal USBDriverKind kind;
+	[FieldOffset(272)] internal void* handle;
+	[FieldOffset(336)] internal Serial32* serial;
+
+	/// <summary>
+	/// Closes the device and frees the driver.
+	/// </summary>
+	internal static void Close(IUSBDriver* d)
+	{
+		switch (d->kind)
+		{
+			case USBDriverKind.HIDCW1459: Module1.HidCW1459Close((USBDriver_HIDCW1459*)d); break;
+			case USBDriverKind.HIDNoChecksum: Module1.HidNoChecksumClose((USBDriver_HIDNoChecksum*)d); break;
+			case USBDriverKind.FTDI: Module1.FtdiClose((USBDriver_FTDI*)d); break;
+			case USBDriverKind.CDC: Module1.CdcClose((USBDriver_CDC*)d); break;
+			default: Module1.Hid293RenesasClose((USBDriver_HID293Renesas*)d); break;
+		}
+		Marshal.FreeHGlobal((IntPtr)d);
+	}
+
+	internal static int ReadAswc(IUSBDriver* d, byte* e) => d->kind switch
+	{
+		USBDriverKind.HIDCW1459 => Module1.HidCW1459ReadAswc((USBDriver_HIDCW1459*)d, e),
+		USBDriverKind.FTDI => Module1.FtdiReadAswc((USBDriver_FTDI*)d, e),
+		USBDriverKind.CDC => Module1.CdcReadAswc((USBDriver_CDC*)d, e),
+		_ => Module1.Hid293RenesasReadAswc((USBDriver_HID293Renesas*)d, e)
+	};
+
+	internal static int WriteAswc(IUSBDriver* d, byte* e) => d->kind switch
+	{
+		USBDriverKind.HIDCW1459 => Module1.HidCW1459WriteAswc((USBDriver_HIDCW1459*)d, e),
+		USBDriverKind.FTDI => Module1.FtdiWriteAswc((USBDriver_FTDI*)d, e),
+		USBDriverKind.CDC => Module1.CdcWriteAswc((USBDriver_CDC*)d, e),
+		_ => Module1.Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)d, e)
+	};
+
+	/// <summary>
+	/// FTDI has no ReadPacket: it reads with the default timeout.
+	/// </summary>
+	internal static int ReadPacket(IUSBDriver* d, byte* e) => d->kind switch
+	{
+		USBDriverKind.HIDCW1459 => Module1.HidCW1459ReadPacket((USBDriver_HIDCW1459*)d, e),
+		USBDriverKind.HIDNoChecksum => Module1.HidNoChecksumReadPacket((USBDriver_HIDNoChecksum*)d, e),
+		USBDriverKind.FTDI => Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, e, Module1.DefaultReadTimeout),
+		USBDriverKind.CDC => Module1.CdcReadPacket((USBDriver_CDC*)d, e),
+		_ => Module1.Hid293RenesasReadPacket((USBDriver_HID293Renesas*)d, e)
+	};
+
+	internal static int ReadPacketTimeout(IUSBDriver* d, byte* e, int t) => d->kind switch
+	{
+		USBDriverKind.FTDI => Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, e, t),
+		USBDriverKind.CDC => Module1.CdcReadPacketTimeout((USBDriver_CDC*)d, e, t),
+		_ => Module1.Hid293RenesasReadPacketTimeout((USBDriver_HID293Renesas*)d, e, t)
+	};
+
+	internal static int WritePacket(IUSBDriver* d, byte* e) => d->kind switch
+	{
+		USBDriverKind.HIDCW1459 => Module1.HidCW1459WritePacket((USBDriver_HIDCW1459*)d, e),
+		USBDriverKind.HIDNoChecksum => Module1.HidNoChecksumWritePacket((USBDriver_HIDNoChecksum*)d, e),
+		USBDriverKind.FTDI => Module1.FtdiWritePacket((USBDriver_FTDI*)d, e),
+		USBDriverKind.CDC => Module1.CdcWritePacket((USBDriver_CDC*)d, e),
+		_ => Module1.Hid293RenesasWritePacket((USBDriver_HID293Renesas*)d, e)
+	};
+
+	internal static int WritePacketTimeout(IUSBDriver* d, byte* e, int t) => d->kind switch
+	{
+		USBDriverKind.HIDCW1459 => Module1.HidCW1459WritePacketTimeout((USBDriver_HIDCW1459*)d, e, t),
+		USBDriverKind.FTDI => Module1.FtdiWritePacketTimeout((USBDriver_FTDI*)d, e, t),
+		USBDriverKind.CDC => Module1.CdcWritePacketTimeout((USBDriver_CDC*)d, e, t),
+		_ => Module1.Hid293RenesasWritePacketTimeout((USBDriver_HID293Renesas*)d, e, t)
+	};
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal struct USBDriver_HID293Renesas
+internal unsafe struct USBDriver_HID293Renesas
 {
+	[FieldOffset(0)] internal USBDriverKind kind;
+	[FieldOffset(272)] internal hid_device_* device;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal struct USBDriver_HIDCW1459
+internal unsafe struct USBDriver_HIDCW1459
 {
+	[FieldOffset(0)] internal USBDriverKind kind;
+	[FieldOffset(272)] internal hid_device_* device;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal struct USBDriver_HIDNoChecksum
+internal unsafe struct USBDriver_HIDNoChecksum
 {
+	[FieldOffset(0)] internal USBDriverKind kind;
+	[FieldOffset(272)] internal hid_device_* device;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal struct USBDriver_FTDI
+internal unsafe struct USBDriver_FTDI
 {
+	[FieldOffset(0)] internal USBDriverKind kind;
+	[FieldOffset(272)] internal void* handle;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal struct USBDriver_CDC
+internal unsafe struct USBDriver_CDC
 {
+	[FieldOffset(0)] internal USBDriverKind kind;
+	[FieldOffset(336)] internal Serial32* serial;
 }
