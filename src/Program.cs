@@ -30,6 +30,10 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe long sqlite3_column_int64(sqlite3_stmt* stmt, int column);
 
+	[DllImport("sqlite3.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int sqlite3_bind_blob(sqlite3_stmt* stmt, int index, byte[] data, int byteCount, IntPtr destructor);
+
 	[STAThread]
 	internal static void Main()
 	{

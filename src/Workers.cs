@@ -51,11 +51,4 @@ internal partial class Module1
 		Monitor.Exit(TriggerConfigState.mutex);
 	}
 
-	internal static void nl()
-	{
-		Logging.Log(1, "The download worker is not joined yet");
-		Monitor.Enter(DownloadState.mutex);
-		DownloadState.state = webDownloadThreadState_t.FAILED;
-		Monitor.Exit(DownloadState.mutex);
-	}
 }

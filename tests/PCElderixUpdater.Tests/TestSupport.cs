@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
 
 // Points the program's log and database at a fresh temporary folder for each test class.
@@ -18,5 +21,28 @@ internal static class TestSupport
         Logging.Open(Path.Combine(dir, "test.log"), 5);
         Module1.elderixDBPath = (sbyte*) Marshal.StringToHGlobalAnsi(Path.Combine(dir, "elderix.sqlite3"));
         return dir;
+    }
+
+    // stubs/update-server, from the test output folder.
+    internal static readonly string UpdateServerFiles = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/update-server"));
+
+    // Serves dir with python3's http.server on a free 127.0.0.1 port and points the program at it.
+    // The caller kills the process.
+    internal static Process StartUpdateServer(string dir)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+        probe.Stop();
+        ProcessStartInfo info = new ProcessStartInfo("python3", "-m http.server " + port + " --bind 127.0.0.1 --directory \"" + dir + "\"") { UseShellExecute = false, RedirectStandardError = true };
+        Process server = Process.Start(info);
+        server.BeginErrorReadLine();
+        for (int i = 0; i < 100; ++i)
+        {
+            try { new TcpClient("127.0.0.1", port).Close(); break; }
+            catch (SocketException) { System.Threading.Thread.Sleep(100); }
+        }
+        Module1.updateServerURL = "http://127.0.0.1:" + port + "/";
+        return server;
     }
 }

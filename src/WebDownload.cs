@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+
+// The web download worker: the update server's files (stubs/update-server/ holds a stand-in copy,
+// each file's format at its top) into the database.
+internal partial class Module1
+{
+	/// <summary>
+	/// The update server's base URL, ending in '/': app.config's UpdateServerURL (tests set it).
+	/// </summary>
+	internal static string updateServerURL = ConfigurationManager.AppSettings["UpdateServerURL"];
+
+	internal static byte[] downloadFile(string name)
+	{
+		using (WebClient client = new WebClient())
+			return client.DownloadData(updateServerURL + name);
+	}
+
+	/// <summary>
+	/// A text file of the server as the space-separated fields of its lines, without blank lines and
+	/// '#' comments.
+	/// </summary>
+	internal static List<string[]> downloadLines(string name)
+	{
+		List<string[]> lines = new List<string[]>();
+		foreach (string line in Encoding.UTF8.GetString(downloadFile(name)).Split('\n'))
+			if (line.Trim().Length > 0 && !line.StartsWith("#"))
+				lines.Add(line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+		return lines;
+	}
+
+	private static void setDownloadState(webDownloadThreadState_t state)
+	{
+		Monitor.Enter(DownloadState.mutex);
+		DownloadState.state = state;
+		Monitor.Exit(DownloadState.mutex);
+	}
+
+	/// <summary>
+	/// Replaces a board's Firmware row; returns SQLite's step result (101 when stored).
+	/// </summary>
+	private static unsafe int storeFirmware(sqlite3* db, string boardID, string version, byte[] image)
+	{
+		sqlite3_stmt* stmt = null;
+		IntPtr sql = Marshal.StringToHGlobalAnsi("REPLACE INTO Firmware (BoardID, CurrentVersion, Data) VALUES (?1, ?2, ?3)");
+		sqlite3_prepare_v2(db, (sbyte*) sql, -1, &stmt, null);
+		Marshal.FreeHGlobal(sql);
+		sqlite3_bind_text16(stmt, 1, boardID, -1, (IntPtr) (-1));
+		sqlite3_bind_text16(stmt, 2, version, -1, (IntPtr) (-1));
+		sqlite3_bind_blob(stmt, 3, image, image.Length, (IntPtr) (-1));
+		int rc = sqlite3_step(stmt);
+		sqlite3_finalize(stmt);
+		return rc;
+	}
+
+	internal static unsafe void nl()
+	{
+		sqlite3* db = null;
+		try
+		{
+			db = ElderixDB.getDatabase(false);
+			setDownloadState(webDownloadThreadState_t.GATHERING_CONNECTION_TYPES);
+			foreach (string[] f in downloadLines("connections.txt"))
+				ElderixDB.addConnectionType(db, Convert.ToInt32(f[0], 16), Convert.ToInt32(f[1], 16), f[2]);
+
+			setDownloadState(webDownloadThreadState_t.GATHERING_MANIFEST);
+			List<string[]> manifest = downloadLines("manifest.txt");
+			List<string[]> firmware = manifest.FindAll(f => f[0] == "firmware");
+			bool newerApp = manifest.Exists(f => f[0] == "app" && new Version(f[1]) > new Version(getVersionString()));
+			Monitor.Enter(DownloadState.mutex);
+			DownloadState.totalFiles = firmware.Count;
+			// The main menu asks once per run of the program.
+			if (newerApp && DownloadState.appUpdateNotify == appUpdateNotify_t.DEFAULT)
+				DownloadState.appUpdateNotify = appUpdateNotify_t.ELDERIX_UPDATER_APP_UPDATE_CHECK;
+			DownloadState.state = webDownloadThreadState_t.GATHERING_ADDITIONAL_DATA;
+			Monitor.Exit(DownloadState.mutex);
+
+			I18n.loadToDB(Encoding.UTF8.GetString(downloadFile("localizations.txt")));
+			// Add-Cam, AXOG (Trigger 527) and generic vehicle data: each of those issues calls its download step here.
+			Monitor.Enter(DownloadState.mutex);
+			I18n.loadAll();
+			applySavedLanguage();
+			DownloadState.refreshLocalizations = true;
+			DownloadState.currentFile = 0;
+			DownloadState.state = webDownloadThreadState_t.DOWNLOADING_FIRMWARE;
+			Monitor.Exit(DownloadState.mutex);
+
+			foreach (string[] f in manifest)
+				if (f[0] == "alternate")
+					ElderixDB.addAlternate(db, f[1], f[2], string.Join(" ", f, 3, f.Length - 3));
+				else if (f[0] == "additional")
+					ElderixDB.addAdditional(db, f[1], f[2], int.Parse(f[3]));
+			foreach (string[] f in firmware)
+			{
+				Monitor.Enter(DownloadState.mutex);
+				DownloadState.currentFile++;
+				Monitor.Exit(DownloadState.mutex);
+				byte[] image = downloadFile(f[3]);
+				// An image whose MD5 is not the manifest's is rolled back: the board keeps what it had.
+				ElderixDBResults.ExecuteSQLStatement(db, "BEGIN", null);
+				bool good = storeFirmware(db, f[1], f[2], image) == 101 && ElderixDB.verifyFirmwareMD5(db, f[1], f[4]);
+				ElderixDBResults.ExecuteSQLStatement(db, good ? "COMMIT" : "ROLLBACK", null);
+				if (!good)
+				{
+					Logging.Log(1, "Rejected the firmware of " + f[1] + " (" + f[3] + ")");
+					setDownloadState(webDownloadThreadState_t.FAILED_DOWNLOADING);
+				}
+			}
+			Monitor.Enter(DownloadState.mutex);
+			DownloadState.errorPending = DownloadState.state == webDownloadThreadState_t.FAILED_DOWNLOADING;
+			DownloadState.state = DownloadState.errorPending ? webDownloadThreadState_t.FAILED : webDownloadThreadState_t.DONE;
+			Monitor.Exit(DownloadState.mutex);
+			Logging.Log(3, "Download finished");
+		}
+		// Thread.Abort (the main menu closing) may reach here wrapped, e.g. in a WebException: it ends quietly.
+		catch (Exception ex) when ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) == 0)
+		{
+			Logging.Log(1, "Download failed: " + ex.Message);
+			Monitor.Enter(DownloadState.mutex);
+			DownloadState.errorPending = true;
+			DownloadState.state = webDownloadThreadState_t.FAILED;
+			Monitor.Exit(DownloadState.mutex);
+		}
+		finally
+		{
+			if (db != null)
+				sqlite3_close(db);
+		}
+	}
+}
