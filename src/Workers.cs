@@ -11,14 +11,6 @@ internal partial class Module1
 		Monitor.Exit(AddCamConfigState.mutex);
 	}
 
-	internal static void ng()
-	{
-		Logging.Log(1, "The bootload worker is not joined yet");
-		Monitor.Enter(BootloadState.mutex);
-		BootloadState.state = bootloadThreadState_t.FAILED_NOT_SUPPORTED;
-		Monitor.Exit(BootloadState.mutex);
-	}
-
 	internal static void nh()
 	{
 		Logging.Log(1, "The generic vehicle worker is not joined yet");

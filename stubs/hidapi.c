@@ -8,6 +8,8 @@
  *   ELDERIX_DEVICE_BOARD, ELDERIX_DEVICE_VERSION  board ID and firmware version (ASWC2, 1.0.0).
  *   ELDERIX_DEVICE_CHECKSUM  1 (default): checks byte 63 of each packet and sets it in each answer;
  *                            0: neither (a HIDNoChecksum device); bad: answers with a wrong one.
+ *   ELDERIX_DEVICE_WRITE_MS  how long each WRITE_BLOCK takes, in ms (default 0), to watch progress.
+ *   ELDERIX_DEVICE_KEEP  1 (default): ASWC_WRITE keeps the settings; 0: accepts them, keeps nothing.
  *
  * Packet protocol (the program's driver code in src/USBDevice.cs follows it). A packet is 64
  * bytes: byte 0 the command code, the payload after it, byte 63 the XOR of bytes 0..62 (checksum
@@ -15,11 +17,25 @@
  * hid_read_timeout. The answer starts with the same command code, or with 0xFF when the device
  * refuses the packet (unknown command, bad checksum, a refused value).
  *   0x01 GET_INFO  answer: bytes 1..31 board ID, bytes 32..62 firmware version (ASCII, NUL-ended).
+ *   0x10 ENTER_BOOTLOADER  the device leaves its application; 0x11..0x13 are refused outside it.
+ *   0x11 ERASE  byte 1 the section: 0 the application, N the additional file of SectionNumber N.
+ *   0x12 WRITE_BLOCK  bytes 1..4 offset (little-endian), byte 5 count (1..56), bytes 6..61 data;
+ *        refused unless the offset is where the section's written bytes end.
+ *   0x13 FINISH  bytes 1..4 the section's length, byte 5 the XOR of its bytes, bytes 6..36 the
+ *        new firmware version (NUL-ended; empty keeps it); refused when length or XOR differ.
+ *        GET_INFO reports that version from then on.
+ *   0x14 RUN_APPLICATION  back to the application.
+ *   0x20 ASWC_READ  answer: bytes 1..5 "AXSWC", bytes 6..62 the ASWC settings (their layout: the
+ *        comment of prepareWriteSettings in src/PCElderixUpdater/ASWCConfigurationForm.cs). A new
+ *        device holds radio type 2, remap targets 0..15, stalk 1, the rest 0.
+ *   0x21 ASWC_WRITE  bytes 6..62 the settings; refused when a byte is above its range (aswc_max).
+ *   0x22 TRIGGER  bytes 1..62 the 400 SWC's trigger parameters.
  * New commands go into this list and into the switch of answer(); what they keep goes into dev.
  */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 #include <wchar.h>
 
 struct hid_device_info {
@@ -37,6 +53,10 @@ struct hid_device_info {
 static struct {
 	unsigned short vid, pid;
 	char board[31], version[31], checksum[8];
+	int boot;                /* in the bootloader */
+	unsigned written;        /* bytes written to the erased section */
+	unsigned char xor;       /* their XOR */
+	unsigned char swc[63];   /* ASWC settings in bytes 6..62 */
 } dev;
 static char seen[256];
 static unsigned char reply[64];
@@ -62,6 +82,10 @@ static void load(void)
 	strncpy(dev.board, env("ELDERIX_DEVICE_BOARD", "ASWC2"), sizeof dev.board - 1);
 	strncpy(dev.version, env("ELDERIX_DEVICE_VERSION", "1.0.0"), sizeof dev.version - 1);
 	strncpy(dev.checksum, env("ELDERIX_DEVICE_CHECKSUM", "1"), sizeof dev.checksum - 1);
+	dev.swc[6] = 2;
+	dev.swc[41] = 1;
+	for (int i = 0; i < 16; i++)
+		dev.swc[7 + i] = i;
 	pending = 0;
 }
 
@@ -71,6 +95,17 @@ static unsigned char xor63(const unsigned char *p)
 	for (int i = 0; i < 63; i++)
 		sum ^= p[i];
 	return sum;
+}
+
+static unsigned le32(const unsigned char *p)
+{
+	return p[0] | p[1] << 8 | p[2] << 16 | (unsigned)p[3] << 24;
+}
+
+/* The highest value of ASWC settings byte i. */
+static int aswc_max(int i)
+{
+	return i == 6 ? 17 : i < 23 ? 15 : i < 39 ? 16 : i < 41 ? 1 : i < 43 ? 2 : i == 43 ? 3 : 255;
 }
 
 /* Puts the device's answer to one packet into reply. */
@@ -84,6 +119,42 @@ static void answer(const unsigned char *in)
 	case 0x01:
 		strcpy((char *)reply + 1, dev.board);
 		strcpy((char *)reply + 32, dev.version);
+		break;
+	case 0x10:
+		dev.boot = 1;
+		break;
+	case 0x11:
+		dev.written = dev.xor = 0;
+		reply[0] = dev.boot ? 0x11 : 0xFF;
+		break;
+	case 0x12:
+		usleep(atoi(env("ELDERIX_DEVICE_WRITE_MS", "0")) * 1000);
+		if (!dev.boot || le32(in + 1) != dev.written || in[5] < 1 || in[5] > 56)
+			reply[0] = 0xFF;
+		else for (int i = 0; i < in[5]; i++, dev.written++)
+			dev.xor ^= in[6 + i];
+		break;
+	case 0x13:
+		if (!dev.boot || le32(in + 1) != dev.written || in[5] != dev.xor)
+			reply[0] = 0xFF;
+		else if (in[6])
+			strncpy(dev.version, (const char *)in + 6, sizeof dev.version - 1);
+		break;
+	case 0x14:
+		dev.boot = 0;
+		break;
+	case 0x20:
+		memcpy(reply + 1, "AXSWC", 5);
+		memcpy(reply + 6, dev.swc + 6, 57);
+		break;
+	case 0x21:
+		for (int i = 6; i < 63; i++)
+			if (in[i] > aswc_max(i))
+				reply[0] = 0xFF;
+		if (reply[0] == 0x21 && strcmp(env("ELDERIX_DEVICE_KEEP", "1"), "0") != 0)
+			memcpy(dev.swc + 6, in + 6, 57);
+		break;
+	case 0x22:
 		break;
 	default:
 		reply[0] = 0xFF;

@@ -441,15 +441,14 @@ namespace PCElderixUpdater
                 // Setting progress bar value.
                 // Progress bar style is changed based on update status.
                 int progressPercent;
-                // The ratio here reads BootloadState.sentBytes and totalBytes directly, outside
-                // the lock, rather than the copies taken above; the result is in tenths of a
+                // The ratio uses the copies taken under the lock above; the result is in tenths of a
                 // percent to match the bar's Maximum of 1000. Example: 512 of 2048 bytes sent
                 // gives 512 * 1000 / 2048 = 250, shown as 25 percent after the later divide by 10.
-                if (BootloadState.totalBytes > 0)
+                if (totalBytesCopy > 0)
                 {
                     // Compute as float, multiply up, then divide to avoid truncation.
-                    double progressPercentFloat = ((float)BootloadState.sentBytes) * 1000;
-                    progressPercent = (int)(progressPercentFloat / BootloadState.totalBytes);
+                    double progressPercentFloat = ((float)sentBytesCopy) * 1000;
+                    progressPercent = (int)(progressPercentFloat / totalBytesCopy);
                 }
                 else
                 {
@@ -860,6 +859,7 @@ namespace PCElderixUpdater
 
                     // Do the update now.
                     if (Module1.CWBootloadThreadGo() == false) ElderixPopupDialog.doPopup("BUG", "An update seems to already be in progress? BUG", false, elderixPopupType_t.elderixPopupType_Error);
+                    updateInProgress = true;
                     customDownloadToolStripMenuItem.Enabled = false;
                     pendingMessagePopup = true;
 
@@ -960,6 +960,20 @@ namespace PCElderixUpdater
         }
         private void FirmwareUpdateForm_Load(object sender, EventArgs e)
         {
+            Text = I18n.getString("UPDATER_TITLE");
+            label1.Text = I18n.getString("MAINMENU_BUTTON_UPDATE");
+            buttonStartFirmwareUpdate.Text = I18n.getString("UPDATER_BUTTON_UPDATE");
+            buttonMainMenu.Text = I18n.getString("UPDATER_BUTTON_MAIN_MENU");
+            checkboxForceUpdate.Text = I18n.getString("UPDATER_FORCE_UPDATE");
+            labelFTDIDisabled.Text = I18n.getString("UPDATER_FTDI_DISABLED");
+            statusLabelFirmwareUpdate.Text = I18n.getString("Ready");
+            actionToolStripMenuItem.Text = I18n.getString("UPDATER_ACTION_TOOLBAR");
+            customDownloadToolStripMenuItem.Text = I18n.getString("UPDATER_ACTION_CUSTOM_DOWNLOAD");
+            helpToolStripMenuItem.Text = I18n.getString("HELP_TOOLBAR");
+            checkForUpdatesToolStripMenuItem.Text = I18n.getString("MAINMENU_CHECK_UPDATES");
+            thisScreenToolStripMenuItem.Text = I18n.getString("HELP_THIS_SCREEN");
+            aSWCInstallationToolStripMenuItem.Text = I18n.getString("HELP_VFG");
+            aboutElderixUpdaterToolStripMenuItem.Text = I18n.getString("HELP_ABOUT");
         }
     }
 }
