@@ -820,14 +820,28 @@ internal partial class Module1
 		hid_close(*(hid_device_**)((byte*)c + 272));
 	}
 
+	/// <summary>
+	/// ASWC_READ: the device's 64 bytes into e; 0, or -1 when it does not answer with them.
+	/// </summary>
 	internal unsafe static int Hid293RenesasReadAswc(USBDriver_HID293Renesas* c, byte* e)
 	{
-		return -1;
+		e[0] = CommandAswcRead;
+		return HidWritePacket((IUSBDriver*)c, e) == 0 && HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout) == 0 && e[0] == CommandAswcRead ? 0 : -1;
 	}
 
+	/// <summary>
+	/// ASWC_WRITE of e's bytes 6..62 (byte 0 becomes the command); 0, 1 when the device refuses
+	/// them, -1 when it does not answer.
+	/// </summary>
 	internal unsafe static int Hid293RenesasWriteAswc(USBDriver_HID293Renesas* c, byte* e)
 	{
-		return -1;
+		byte* answer = stackalloc byte[64];
+		e[0] = CommandAswcWrite;
+		if (HidWritePacket((IUSBDriver*)c, e) != 0 || HidReadPacket((IUSBDriver*)c, answer, DefaultReadTimeout) != 0)
+		{
+			return -1;
+		}
+		return answer[0] == CommandAswcWrite ? 0 : answer[0] == CommandRefused ? 1 : -1;
 	}
 
 	internal unsafe static int Hid293RenesasReadPacket(USBDriver_HID293Renesas* c, byte* e)
@@ -882,12 +896,12 @@ internal partial class Module1
 
 	internal unsafe static int HidCW1459ReadAswc(USBDriver_HIDCW1459* c, byte* e)
 	{
-		return -1;
+		return Hid293RenesasReadAswc((USBDriver_HID293Renesas*)c, e);
 	}
 
 	internal unsafe static int HidCW1459WriteAswc(USBDriver_HIDCW1459* c, byte* e)
 	{
-		return -1;
+		return Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)c, e);
 	}
 
 	internal unsafe static int HidCW1459ReadPacket(USBDriver_HIDCW1459* c, byte* e)

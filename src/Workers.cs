@@ -19,28 +19,12 @@ internal partial class Module1
 		Monitor.Exit(GenericVehicleConfigState.mutex);
 	}
 
-	internal static void ni()
-	{
-		Logging.Log(1, "The SWC worker is not joined yet");
-		Monitor.Enter(SWCConfigState.mutex);
-		SWCConfigState.state = swcThreadState_t.FINISHED_FAIL_EXCEPTION;
-		Monitor.Exit(SWCConfigState.mutex);
-	}
-
 	internal static void nj()
 	{
 		Logging.Log(1, "The Trigger 527 worker is not joined yet");
 		Monitor.Enter(Trigger527ConfigState.mutex);
 		Trigger527ConfigState.state = addCamThreadState_t.STATE_FAILED_IO_ERROR;
 		Monitor.Exit(Trigger527ConfigState.mutex);
-	}
-
-	internal static void nk()
-	{
-		Logging.Log(1, "The trigger worker is not joined yet");
-		Monitor.Enter(TriggerConfigState.mutex);
-		TriggerConfigState.state = triggerThreadState_t.triggerThreadState_failed;
-		Monitor.Exit(TriggerConfigState.mutex);
 	}
 
 }

@@ -2410,22 +2410,89 @@ namespace PCElderixUpdater {
 
         private void ASWCConfigurationForm_Load(object sender, EventArgs e)
         {
+            thisScreenToolStripMenuItem.Text = I18n.getString("HELP_THIS_SCREEN");
+            remapForceUpdate();
+            dualAssignForceUpdate();
+            // The last selection, kept across openings of the screen.
+            comboBoxRadioType.SelectedItem = previousRadioSelection ?? comboBoxRadioType.Items[0];
+            HelpWindow.loadAndLocalizeHelp(webBrowserSWCHelp, "helpSWC.html");
         }
 
         /// <summary>
-        /// Packs the screen's settings into SWCConfigState.rawSWCData; true when they are valid.
+        /// The controls of the settings, in the order of their bytes from 6 on (see
+        /// prepareWriteSettings); a radio group is the array of its buttons.
+        /// </summary>
+        private object[] settingControls()
+        {
+            List<object> controls = new List<object> { comboBoxRadioType };
+            foreach (string kind in new[] { "Remap", "Dual" })
+                foreach (string button in new[] { "SeekUp", "SeekDown", "ModeSource", "Mute", "PresetUp", "PresetDown", "Power", "Band", "PlayEnter", "PTT", "OnHook", "OffHook", "FanUp", "FanDown", "TempUp", "TempDown" })
+                    controls.Add(Controls.Find("comboBox" + kind + button, true)[0]);
+            controls.AddRange(new object[] { checkBoxEnableRemap, checkBoxEnableDual,
+                new[] { radioButtonStalkNone, radioButtonStalkLeft, radioButtonStalkRight },
+                new[] { radioButtonAccessoryNone, radioButtonAccessoryReverse, radioButtonAccessoryIllumination },
+                new[] { radioButtonSpeedVolumeOff, radioButtonSpeedVolumeLow, radioButtonSpeedVolumeMedium, radioButtonSpeedVolumeHigh } });
+            return controls.ToArray();
+        }
+
+        /// <summary>
+        /// Packs the screen's settings into SWCConfigState.rawSWCData; true when they are valid (a
+        /// list or group with nothing selected is packed as 255). The settings layout, the only
+        /// definition of it (the device keeps these bytes; a .swc file holds bytes 6..62):
+        ///   0..5    header the device gives; 63 the checksum the HID drivers handle
+        ///   6       radio type: index of comboBoxRadioType, 0..17
+        ///   7..22   remap target of each button, 0..15; buttons and targets in the screen's order:
+        ///           Seek Up, Seek Down, Mode/Source, Mute, Preset Up, Preset Down, Power, Band,
+        ///           Play/Enter, PTT, On Hook, Off Hook, Fan Up, Fan Down, Temp Up, Temp Down
+        ///   23..38  dual assign of each button, same order: 0 none, else the function's index + 1
+        ///   39      remapping: 0 off, 1 on
+        ///   40      dual assign: 0 off, 1 on
+        ///   41      stalk: 0 none, 1 left, 2 right
+        ///   42      accessory output: 0 none, 1 reverse, 2 illumination
+        ///   43      speed-dependent volume: 0 disabled, 1 low, 2 medium, 3 high
+        ///   44..62  unused, left as read or loaded
         /// </summary>
         private bool prepareWriteSettings()
         {
-            return false;
+            bool valid = true;
+            object[] controls = settingControls();
+            for (int i = 0; i < controls.Length; i++)
+            {
+                int value = controls[i] is ComboBox combo ? combo.SelectedIndex : controls[i] is CheckBox box ? (box.Checked ? 1 : 0) : Array.FindIndex((RadioButton[])controls[i], r => r.Checked);
+                valid &= value >= 0;
+                SWCConfigState.rawSWCData[6 + i] = (byte)value;
+            }
+            return valid;
         }
 
         /// <summary>
-        /// Shows SWCConfigState.rawSWCData on the screen; true when it could not be shown.
+        /// Shows SWCConfigState.rawSWCData on the screen; true when it could not be shown because a
+        /// byte is out of its range (the screen is then left as it was).
         /// </summary>
         private bool updateWithReadResult()
         {
-            return true;
+            byte[] data = SWCConfigState.rawSWCData;
+            object[] controls = settingControls();
+            for (int i = 0; i < controls.Length; i++)
+            {
+                if (data[6 + i] >= (controls[i] is ComboBox combo ? combo.Items.Count : controls[i] is CheckBox ? 2 : ((RadioButton[])controls[i]).Length))
+                {
+                    Logging.Log(1, "SWC settings byte " + (6 + i) + " out of range: " + data[6 + i]);
+                    return true;
+                }
+            }
+            for (int i = 0; i < controls.Length; i++)
+            {
+                if (controls[i] is ComboBox combo)
+                    combo.SelectedIndex = data[6 + i];
+                else if (controls[i] is CheckBox box)
+                    box.Checked = data[6 + i] == 1;
+                else
+                    ((RadioButton[])controls[i])[data[6 + i]].Checked = true;
+            }
+            remapForceUpdate();
+            dualAssignForceUpdate();
+            return false;
         }
     }
 }
