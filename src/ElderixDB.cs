@@ -12,6 +12,10 @@ internal partial class ElderixDB
     "CREATE TABLE IF NOT EXISTS AdditionalFiles (BoardID TEXT, SectionID TEXT, SectionNumber INTEGER, UNIQUE (BoardID, SectionID) ON CONFLICT REPLACE);" +
     "CREATE TABLE IF NOT EXISTS Connections (USBVID INTEGER, USBPID INTEGER, ConnectionType TEXT, PRIMARY KEY (USBVID, USBPID));" +
     "CREATE TABLE IF NOT EXISTS Settings (Key TEXT PRIMARY KEY, Value TEXT);" +
+    "CREATE TABLE IF NOT EXISTS AddCam384Data (Section INTEGER, MinVersion TEXT, Line TEXT);" +
+    "CREATE TABLE IF NOT EXISTS Vehicles527 (Year INTEGER, Make TEXT, Model TEXT, VehicleID INTEGER, AppModeID INTEGER);" +
+    "CREATE TABLE IF NOT EXISTS GenericProducts (Name TEXT, BoardID TEXT, Method INTEGER, Hidden INTEGER);" +
+    "CREATE TABLE IF NOT EXISTS GenericVehicles (ProductID INTEGER, YearMin INTEGER, YearMax INTEGER, Make TEXT, Model TEXT, AppModeID INTEGER, MinFW TEXT, Hidden INTEGER);" +
     "CREATE TABLE IF NOT EXISTS Lang (Locale TEXT, Key TEXT, Value TEXT, UNIQUE (Locale, Key) ON CONFLICT REPLACE);";
 
   /// <summary>

@@ -82,6 +82,9 @@ internal partial class Module1
 
 			I18n.loadToDB(Encoding.UTF8.GetString(downloadFile("localizations.txt")));
 			// Add-Cam, AXOG (Trigger 527) and generic vehicle data: each of those issues calls its download step here.
+			downloadGenericData(db);
+			downloadTrigger527Data(db);
+			downloadAddCamData(db);
 			Monitor.Enter(DownloadState.mutex);
 			I18n.loadAll();
 			applySavedLanguage();

@@ -326,9 +326,10 @@ internal class ConfigData384
   public static VSSInFunction384 SelectedVSSInFunction = (VSSInFunction384) null;
   public static OEMProgrammingOption_t OEMProgramming;
 
-  public static int MphToKphInt(int mph) => mph * 160934 / 100000;
+  // Both round to the nearest, so a speed limit survives the round trip through kph.
+  public static int MphToKphInt(int mph) => (mph * 160934 + 50000) / 100000;
 
-  public static int KphToMphInt(int kph) => kph * 100000 / 160934;
+  public static int KphToMphInt(int kph) => (kph * 100000 + 80467) / 160934;
 
   public static void LoadDataOld()
   {

@@ -30,6 +30,14 @@
  *        device holds radio type 2, remap targets 0..15, stalk 1, the rest 0.
  *   0x21 ASWC_WRITE  bytes 6..62 the settings; refused when a byte is above its range (aswc_max).
  *   0x22 TRIGGER  bytes 1..62 the 400 SWC's trigger parameters.
+ *   0x30 CONFIG_READ  answer: byte 1 the config length n (0..61), bytes 2..2+n-1 the config last
+ *        written (a new device holds n = 0).
+ *   0x31 CONFIG_UNLOCK  unlocks the next CONFIG_WRITE.
+ *   0x32 CONFIG_WRITE  byte 1 the length n (1..61), bytes 2.. the config; refused unless
+ *        CONFIG_UNLOCK came just before; the device keeps it and locks again.
+ *   0x40 GENERIC_WRITE  byte 1 the product's programming method, byte 2 the vehicle's mode ID;
+ *        the device keeps both (a new device holds 0, 0).
+ *   0x41 GENERIC_READ  answer: bytes 1, 2 the method and mode ID last written.
  * New commands go into this list and into the switch of answer(); what they keep goes into dev.
  */
 #include <stdio.h>
@@ -57,6 +65,9 @@ static struct {
 	unsigned written;        /* bytes written to the erased section */
 	unsigned char xor;       /* their XOR */
 	unsigned char swc[63];   /* ASWC settings in bytes 6..62 */
+	unsigned char config[62];/* CONFIG_READ's answer bytes 1..62: length, config */
+	int unlocked;            /* the last packet was CONFIG_UNLOCK */
+	unsigned char generic[2];/* GENERIC_WRITE's method and mode ID */
 } dev;
 static char seen[256];
 static unsigned char reply[64];
@@ -111,6 +122,8 @@ static int aswc_max(int i)
 /* Puts the device's answer to one packet into reply. */
 static void answer(const unsigned char *in)
 {
+	int unlocked = dev.unlocked;
+	dev.unlocked = 0;
 	memset(reply, 0, sizeof reply);
 	reply[0] = in[0];
 	if (strcmp(dev.checksum, "0") != 0 && xor63(in) != in[63])
@@ -155,6 +168,24 @@ static void answer(const unsigned char *in)
 			memcpy(dev.swc + 6, in + 6, 57);
 		break;
 	case 0x22:
+		break;
+	case 0x30:
+		memcpy(reply + 1, dev.config, 62);
+		break;
+	case 0x31:
+		dev.unlocked = 1;
+		break;
+	case 0x32:
+		if (!unlocked || in[1] < 1 || in[1] > 61)
+			reply[0] = 0xFF;
+		else
+			memcpy(dev.config, in + 1, 1 + in[1]);
+		break;
+	case 0x40:
+		memcpy(dev.generic, in + 1, 2);
+		break;
+	case 0x41:
+		memcpy(reply + 1, dev.generic, 2);
 		break;
 	default:
 		reply[0] = 0xFF;

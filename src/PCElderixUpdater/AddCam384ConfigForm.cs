@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -1395,8 +1396,23 @@ namespace PCElderixUpdater
                         string fn12Vminver = getFunctionMinVersion((LocalizedAddCamField)comboBoxSwitched12V.SelectedItem, 2);
                         string fnVSSminver = getFunctionMinVersion((LocalizedAddCamField)comboBoxVSSInput.SelectedItem, 3);
                         string fnVSSOutputminver = getFunctionMinVersion((LocalizedAddCamField)comboBoxVSSOutput.SelectedItem, 4);
+                        Monitor.Enter(AddCamConfigState.mutex);
+                        string version = AddCamConfigState.lastVersionString;
+                        Monitor.Exit(AddCamConfigState.mutex);
 
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.elderixPopupType_Success);
+                        // The device's firmware is older than the data, the app mode or a chosen
+                        // function needs: offer the update.
+                        if (new[] { dbMinVersion, appModeMinversion, fn1minver, fn2minver, fn3minver, fn4minver, fnFrontCamOverrminver, fn12Vminver, fnVSSminver, fnVSSOutputminver }.Any(min => String.Compare(min, version) > 0))
+                        {
+                            if (DialogResult.Yes == ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_NEED_UPDATE_TITLE"), I18n.getString("ADDCAM_POPUP_NEED_UPDATE_TEXT"), true, elderixPopupType_t.elderixPopupType_Question))
+                            {
+                                invokeTheUpdateEngine();
+                            }
+                        }
+                        else
+                        {
+                            ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.elderixPopupType_Success);
+                        }
                     }
                     break;
 
@@ -1461,7 +1477,7 @@ namespace PCElderixUpdater
             // Controls are enabled only when idle or after a result. This overrides the disabling
             // done in the click handler and the Write button's initial disabled state.
             buttonReadConfig.Enabled = enableControlsNow;
-            buttonWriteConfig.Enabled = enableControlsNow;
+            buttonWriteConfig.Enabled = enableControlsNow && comboBoxAppMode.SelectedIndex >= 0;
             // Locking the tabs keeps the settings from changing while the device is being read or
             // written.
             tabControl384Config.Enabled = enableControlsNow;
@@ -1893,55 +1909,238 @@ namespace PCElderixUpdater
             hw.ShowDialog();
         }
 
+        /// <summary>
+        /// The length of the config buttonWriteConfig_Click encodes.
+        /// </summary>
+        private const int ConfigLength = 26;
+
+        private ComboBox[] triggerCombos => new[] { comboBoxTriggerSource1, comboBoxTriggerSource2, comboBoxTriggerSource3, comboBoxTriggerSource4 };
+        private NumericUpDown[] speedFields => new[] { numericUpDownSpeedLimit1, numericUpDownSpeedLimit2, numericUpDownSpeedLimit3, numericUpDownSpeedLimit4 };
+        private NumericUpDown[] timeFields => new[] { numericUpDownTimeLimit1, numericUpDownTimeLimit2, numericUpDownTimeLimit3, numericUpDownTimeLimit4 };
+        private NumericUpDown[] switchFields => new[] { numericUpDownSwitchTime1, numericUpDownSwitchTime2, numericUpDownSwitchTime3, numericUpDownSwitchTime4 };
+
+        /// <summary>
+        /// Localizes the screen (once, see doLocalization), loads the Add-Cam data and offers its
+        /// years and app modes. The expert tab waits for Expert Mode, the OEM controls for an app mode.
+        /// </summary>
         private void AddCam384ConfigForm_Load(object sender, EventArgs e)
         {
+            doLocalization();
+            Module1.loadAddCamData();
+            comboBoxVehicleYear.Items.AddRange(ConfigData384.VehicleEntryList.Select(v => v.Year).Distinct().ToArray());
+            comboBoxAppMode.Items.AddRange(ConfigData384.AppModeList.Select(m => I18n.getString(m.Name)).ToArray());
+            labelNoVehicleResults.Visible = comboBoxVehicleYear.Items.Count == 0;
+            tabControl384Config.TabPages.Remove(tabPageExpertConfig);
+            checkBoxOEMProgramming.Visible = labelOEMProgramMode.Visible = comboBoxOEMProgramMode.Visible = false;
         }
 
         private void comboBoxVehicleYear_SelectedIndexChanged(object sender, EventArgs e)
         {
+            vehicleChoiceChanged(1);
         }
 
         private void comboBoxVehicleMake_SelectedIndexChanged(object sender, EventArgs e)
         {
+            vehicleChoiceChanged(2);
         }
 
         private void comboBoxVehicleModel_SelectedIndexChanged(object sender, EventArgs e)
         {
+            vehicleChoiceChanged(3);
         }
 
         private void comboBoxVehicleOptions_SelectedIndexChanged(object sender, EventArgs e)
         {
+            vehicleChoiceChanged(4);
         }
 
+        /// <summary>
+        /// A vehicle's year, make, model and option (its app mode's shown name).
+        /// </summary>
+        private static string vehicleField(VehicleEntry384 v, int i)
+        {
+            return new[] { v.Year, v.Make, v.Model, I18n.getString(v.AppMode.Name) }[i];
+        }
+
+        /// <summary>
+        /// After a choice in vehicle combo next - 1: the combos from next on are cleared and combo next
+        /// offers what the vehicles matching the choices so far have there. After the last combo the
+        /// chosen vehicle's app mode is selected.
+        /// </summary>
+        private void vehicleChoiceChanged(int next)
+        {
+            ComboBox[] combos = { comboBoxVehicleYear, comboBoxVehicleMake, comboBoxVehicleModel, comboBoxVehicleOptions };
+            if (combos[next - 1].SelectedIndex < 0)
+                return;
+            List<VehicleEntry384> matches = ConfigData384.VehicleEntryList.FindAll(v => Enumerable.Range(0, next).All(i => (string)combos[i].SelectedItem == vehicleField(v, i)));
+            if (next == combos.Length)
+            {
+                comboBoxAppMode.SelectedIndex = ConfigData384.AppModeList.IndexOf(matches[0].AppMode);
+                return;
+            }
+            for (int i = next; i < combos.Length; i++)
+            {
+                combos[i].Items.Clear();
+                combos[i].Enabled = false;
+            }
+            combos[next].Items.AddRange(matches.Select(v => vehicleField(v, next)).Distinct().ToArray());
+            combos[next].Enabled = true;
+        }
+
+        /// <summary>
+        /// Offers the app mode's trigger sources on the four triggers and the front-cam override, and
+        /// every 12V, VSS in and VSS out function. OEM programming as the mode's option asks: none
+        /// (Disable), on or off by the checkbox (Program), or the combo's three choices (Unprogram).
+        /// </summary>
         private void comboBoxAppMode_SelectedIndexChanged(object sender, EventArgs e)
         {
+            AppMode384 mode = ConfigData384.AppModeList[comboBoxAppMode.SelectedIndex];
+            fillFields(comboBoxSwitched12V, ConfigData384.Switch12VFunctionList.Select(f => new LocalizedAddCamField(f.id, I18n.getString(f.Name))));
+            fillFields(comboBoxVSSInput, ConfigData384.VSSInFunctionList.Select(f => new LocalizedAddCamField(f.id, I18n.getString(f.Name))));
+            fillFields(comboBoxVSSOutput, ConfigData384.VSSOutFunctionList.Select(f => new LocalizedAddCamField(f.id, I18n.getString(f.Name))));
+            foreach (ComboBox combo in triggerCombos.Concat(new[] { comboBoxFrontCamOverride }))
+                fillFields(combo, mode.AllowedTriggerSources.Select(t => new LocalizedAddCamField(t.id, I18n.getString(t.Name))));
+            checkBoxOEMProgramming.Checked = false;
+            comboBoxOEMProgramMode.SelectedIndex = 0;
+            checkBoxOEMProgramming.Visible = mode.OEMProgrammingOption == OEMProgrammingOption_t.Program;
+            labelOEMProgramMode.Visible = comboBoxOEMProgramMode.Visible = mode.OEMProgrammingOption == OEMProgrammingOption_t.Unprogram;
         }
 
+        private static void fillFields(ComboBox combo, IEnumerable<LocalizedAddCamField> fields)
+        {
+            combo.Items.Clear();
+            combo.Items.AddRange(fields.ToArray());
+            combo.SelectedIndex = combo.Items.Count > 0 ? 0 : -1;
+            combo.Enabled = true;
+        }
+
+        /// <summary>
+        /// Selects the field of that id in a combo of LocalizedAddCamField items, if it has one.
+        /// </summary>
+        private static void selectID(ComboBox combo, int id)
+        {
+            for (int i = 0; i < combo.Items.Count; i++)
+                if (((LocalizedAddCamField)combo.Items[i]).getID() == id)
+                    combo.SelectedIndex = i;
+        }
+
+        private static byte selectedID(ComboBox combo)
+        {
+            LocalizedAddCamField field = combo.SelectedItem as LocalizedAddCamField;
+            return (byte)(field == null ? 0xFF : field.getID());
+        }
+
+        /// <summary>
+        /// Trigger index (1..4) got a source: its speed and time limits are enabled as the source uses
+        /// them, and the functions the source forces are selected (id 0, Disable, forces nothing).
+        /// </summary>
         private void TriggerSourceChange(int index, object sender, EventArgs e)
         {
+            LocalizedAddCamField field = (LocalizedAddCamField)((ComboBox)sender).SelectedItem;
+            if (field == null)
+                return;
+            TriggerSource384 source = ConfigData384.TriggerSourceList.Find(t => t.id == field.getID());
+            speedFields[index - 1].Enabled = source.useSpeedLimit;
+            timeFields[index - 1].Enabled = source.useTimeLimit;
+            if (source.ForceSwitch12VFunction.id > 0)
+                selectID(comboBoxSwitched12V, source.ForceSwitch12VFunction.id);
+            if (source.ForceVSSOutFunction.id > 0)
+                selectID(comboBoxVSSOutput, source.ForceVSSOutFunction.id);
+            if (source.ForceVSSInFunction.id > 0)
+                selectID(comboBoxVSSInput, source.ForceVSSInFunction.id);
         }
 
+        /// <summary>
+        /// Encodes the choices as the config the device keeps, ConfigLength bytes: 0 the app mode's
+        /// id; for trigger n = 1..4 at 3n - 2 its source's id, speed limit (kph), time limit (s); 13
+        /// the front-cam override's source id; 14, 15, 16 the 12V, VSS in and VSS out function ids
+        /// (0xFF: none chosen); 17 the OEM programming option; at 16 + 2n switch time n (ms,
+        /// little-endian). Then the worker writes it.
+        /// </summary>
         private void buttonWriteConfig_Click(object sender, EventArgs e)
         {
+            ComboBox[] triggers = triggerCombos;
+            Monitor.Enter(AddCamConfigState.mutex);
+            byte[] c = AddCamConfigState.config;
+            c[0] = (byte)ConfigData384.AppModeList[comboBoxAppMode.SelectedIndex].id;
+            for (int i = 0; i < 4; i++)
+            {
+                c[1 + 3 * i] = selectedID(triggers[i]);
+                c[2 + 3 * i] = (byte)ConfigData384.MphToKphInt((int)speedFields[i].Value);
+                c[3 + 3 * i] = (byte)timeFields[i].Value;
+                c[18 + 2 * i] = (byte)(int)switchFields[i].Value;
+                c[19 + 2 * i] = (byte)((int)switchFields[i].Value >> 8);
+            }
+            c[13] = selectedID(comboBoxFrontCamOverride);
+            c[14] = selectedID(comboBoxSwitched12V);
+            c[15] = selectedID(comboBoxVSSInput);
+            c[16] = selectedID(comboBoxVSSOutput);
+            c[17] = (byte)comboBoxOEMProgramMode.SelectedIndex;
+            AddCamConfigState.configSize = ConfigLength;
+            AddCamConfigState.mode = addCamOperation_t.OPERATION_WRITE;
+            Monitor.Exit(AddCamConfigState.mutex);
+            if (Module1.CWAddCam384ConfigThreadGo())
+            {
+                pendingWriteResult = true;
+            }
+            buttonReadConfig.Enabled = false;
+            buttonWriteConfig.Enabled = false;
+            pendingMessagePopup = true;
         }
 
+        /// <summary>
+        /// Shows the config read (layout: buttonWriteConfig_Click). A device holding none, or an app
+        /// mode the data does not know, changes nothing.
+        /// </summary>
         private void updateWithReadResult()
         {
+            Monitor.Enter(AddCamConfigState.mutex);
+            byte[] c = AddCamConfigState.config.Take(AddCamConfigState.configSize).ToArray();
+            Monitor.Exit(AddCamConfigState.mutex);
+            int mode = c.Length < ConfigLength ? -1 : ConfigData384.AppModeList.FindIndex(m => m.id == c[0]);
+            if (mode < 0)
+                return;
+            comboBoxAppMode.SelectedIndex = mode;
+            ComboBox[] triggers = triggerCombos;
+            for (int i = 0; i < 4; i++)
+            {
+                selectID(triggers[i], c[1 + 3 * i]);
+                speedFields[i].Value = ConfigData384.KphToMphInt(c[2 + 3 * i]);
+                timeFields[i].Value = c[3 + 3 * i];
+                switchFields[i].Value = c[18 + 2 * i] | c[19 + 2 * i] << 8;
+            }
+            selectID(comboBoxFrontCamOverride, c[13]);
+            selectID(comboBoxSwitched12V, c[14]);
+            selectID(comboBoxVSSInput, c[15]);
+            selectID(comboBoxVSSOutput, c[16]);
+            checkBoxOEMProgramming.Checked = c[17] == 1;
+            comboBoxOEMProgramMode.SelectedIndex = c[17];
         }
 
         private string get384DBVersion()
         {
-            return null;
+            return Module1.addCamDataVersion;
         }
 
+        /// <summary>
+        /// The oldest firmware the app mode (as comboBoxAppMode shows it) needs, null for none.
+        /// </summary>
         private string getAppModeMinVersion(string appMode)
         {
-            return null;
+            AppMode384 mode = ConfigData384.AppModeList.Find(m => I18n.getString(m.Name) == appMode);
+            string min;
+            return mode != null && Module1.addCamMinVersions.TryGetValue("4," + mode.id, out min) ? min : null;
         }
 
+        /// <summary>
+        /// The oldest firmware a chosen field needs, null for none or no field. Kind 1 a trigger
+        /// source (or the front-cam override), 2 a switched 12V, 3 a VSS in, 4 a VSS out function,
+        /// in the data's sections 3, 0, 1 and 2.
+        /// </summary>
         private string getFunctionMinVersion(LocalizedAddCamField field, int kind)
         {
-            return null;
+            string min;
+            return field != null && Module1.addCamMinVersions.TryGetValue(new[] { 3, 0, 1, 2 }[kind - 1] + "," + field.getID(), out min) ? min : null;
         }
     }
 }

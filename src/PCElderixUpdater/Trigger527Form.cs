@@ -1077,7 +1077,7 @@ namespace PCElderixUpdater
             switch (localState)
             {
                 case addCamThreadState_t.STATE_INACTIVE:
-                    statusLabelTriggerConfig.Text = I18n.getString("Ready");
+                    statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_READY");
                     break;
                 // No status text is set while setting up, so the previous message stays on screen.
                 case addCamThreadState_t.STATE_INIT:
@@ -1125,6 +1125,11 @@ namespace PCElderixUpdater
                     {
                         pendingWriteResult = false;
                     }
+                    if (pendingMessagePopup)
+                    {
+                        pendingMessagePopup = false;
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("AXOG_POPUP_SUCCESS_WRITING_TEXT"), false, elderixPopupType_t.elderixPopupType_Success);
+                    }
                     break;
                 case addCamThreadState_t.STATE_FAILED_NO_DEVICE:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_FAILED_NO_DEVICE");
@@ -1142,7 +1147,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_STATUS_POPUP_FAILED_WRONG_DEVICE_TITLE"), I18n.getString("AXOG_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_WRONG_DEVICE_TITLE"), I18n.getString("AXOG_POPUP_FAILED_WRONG_DEVICE_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 case addCamThreadState_t.STATE_FAILED_IO_ERROR:
@@ -1282,26 +1287,119 @@ namespace PCElderixUpdater
 
         private void Trigger527ConfigurationForm_Load(object sender, EventArgs e)
         {
+            doLocalization();
+            fillVehicleList(comboBoxVehicleYear, "SELECT DISTINCT Year FROM Vehicles527 ORDER BY Year DESC");
+        }
+
+        /// <summary>
+        /// Fills list with the first column of the rows sql selects from the downloaded AXOG vehicles
+        /// (a model list: VehicleEntry527s of the year and make in values); no row shows the warning.
+        /// No model is chosen afterwards (clearing a list raises no SelectedIndexChanged under Mono).
+        /// </summary>
+        private unsafe void fillVehicleList(ComboBox list, string sql, params string[] values)
+        {
+            sqlite3* db = ElderixDB.getDatabase(false);
+            ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(db, sql, null, values);
+            Module1.sqlite3_close(db);
+            list.Items.Clear();
+            vehicleID = appModeID = null;
+            for (int i = 0; i < rows.getRows(); i++)
+            {
+                list.Items.Add(list != comboBoxVehicleModel ? (object)rows.getResult(i, 0).ToString() : new VehicleEntry527 { Year = values[0], Make = values[1], Model = (string)rows.getResult(i, 0), VehicleID = Convert.ToInt32(rows.getResult(i, 1)), AppModeID = Convert.ToInt32(rows.getResult(i, 2)) });
+            }
+            textWarningBox.Visible = rows.getRows() == 0;
         }
 
         private void comboBoxVehicleYear_SelectedIndexChanged(object sender, EventArgs e)
         {
+            vehicleYear = short.Parse(comboBoxVehicleYear.Text);
+            comboBoxVehicleModel.Items.Clear();
+            fillVehicleList(comboBoxVehicleMake, "SELECT DISTINCT Make FROM Vehicles527 WHERE Year = ?1 ORDER BY Make", vehicleYear.ToString());
         }
 
         private void comboBoxVehicleMake_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (comboBoxVehicleMake.SelectedIndex >= 0)
+            {
+                fillVehicleList(comboBoxVehicleModel, "SELECT Model, VehicleID, AppModeID FROM Vehicles527 WHERE Year = ?1 AND Make = ?2 ORDER BY Model", vehicleYear.ToString(), comboBoxVehicleMake.Text);
+            }
         }
 
+        /// <summary>
+        /// No model chosen leaves both IDs null, which the config holds as 0.
+        /// </summary>
         private void comboBoxVehicleModel_SelectedIndexChanged(object sender, EventArgs e)
         {
+            VehicleEntry527 vehicle = comboBoxVehicleModel.SelectedItem as VehicleEntry527;
+            vehicleID = vehicle?.VehicleID;
+            appModeID = vehicle?.AppModeID;
         }
 
+        // The seven outputs' mode lists and time boxes, in _OPTION_TYPE order.
+        private ComboBox[] OutputLists => new[] { comboBoxAccType, comboBoxRevType, comboBoxParkType, comboBoxHighBeamType, comboBoxLeftType, comboBoxRightType, comboBoxIlluType };
+        private NumericUpDown[] OutputTimes => new[] { numericAcc1, numericReverse1, numericParkBrake1, numericHighBeam1, numericLeftSig1, numericRightSig1, numericIllum1 };
+
+        /// <summary>
+        /// The AXOG config, 25 bytes: for each output in _OPTION_TYPE order 3 bytes, its mode code
+        /// (AdjustOptionId of its list's index) and its time in seconds (16 bits, little-endian);
+        /// then the vehicle ID and the app mode ID (16 bits each, little-endian).
+        /// </summary>
         private void buttonWriteConfig_Click(object sender, EventArgs e)
         {
+            byte[] config = new byte[25];
+            for (int i = 0; i < 7; i++)
+            {
+                config[3 * i] = (byte)AdjustOptionId((_OPTION_TYPE)i, OutputLists[i].SelectedIndex);
+                BitConverter.GetBytes((ushort)OutputTimes[i].Value).CopyTo(config, 3 * i + 1);
+            }
+            BitConverter.GetBytes(Convert.ToUInt16(vehicleID)).CopyTo(config, 21);
+            BitConverter.GetBytes(Convert.ToUInt16(appModeID)).CopyTo(config, 23);
+            lock (Trigger527ConfigState.mutex)
+            {
+                config.CopyTo(Trigger527ConfigState.config, 0);
+                Trigger527ConfigState.configSize = config.Length;
+                Trigger527ConfigState.mode = addCamOperation_t.OPERATION_WRITE;
+            }
+            if (Module1.CWTrigger527ConfigureThreadGo())
+            {
+                pendingWriteResult = true;
+            }
+            buttonReadConfig.Enabled = false;
+            buttonProgramTrigger.Enabled = false;
+            pendingMessagePopup = true;
         }
 
+        /// <summary>
+        /// The config read into the screen (its layout: buttonWriteConfig_Click). A device holding
+        /// none yet leaves the screen as it is. A chosen model with other IDs than the device's is
+        /// unselected, so a later write keeps the device's vehicle.
+        /// </summary>
         private void updateWithReadResult()
         {
+            byte[] config;
+            lock (Trigger527ConfigState.mutex)
+            {
+                config = new byte[Trigger527ConfigState.configSize];
+                Array.Copy(Trigger527ConfigState.config, config, config.Length);
+            }
+            if (config.Length < 25)
+            {
+                return;
+            }
+            for (int i = 0; i < 7; i++)
+            {
+                // AdjustOptionId backwards: the reverse list has no code 2, the high-beam list no code 7.
+                int code = config[3 * i];
+                OutputLists[i].SelectedIndex = code - 1 - ((_OPTION_TYPE)i == _OPTION_TYPE.TYPE_REVERSE && code > 2 || (_OPTION_TYPE)i == _OPTION_TYPE.TYPE_HIGH_BEAM && code > 7 ? 1 : 0);
+                OutputTimes[i].Value = BitConverter.ToUInt16(config, 3 * i + 1);
+            }
+            VehicleEntry527 vehicle = comboBoxVehicleModel.SelectedItem as VehicleEntry527;
+            if (vehicle != null && (vehicle.VehicleID != BitConverter.ToUInt16(config, 21) || vehicle.AppModeID != BitConverter.ToUInt16(config, 23)))
+            {
+                comboBoxVehicleModel.SelectedIndex = -1;
+            }
+            vehicleID = (int)BitConverter.ToUInt16(config, 21);
+            appModeID = (int)BitConverter.ToUInt16(config, 23);
         }
     }
 }

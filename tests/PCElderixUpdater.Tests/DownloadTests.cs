@@ -49,8 +49,8 @@ public class DownloadTests
         {
             Assert.Equal(webDownloadThreadState_t.DONE, Download());
             Assert.False(DownloadState.errorPending);
-            Assert.Equal(4, DownloadState.currentFile);
-            Assert.Equal("ASWC2 213|ASWC2-HC 213|AXOG1 105|AXOG1-DATA 105", Rows("SELECT BoardID, CurrentVersion FROM Firmware ORDER BY BoardID"));
+            Assert.Equal(6, DownloadState.currentFile);
+            Assert.Equal("ADDCAM384 120|ASWC2 213|ASWC2-HC 213|AXOG1 105|AXOG1-DATA 105|CAN1 130", Rows("SELECT BoardID, CurrentVersion FROM Firmware ORDER BY BoardID"));
             Assert.Equal("ASWC2 ASWC2-HC High-current harness (ASWC2-HC)", Rows("SELECT * FROM FirmwareAlternates"));
             Assert.Equal("AXOG1 AXOG1-DATA 1", Rows("SELECT * FROM AdditionalFiles"));
             Assert.Equal("8137 305 HIDNoChecksum", Rows("SELECT * FROM Connections WHERE ConnectionType = 'HIDNoChecksum'"));
@@ -82,7 +82,7 @@ public class DownloadTests
         {
             Assert.Equal(webDownloadThreadState_t.FAILED, Download());
             Assert.True(DownloadState.errorPending);
-            Assert.Equal("ASWC2|ASWC2-HC|AXOG1-DATA", Rows("SELECT BoardID FROM Firmware ORDER BY BoardID"));
+            Assert.Equal("ADDCAM384|ASWC2|ASWC2-HC|AXOG1-DATA|CAN1", Rows("SELECT BoardID FROM Firmware ORDER BY BoardID"));
         }
         finally
         {
