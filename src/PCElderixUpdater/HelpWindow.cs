@@ -290,6 +290,9 @@ namespace PCElderixUpdater
             loadAndLocalizeHelp(webBrowserGeneric, "helpGeneric.html");
 
             loadAndLocalizeHelp(webBrowserUpdate, "helpUpdating.html");
+            // A WebBrowser without a browser engine (Mono) never completes its document, so the
+            // page is shown and selected here as well.
+            webBrowserSWC_DocumentCompleted(webBrowserSWC, null);
         }
 
         private void webBrowserSWC_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
