@@ -85,17 +85,7 @@ public class AddCamTests : IDisposable
     // popups it opens are closed (a question: not Yes) and their titles noted in popups.
     private addCamThreadState_t Click(string handler)
     {
-        Timer answer = new Timer { Interval = 100 };
-        answer.Tick += (s, e) =>
-        {
-            foreach (ElderixPopupDialog popup in Application.OpenForms.OfType<ElderixPopupDialog>().ToArray())
-            {
-                popups.Add(popup.Text);
-                popup.Close();
-            }
-        };
-        answer.Start();
-        using (answer)
+        using (TestSupport.AnswerDialogs(popups, null))
         {
             typeof(AddCam384ConfigForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.True(AddCamConfigState.addCamThread.Join(10000));

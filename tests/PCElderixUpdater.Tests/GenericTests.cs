@@ -69,32 +69,6 @@ public class GenericTests : IDisposable
         return packet[1] + " " + packet[2];
     }
 
-    // Runs action while a timer closes each popup (No/OK) and answers a file dialog with path.
-    private void AnswerDialogs(string path, Action action)
-    {
-        using (Timer timer = new Timer { Interval = 100 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
-                    if (dialog is ElderixPopupDialog)
-                    {
-                        popups.Add(dialog.Text);
-                        dialog.Close();
-                    }
-                    else if (dialog.GetType().Name == "DialogForm" && dialog.Visible)
-                    {
-                        object fileDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                        Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog);
-                        ((ComboBox) field("fileNameComboBox")).Text = path;
-                        ((Button) field("openSaveButton")).PerformClick();
-                    }
-            };
-            timer.Start();
-            action();
-        }
-    }
-
     // Picks the first product and a vehicle.
     private static void Pick(GenericVehicleSelector form, string year, string make, string model)
     {
@@ -113,7 +87,8 @@ public class GenericTests : IDisposable
         Pick(form, year, make, model);
         Call(form, "buttonWriteConfig_Click");
         Assert.True(GenericVehicleConfigState.thread.Join(10000));
-        AnswerDialogs(null, () => Call(form, "timerUpdateUIElements_Tick"));
+        using (TestSupport.AnswerDialogs(popups, null))
+            Call(form, "timerUpdateUIElements_Tick");
         return popups;
     }
 
@@ -201,7 +176,8 @@ public class GenericTests : IDisposable
             Get<TextBox>(editor, "textBoxVehicleYearMax").Text = "2003";
             Get<TextBox>(editor, "textBoxVehicleModel").Text = "Grand Cherokee";
             Call(editor, "buttonVehicleSave_Click");
-            AnswerDialogs(Path.Combine(dir, "generic-release.txt"), () => Call(editor, "buttonExportGenericDB_Click"));
+            using (TestSupport.AnswerDialogs(popups, Path.Combine(dir, "generic-release.txt")))
+                Call(editor, "buttonExportGenericDB_Click");
         }
         using (DBGenericEditor editor = new DBGenericEditor())
         {

@@ -67,33 +67,6 @@ public class SWCTests : IDisposable
         return SWCConfigState.state;
     }
 
-    // Answers the modal dialogs opened while it runs: a file dialog gets path and its Open/Save
-    // button; a popup is closed and its title noted in popups.
-    private Timer AnswerDialogs(string path)
-    {
-        Timer timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
-            {
-                if (dialog is ElderixPopupDialog)
-                {
-                    popups.Add(dialog.Text);
-                    dialog.Close();
-                }
-                else if (dialog.GetType().Name == "DialogForm" && dialog.Visible)
-                {
-                    object fileDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-                    Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog);
-                    ((ComboBox) field("fileNameComboBox")).Text = path;
-                    ((Button) field("openSaveButton")).PerformClick();
-                }
-            }
-        };
-        timer.Start();
-        return timer;
-    }
-
     [Fact]
     public void ReadShowsTheDevicesSettings()
     {
@@ -114,7 +87,7 @@ public class SWCTests : IDisposable
         Get<CheckBox>("checkBoxEnableDual").Checked = true;
         Get<ComboBox>("comboBoxDualMute").SelectedIndex = 2;
         Get<RadioButton>("radioButtonSpeedVolumeHigh").Checked = true;
-        using (AnswerDialogs(null))
+        using (TestSupport.AnswerDialogs(popups, null))
             Assert.Equal(swcThreadState_t.FINISHED_SUCCESS_WRITE, Click("buttonWriteASWC_Click"));
         Assert.Equal(new[] { I18n.getString("ASWC_POPUP_SUCCESS_WRITE_TITLE") }, popups);
 
@@ -162,7 +135,7 @@ public class SWCTests : IDisposable
         string file = Path.Combine(dir, "settings.swc");
         Get<ComboBox>("comboBoxRadioType").SelectedIndex = 17;
         Get<RadioButton>("radioButtonAccessoryReverse").Checked = true;
-        using (AnswerDialogs(file))
+        using (TestSupport.AnswerDialogs(popups, file))
             Call("exportSWCSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
         byte[] saved = File.ReadAllBytes(file);
         Assert.Equal(62, saved.Length);
@@ -170,7 +143,7 @@ public class SWCTests : IDisposable
 
         Get<ComboBox>("comboBoxRadioType").SelectedIndex = 1;
         Get<RadioButton>("radioButtonAccessoryNone").Checked = true;
-        using (AnswerDialogs(file))
+        using (TestSupport.AnswerDialogs(popups, file))
             Call("importSWCSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
         Assert.Empty(popups);
         Assert.Equal("JBL", Get<ComboBox>("comboBoxRadioType").Text);

@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using PCElderixUpdater;
 
 // Points the program's log and database at a fresh temporary folder for each test class.
 internal static class TestSupport
@@ -44,5 +49,32 @@ internal static class TestSupport
         }
         Module1.updateServerURL = "http://127.0.0.1:" + port + "/";
         return server;
+    }
+
+    // Answers the modal dialogs opened while it runs: a file dialog gets path and its Open/Save
+    // button; a popup is closed and its title noted in popups.
+    internal static Timer AnswerDialogs(List<string> popups, string path)
+    {
+        Timer timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (dialog is ElderixPopupDialog)
+                {
+                    popups.Add(dialog.Text);
+                    dialog.Close();
+                }
+                else if (dialog.GetType().Name == "DialogForm" && dialog.Visible)
+                {
+                    object fileDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog);
+                    ((ComboBox) field("fileNameComboBox")).Text = path;
+                    ((Button) field("openSaveButton")).PerformClick();
+                }
+            }
+        };
+        timer.Start();
+        return timer;
     }
 }

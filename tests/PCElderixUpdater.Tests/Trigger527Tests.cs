@@ -55,20 +55,12 @@ public class Trigger527Tests : IDisposable
     // closing the popups it opens and noting their titles.
     private addCamThreadState_t Click(string handler)
     {
-        Timer timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
+        using (TestSupport.AnswerDialogs(popups, null))
         {
-            foreach (ElderixPopupDialog popup in Application.OpenForms.OfType<ElderixPopupDialog>().ToArray())
-            {
-                popups.Add(popup.Text);
-                popup.Close();
-            }
-        };
-        timer.Start();
-        typeof(Trigger527Form).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        Assert.True(Trigger527ConfigState.Trigger527Thread.Join(10000));
-        typeof(Trigger527Form).GetMethod("timer1_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        timer.Dispose();
+            typeof(Trigger527Form).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.True(Trigger527ConfigState.Trigger527Thread.Join(10000));
+            typeof(Trigger527Form).GetMethod("timer1_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
         return Trigger527ConfigState.state;
     }
 
