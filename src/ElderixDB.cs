@@ -52,11 +52,11 @@ internal partial class ElderixDB
 internal partial class ElderixDBResults
 {
   /// <summary>
-  /// Runs one statement, binding the parameters as text to ?1, ?2, ... Rows hold long, double,
-  /// string, byte[] or null by the column's type. rc (when not null) gets 0 on success, else the
-  /// SQLite error code.
+  /// Runs one statement, binding the parameters to ?1, ?2, ... (a byte[] as a blob, else as
+  /// text). Rows hold long, double, string, byte[] or null by the column's type. rc (when not
+  /// null) gets 0 on success, else the SQLite error code.
   /// </summary>
-  public static unsafe ElderixDBResults ExecuteSQLStatement(sqlite3* db, string strQuery, int* rc, params string[] parameters)
+  public static unsafe ElderixDBResults ExecuteSQLStatement(sqlite3* db, string strQuery, int* rc, params object[] parameters)
   {
     sqlite3_stmt* stmt = null;
     IntPtr sql = Marshal.StringToHGlobalAnsi(strQuery);
@@ -66,7 +66,10 @@ internal partial class ElderixDBResults
     if (result == 0 && stmt != null)
     {
       for (int p = 0; p < parameters.Length; ++p)
-        Module1.sqlite3_bind_text16(stmt, p + 1, parameters[p], -1, (IntPtr) (-1));
+        if (parameters[p] is byte[] blob)
+          Module1.sqlite3_bind_blob(stmt, p + 1, blob, blob.Length, (IntPtr) (-1));
+        else
+          Module1.sqlite3_bind_text16(stmt, p + 1, (string) parameters[p], -1, (IntPtr) (-1));
       for (int c = 0; c < results.ColumnNames.Length; ++c)
         results.ColumnNames[c] = new string(Module1.sqlite3_column_name(stmt, c));
       results.numCols = results.ColumnNames.Length;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 
@@ -39,23 +38,6 @@ internal partial class Module1
 		Monitor.Enter(DownloadState.mutex);
 		DownloadState.state = state;
 		Monitor.Exit(DownloadState.mutex);
-	}
-
-	/// <summary>
-	/// Replaces a board's Firmware row; returns SQLite's step result (101 when stored).
-	/// </summary>
-	private static unsafe int storeFirmware(sqlite3* db, string boardID, string version, byte[] image)
-	{
-		sqlite3_stmt* stmt = null;
-		IntPtr sql = Marshal.StringToHGlobalAnsi("REPLACE INTO Firmware (BoardID, CurrentVersion, Data) VALUES (?1, ?2, ?3)");
-		sqlite3_prepare_v2(db, (sbyte*) sql, -1, &stmt, null);
-		Marshal.FreeHGlobal(sql);
-		sqlite3_bind_text16(stmt, 1, boardID, -1, (IntPtr) (-1));
-		sqlite3_bind_text16(stmt, 2, version, -1, (IntPtr) (-1));
-		sqlite3_bind_blob(stmt, 3, image, image.Length, (IntPtr) (-1));
-		int rc = sqlite3_step(stmt);
-		sqlite3_finalize(stmt);
-		return rc;
 	}
 
 	internal static unsafe void nl()
@@ -106,7 +88,9 @@ internal partial class Module1
 				byte[] image = downloadFile(f[3]);
 				// An image whose MD5 is not the manifest's is rolled back: the board keeps what it had.
 				ElderixDBResults.ExecuteSQLStatement(db, "BEGIN", null);
-				bool good = storeFirmware(db, f[1], f[2], image) == 101 && ElderixDB.verifyFirmwareMD5(db, f[1], f[4]);
+				int rc;
+				ElderixDBResults.ExecuteSQLStatement(db, "REPLACE INTO Firmware (BoardID, CurrentVersion, Data) VALUES (?1, ?2, ?3)", &rc, f[1], f[2], image);
+				bool good = rc == 0 && ElderixDB.verifyFirmwareMD5(db, f[1], f[4]);
 				ElderixDBResults.ExecuteSQLStatement(db, good ? "COMMIT" : "ROLLBACK", null);
 				if (!good)
 				{
