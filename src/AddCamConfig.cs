@@ -61,29 +61,17 @@ internal partial class Module1
 		ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(db, "SELECT Section, MinVersion, Line FROM AddCam384Data ORDER BY rowid", null);
 		addCamDataVersion = ElderixDBResults.ExecuteSQLStatement(db, "SELECT Value FROM Settings WHERE Key = 'AddCam384DataVersion'", null).getResult(0, 0) as string;
 		sqlite3_close(db);
-		Monitor.Enter(ConfigData384.mutex);
-		ConfigData384.VehicleEntryList.Clear();
-		ConfigData384.AppModeList.Clear();
-		ConfigData384.TriggerSourceList.Clear();
-		ConfigData384.Switch12VFunctionList.Clear();
-		ConfigData384.VSSOutFunctionList.Clear();
-		ConfigData384.VSSInFunctionList.Clear();
+		List<string> data = new List<string>();
 		for (int r = 0; r < rows.getRows(); r++)
 		{
 			long section = (long)rows.getResult(r, 0);
 			string line = (string)rows.getResult(r, 2);
-			switch (section)
-			{
-				case 0: ConfigData384.Switch12VFunctionList.Add(ConfigData384.ReadSwitch12VFunction(line)); break;
-				case 1: ConfigData384.VSSInFunctionList.Add(ConfigData384.ReadVSSInFunction(line)); break;
-				case 2: ConfigData384.VSSOutFunctionList.Add(ConfigData384.ReadVSSOutFunction(line)); break;
-				case 3: ConfigData384.TriggerSourceList.Add(ConfigData384.ReadTriggerSource(line)); break;
-				case 4: ConfigData384.AppModeList.Add(ConfigData384.ReadAppMode(line)); break;
-				case 5: ConfigData384.VehicleEntryList.Add(ConfigData384.ReadVehicleEntry(line)); break;
-			}
+			if (r == 0 || section != (long)rows.getResult(r - 1, 0))
+				data.Add("[" + section);
+			data.Add(line);
 			if (rows.getResult(r, 1) is string min)
 				addCamMinVersions[section + "," + line.Split(',')[0]] = min;
 		}
-		Monitor.Exit(ConfigData384.mutex);
+		ConfigData384.LoadData(string.Join(";", data));
 	}
 }

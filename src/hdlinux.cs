@@ -333,8 +333,15 @@ internal class ConfigData384
 
   public static void LoadDataOld()
   {
+    ConfigData384.LoadData("[0;0,Disable;1,Accessory;2,Camera Active;[1;0,Disable;1,VSS Input;2,Trigger Input (High Only);[2;0,Disable;1,VSS Output;2,Camera Active;3,Trigger Input (Low Only);[3;0,Disable,0,0,0,0,0;1,Backup Camera,0,0,0,0,0;2,Left Blinker,0,0,0,0,0;3,Right Blinker,0,0,0,0,0;4,Analog Input 1 High Level,0,0,0,0,0;5,Analog Input 1 Low Level,0,0,0,0,0;6,Analog Input 2 High Level,0,0,0,0,0;7,Analog Input 2 Low Level,0,0,0,0,0;8,VSS In High Level,0,0,0,0,1;9,VSS Out Low Level,0,0,0,1,0;[4;0,None,0,*;1,Chrysler MyGIG LS,0,1,4,5,6,7,8,9;2,Chrysler MyGIG HS,0,*;3,Chrysler Type 1,0,*;4,Chrysler Type 2,0,*;5,Chrysler Type 3,0,*;16,Ford 500K,0,*;[5");
+  }
+
+  /// <summary>
+  /// Fills the lists from data in LoadDataOld's form: "[N" starts section N, ';' ends each line.
+  /// </summary>
+  public static void LoadData(string str1)
+  {
     Monitor.Enter(ConfigData384.mutex);
-    string str1 = "[0;0,Disable;1,Accessory;2,Camera Active;[1;0,Disable;1,VSS Input;2,Trigger Input (High Only);[2;0,Disable;1,VSS Output;2,Camera Active;3,Trigger Input (Low Only);[3;0,Disable,0,0,0,0,0;1,Backup Camera,0,0,0,0,0;2,Left Blinker,0,0,0,0,0;3,Right Blinker,0,0,0,0,0;4,Analog Input 1 High Level,0,0,0,0,0;5,Analog Input 1 Low Level,0,0,0,0,0;6,Analog Input 2 High Level,0,0,0,0,0;7,Analog Input 2 Low Level,0,0,0,0,0;8,VSS In High Level,0,0,0,0,1;9,VSS Out Low Level,0,0,0,1,0;[4;0,None,0,*;1,Chrysler MyGIG LS,0,1,4,5,6,7,8,9;2,Chrysler MyGIG HS,0,*;3,Chrysler Type 1,0,*;4,Chrysler Type 2,0,*;5,Chrysler Type 3,0,*;16,Ford 500K,0,*;[5";
     string str2 = "[";
     char[] chArray = ";".ToCharArray();
     string[] strArray = str1.Split(chArray);
