@@ -201,10 +201,11 @@ internal partial class ElderixDBResults
   public static unsafe ElderixDBResults ExecuteSQLStatement(
     string strQuery,
     int* rc,
-    [MarshalAs(UnmanagedType.U1)] bool WorkingDBOnly)
+    [MarshalAs(UnmanagedType.U1)] bool WorkingDBOnly,
+    params object[] parameters)
   {
     sqlite3* database = ElderixDB.getDatabase(WorkingDBOnly);
-    ElderixDBResults sqlStatement = ElderixDBResults.ExecuteSQLStatement(database, strQuery, rc);
+    ElderixDBResults sqlStatement = ElderixDBResults.ExecuteSQLStatement(database, strQuery, rc, parameters);
     Module1.sqlite3_close(database);
     return sqlStatement;
   }

@@ -51,7 +51,7 @@ public class DownloadTests
             Assert.False(DownloadState.errorPending);
             Assert.Equal(6, DownloadState.currentFile);
             Assert.Equal("ADDCAM384 120|ASWC2 213|ASWC2-HC 213|AXOG1 105|AXOG1-DATA 105|CAN1 130", Rows("SELECT BoardID, CurrentVersion FROM Firmware ORDER BY BoardID"));
-            Assert.Equal("ASWC2 ASWC2-HC High-current harness (ASWC2-HC)", Rows("SELECT * FROM FirmwareAlternates"));
+            Assert.Equal("ASWC2 ASWC2 Standard harness (ASWC2)|ASWC2 ASWC2-HC High-current harness (ASWC2-HC)", Rows("SELECT * FROM FirmwareAlternates"));
             Assert.Equal("AXOG1 AXOG1-DATA 1", Rows("SELECT * FROM AdditionalFiles"));
             Assert.Equal("8137 305 HIDNoChecksum", Rows("SELECT * FROM Connections WHERE ConnectionType = 'HIDNoChecksum'"));
             Assert.Equal("5", Rows("SELECT COUNT(*) FROM Connections"));
