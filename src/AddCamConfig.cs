@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 
 // The Add-Cam 384 worker nf, started by CWAddCam384ConfigThreadGo for AddCam384ConfigForm, and the
 // Add-Cam data: the download worker's step and the loading of ConfigData384. The config commands
-// (listed in stubs/hidapi.c) are the AXOG worker's, sent by its configCommand; the config's layout
+// (listed in USBDevice.cs) are the AXOG worker's, sent by its configCommand; the config's layout
 // is in the comment of AddCam384ConfigForm.buttonWriteConfig_Click.
 internal partial class Module1
 {
@@ -37,10 +36,16 @@ internal partial class Module1
 		ElderixDBResults.ExecuteSQLStatement(db, "BEGIN", null);
 		ElderixDBResults.ExecuteSQLStatement(db, "DELETE FROM AddCam384Data", null);
 		foreach (string[] f in lines)
+		{
 			if (f[0] == "version")
+			{
 				ElderixDBResults.ExecuteSQLStatement(db, "REPLACE INTO Settings (Key, Value) VALUES ('AddCam384DataVersion', ?1)", null, f[1]);
+			}
 			else
+			{
 				ElderixDBResults.ExecuteSQLStatement(db, "INSERT INTO AddCam384Data (Section, MinVersion, Line) VALUES (?1, NULLIF(?2, '-'), ?3)", null, f[0], f[1], string.Join(" ", f, 2, f.Length - 2));
+			}
+		}
 		ElderixDBResults.ExecuteSQLStatement(db, "COMMIT", null);
 	}
 
@@ -57,20 +62,22 @@ internal partial class Module1
 			ConfigData384.LoadDataOld();
 			return;
 		}
-		sqlite3* db = ElderixDB.getDatabase(false);
-		ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(db, "SELECT Section, MinVersion, Line FROM AddCam384Data ORDER BY rowid", null);
-		addCamDataVersion = ElderixDBResults.ExecuteSQLStatement(db, "SELECT Value FROM Settings WHERE Key = 'AddCam384DataVersion'", null).getResult(0, 0) as string;
-		sqlite3_close(db);
+		ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement("SELECT Section, MinVersion, Line FROM AddCam384Data ORDER BY rowid", null, false);
+		addCamDataVersion = ElderixDBResults.ExecuteSQLStatement("SELECT Value FROM Settings WHERE Key = 'AddCam384DataVersion'", null, false).getResult(0, 0) as string;
 		List<string> data = new List<string>();
 		for (int r = 0; r < rows.getRows(); r++)
 		{
 			long section = (long)rows.getResult(r, 0);
 			string line = (string)rows.getResult(r, 2);
 			if (r == 0 || section != (long)rows.getResult(r - 1, 0))
+			{
 				data.Add("[" + section);
+			}
 			data.Add(line);
 			if (rows.getResult(r, 1) is string min)
+			{
 				addCamMinVersions[section + "," + line.Split(',')[0]] = min;
+			}
 		}
 		ConfigData384.LoadData(string.Join(";", data));
 	}

@@ -1,27 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.Threading;
 
 // The bootload worker: flashes the board's firmware (or a custom file) and its additional files
-// with the bootloader commands of the packet protocol (header comment of stubs/hidapi.c).
+// with the bootloader commands of the packet protocol (USBDevice.cs).
 internal partial class Module1
 {
-	internal const byte CommandEnterBootloader = 0x10;
-	internal const byte CommandErase = 0x11;
-	internal const byte CommandWriteBlock = 0x12;
-	internal const byte CommandFinish = 0x13;
-	internal const byte CommandRunApplication = 0x14;
-	internal const int BootloadBlockSize = 56;
-
-	private static void setBootloadState(bootloadThreadState_t state)
-	{
-		Monitor.Enter(BootloadState.mutex);
-		BootloadState.state = state;
-		Monitor.Exit(BootloadState.mutex);
-	}
-
 	/// <summary>
 	/// A packet of the command with a number after it (bytes 1..4, little-endian).
 	/// </summary>
@@ -34,26 +19,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Sends one packet and reads the answer into it; null, or the localization key of the error.
-	/// </summary>
-	private unsafe static string bootloadCommand(IUSBDriver* d, byte[] packet)
-	{
-		byte command = packet[0];
-		fixed (byte* p = packet)
-		{
-			if (IUSBDriver.WritePacket(d, p) != 0 || IUSBDriver.ReadPacket(d, p) != 0)
-				return "UPDATER_ERROR_NO_ANSWER";
-		}
-		return packet[0] == command ? null : "UPDATER_ERROR_REFUSED";
-	}
-
-	/// <summary>
 	/// Erases a section, enters state and writes image into the section block by block, counting
-	/// sentBytes of totalBytes; then FINISH with its length, XOR and version. Null, or the error's key.
+	/// sentBytes of totalBytes; then FINISH with its length, XOR and version. SendCommand's result.
 	/// </summary>
-	private unsafe static string flashSection(IUSBDriver* d, int section, byte[] image, string version, bootloadThreadState_t state)
+	private unsafe static int flashSection(IUSBDriver* d, int section, byte[] image, string version, bootloadThreadState_t state)
 	{
-		string error = bootloadCommand(d, bootloadPacket(CommandErase, section));
+		int rc = SendCommand(d, bootloadPacket(CommandErase, section));
 		Monitor.Enter(BootloadState.mutex);
 		BootloadState.state = state;
 		BootloadState.totalBytes = image.Length;
@@ -61,25 +32,29 @@ internal partial class Module1
 		Monitor.Exit(BootloadState.mutex);
 		byte xor = 0;
 		byte[] packet;
-		for (int offset = 0; error == null && offset < image.Length; offset += BootloadBlockSize)
+		for (int offset = 0; rc == 0 && offset < image.Length; offset += BootloadBlockSize)
 		{
 			int count = Math.Min(BootloadBlockSize, image.Length - offset);
 			packet = bootloadPacket(CommandWriteBlock, offset);
 			packet[5] = (byte)count;
 			Array.Copy(image, offset, packet, 6, count);
 			for (int i = 0; i < count; i++)
+			{
 				xor ^= packet[6 + i];
-			error = bootloadCommand(d, packet);
+			}
+			rc = SendCommand(d, packet);
 			Monitor.Enter(BootloadState.mutex);
 			BootloadState.sentBytes = offset + count;
 			Monitor.Exit(BootloadState.mutex);
 		}
-		if (error != null)
-			return error;
+		if (rc != 0)
+		{
+			return rc;
+		}
 		packet = bootloadPacket(CommandFinish, image.Length);
 		packet[5] = xor;
 		Encoding.ASCII.GetBytes(version ?? "", 0, Math.Min((version ?? "").Length, 30), packet, 6);
-		return bootloadCommand(d, packet);
+		return SendCommand(d, packet);
 	}
 
 	/// <summary>
@@ -90,31 +65,65 @@ internal partial class Module1
 	{
 		List<KeyValuePair<int, byte[]>> data = new List<KeyValuePair<int, byte[]>>();
 		int upper = 0;
+		int low = int.MaxValue;
+		int high = 0;
 		foreach (string text in Encoding.ASCII.GetString(hex).Split('\n'))
 		{
 			string line = text.Trim().ToUpperInvariant();
 			if (line.Length == 0)
+			{
 				continue;
-			if (line[0] != ':' || line.Length < 11 || line.Length % 2 == 0 || !line.Skip(1).All(c => IsHexDigit((sbyte)c)))
+			}
+			if (line[0] != ':' || line.Length < 11 || line.Length % 2 == 0)
+			{
 				return null;
+			}
 			byte[] r = new byte[line.Length / 2];
+			int sum = 0;
 			for (int i = 0; i < r.Length; i++)
+			{
+				if (!IsHexDigit((sbyte)line[1 + 2 * i]) || !IsHexDigit((sbyte)line[2 + 2 * i]))
+				{
+					return null;
+				}
 				r[i] = Convert.ToByte(line.Substring(1 + 2 * i, 2), 16);
-			if (r[0] != r.Length - 5 || r.Aggregate(0, (sum, b) => sum + b) % 256 != 0)
+				sum += r[i];
+			}
+			if (r[0] != r.Length - 5 || sum % 256 != 0)
+			{
 				return null;
+			}
 			if (r[3] == 0)
-				data.Add(new KeyValuePair<int, byte[]>(upper + (r[1] << 8 | r[2]), r.Skip(4).Take(r[0]).ToArray()));
+			{
+				int address = upper + (r[1] << 8 | r[2]);
+				byte[] bytes = new byte[r[0]];
+				Array.Copy(r, 4, bytes, 0, bytes.Length);
+				data.Add(new KeyValuePair<int, byte[]>(address, bytes));
+				low = Math.Min(low, address);
+				high = Math.Max(high, address + bytes.Length);
+			}
 			else if (r[3] == 1)
+			{
 				break;
+			}
 			else if (r[3] == 2 || r[3] == 4)
+			{
 				upper = (r[4] << 8 | r[5]) << (r[3] == 2 ? 4 : 16);
+			}
 		}
 		if (data.Count == 0)
+		{
 			return null;
-		int low = data.Min(k => k.Key);
-		byte[] image = Enumerable.Repeat((byte)0xFF, data.Max(k => k.Key + k.Value.Length) - low).ToArray();
+		}
+		byte[] image = new byte[high - low];
+		for (int i = 0; i < image.Length; i++)
+		{
+			image[i] = 0xFF;
+		}
 		foreach (KeyValuePair<int, byte[]> k in data)
+		{
 			k.Value.CopyTo(image, k.Key - low);
+		}
 		return image;
 	}
 
@@ -132,7 +141,9 @@ internal partial class Module1
 			BootloadState.numAlternates = 0;
 			BootloadState.showAlternates = false;
 			BootloadState.alternateChosen = -1;
-			bool custom = BootloadState.customUpdate, force = BootloadState.forceUpdate, ignoreFTDI = BootloadState.IgnoreFTDI;
+			bool custom = BootloadState.customUpdate;
+			bool force = BootloadState.forceUpdate;
+			bool ignoreFTDI = BootloadState.IgnoreFTDI;
 			string customFileName = BootloadState.customFileName;
 			byte[] image = BootloadState.customFirmwareData;
 			Monitor.Exit(BootloadState.mutex);
@@ -140,15 +151,17 @@ internal partial class Module1
 			d = OpenHIDDevice();
 			if (d == null && !ignoreFTDI)
 			{
-				setBootloadState(bootloadThreadState_t.SEARCHING_FTDI);
+				setState(BootloadState.mutex, ref BootloadState.state, bootloadThreadState_t.SEARCHING_FTDI);
 				d = OpenFTDIDevice();
 			}
 			if (d == null || d->kind > USBDriverKind.HIDNoChecksum)
 			{
-				setBootloadState(d == null ? bootloadThreadState_t.FAILED_NO_DEVICE : bootloadThreadState_t.FAILED_NOT_SUPPORTED);
+				setState(BootloadState.mutex, ref BootloadState.state, d == null ? bootloadThreadState_t.FAILED_NO_DEVICE : bootloadThreadState_t.FAILED_NOT_SUPPORTED);
 				return;
 			}
-			string board, version, newVersion = null;
+			string board;
+			string version;
+			string newVersion = null;
 			if (GetDeviceInfo(d, out board, out version) != 0)
 			{
 				Monitor.Enter(BootloadState.mutex);
@@ -162,28 +175,40 @@ internal partial class Module1
 			ElderixDBResults additionals = ElderixDBResults.ExecuteSQLStatement(db, "SELECT SectionID, SectionNumber FROM AdditionalFiles WHERE BoardID = ?1 ORDER BY SectionNumber", null, custom ? "" : board);
 			ElderixDBResults alternates = ElderixDBResults.ExecuteSQLStatement(db, "SELECT AltID, Description FROM FirmwareAlternates WHERE BoardID = ?1 ORDER BY rowid", null, custom ? "" : board);
 			if (custom && customFileName.EndsWith(".hex", StringComparison.OrdinalIgnoreCase))
+			{
 				image = HexToImage(image);
+			}
 			else if (!custom)
 			{
 				image = ElderixDB.loadFirmware(db, board);
 				newVersion = ElderixDBResults.ExecuteSQLStatement(db, "SELECT CurrentVersion FROM Firmware WHERE BoardID = ?1", null, board).getResult(0, 0) as string;
 			}
-			byte[][] files = Enumerable.Range(0, additionals.getRows()).Select(i => ElderixDB.loadFirmware(db, additionals.getResult(i, 0) as string)).ToArray();
-			bool noFirmware = image == null || files.Contains(null), notUpdated = !custom && !force && version.Replace(" ", "") == newVersion;
+			byte[][] files = new byte[additionals.getRows()][];
+			bool noFirmware = image == null;
+			for (int i = 0; i < files.Length; i++)
+			{
+				files[i] = ElderixDB.loadFirmware(db, additionals.getResult(i, 0) as string);
+				noFirmware |= files[i] == null;
+			}
+			bool notUpdated = !custom && !force && version.Replace(" ", "") == newVersion;
 			Monitor.Enter(BootloadState.mutex);
 			BootloadState.oldVersion = version;
 			BootloadState.newVersion = newVersion;
 			BootloadState.state = noFirmware ? bootloadThreadState_t.FAILED_NO_FIRMWARE : notUpdated ? bootloadThreadState_t.BOOTLOAD_NOT_UPDATED : BootloadState.state;
 			Monitor.Exit(BootloadState.mutex);
 			if (noFirmware || notUpdated)
+			{
 				return;
+			}
 
 			if (alternates.getRows() > 0)
 			{
 				Monitor.Enter(BootloadState.mutex);
 				BootloadState.numAlternates = Math.Min(alternates.getRows(), 10);
 				for (int i = 0; i < BootloadState.numAlternates; i++)
+				{
 					BootloadState.alternatesText[i] = alternates.getResult(i, 1) as string;
+				}
 				BootloadState.alternateTicksRemaining = 300;
 				BootloadState.showAlternates = true;
 				BootloadState.state = bootloadThreadState_t.PICK_ALTERNATE;
@@ -200,7 +225,7 @@ internal partial class Module1
 				}
 				if (chosen < 0)
 				{
-					setBootloadState(bootloadThreadState_t.FAILED_NO_ALTERNATE_PICKED);
+					setState(BootloadState.mutex, ref BootloadState.state, bootloadThreadState_t.FAILED_NO_ALTERNATE_PICKED);
 					return;
 				}
 				string altID = alternates.getResult(chosen, 0) as string;
@@ -211,21 +236,30 @@ internal partial class Module1
 				BootloadState.state = image == null ? bootloadThreadState_t.FAILED_NO_FIRMWARE : BootloadState.state;
 				Monitor.Exit(BootloadState.mutex);
 				if (image == null)
+				{
 					return;
+				}
 			}
 
-			setBootloadState(bootloadThreadState_t.ERASING);
-			string error = bootloadCommand(d, bootloadPacket(CommandEnterBootloader, 0))
-				?? flashSection(d, 0, image, newVersion, bootloadThreadState_t.DEVICE_WAITING_ACK);
-			for (int i = 0; error == null && i < files.Length; i++)
+			setState(BootloadState.mutex, ref BootloadState.state, bootloadThreadState_t.ERASING);
+			int rc = SendCommand(d, bootloadPacket(CommandEnterBootloader, 0));
+			if (rc == 0)
+			{
+				rc = flashSection(d, 0, image, newVersion, bootloadThreadState_t.DEVICE_WAITING_ACK);
+			}
+			for (int i = 0; rc == 0 && i < files.Length; i++)
 			{
 				Monitor.Enter(BootloadState.mutex);
 				BootloadState.currentAdditional = i + 1;
 				BootloadState.totalAdditionals = files.Length;
 				Monitor.Exit(BootloadState.mutex);
-				error = flashSection(d, Convert.ToInt32(additionals.getResult(i, 1)), files[i], "", bootloadThreadState_t.DEVICE_WAITING_ENUMERATION);
+				rc = flashSection(d, Convert.ToInt32(additionals.getResult(i, 1)), files[i], "", bootloadThreadState_t.DEVICE_WAITING_ENUMERATION);
 			}
-			error = error ?? bootloadCommand(d, bootloadPacket(CommandRunApplication, 0));
+			if (rc == 0)
+			{
+				rc = SendCommand(d, bootloadPacket(CommandRunApplication, 0));
+			}
+			string error = rc == 0 ? null : rc > 0 ? "UPDATER_ERROR_REFUSED" : "UPDATER_ERROR_NO_ANSWER";
 			Monitor.Enter(BootloadState.mutex);
 			BootloadState.errorMessage = error;
 			BootloadState.state = error != null ? bootloadThreadState_t.FAILED_IO_ERROR : files.Length > 0 ? bootloadThreadState_t.BOOTLOAD_SUCCESS_ADDITIONAL : bootloadThreadState_t.BOOTLOAD_SUCCESS;
@@ -235,14 +269,18 @@ internal partial class Module1
 		catch (Exception ex) when (!(ex is ThreadAbortException))
 		{
 			Logging.Log(1, "Bootload failed: " + ex);
-			setBootloadState(bootloadThreadState_t.FAILED_EXCEPTION);
+			setState(BootloadState.mutex, ref BootloadState.state, bootloadThreadState_t.FAILED_EXCEPTION);
 		}
 		finally
 		{
 			if (d != null)
+			{
 				IUSBDriver.Close(d);
+			}
 			if (db != null)
+			{
 				sqlite3_close(db);
+			}
 		}
 	}
 }

@@ -35,7 +35,9 @@ internal partial class ElderixDB
     rc = Module1.sqlite3_exec(db, (sbyte*) sql, null, null, null);
     Marshal.FreeHGlobal((IntPtr) sql);
     if (rc != 0)
+    {
       Logging.Log(1, "Could not create the database tables, rc = " + rc);
+    }
     return db;
   }
 
@@ -66,12 +68,20 @@ internal partial class ElderixDBResults
     if (result == 0 && stmt != null)
     {
       for (int p = 0; p < parameters.Length; ++p)
+      {
         if (parameters[p] is byte[] blob)
+        {
           Module1.sqlite3_bind_blob(stmt, p + 1, blob, blob.Length, (IntPtr) (-1));
+        }
         else
+        {
           Module1.sqlite3_bind_text16(stmt, p + 1, (string) parameters[p], -1, (IntPtr) (-1));
+        }
+      }
       for (int c = 0; c < results.ColumnNames.Length; ++c)
+      {
         results.ColumnNames[c] = new string(Module1.sqlite3_column_name(stmt, c));
+      }
       results.numCols = results.ColumnNames.Length;
       while ((result = Module1.sqlite3_step(stmt)) == 100)
       {
@@ -92,7 +102,9 @@ internal partial class ElderixDBResults
             case 4:
               byte[] blob = new byte[Module1.sqlite3_column_bytes(stmt, c)];
               if (blob.Length > 0)
+              {
                 Marshal.Copy((IntPtr) Module1.sqlite3_column_blob(stmt, c), blob, 0, blob.Length);
+              }
               row[c] = blob;
               break;
           }
@@ -101,13 +113,19 @@ internal partial class ElderixDBResults
       }
       results.numRows = results.RowResults.Count;
       if (result == 101)
+      {
         result = 0;
+      }
     }
     if (result != 0)
+    {
       Logging.Log(1, "SQL error " + result + " (" + new string(Module1.sqlite3_errmsg(db)) + ") in: " + strQuery);
+    }
     Module1.sqlite3_finalize(stmt);
     if (rc != null)
+    {
       *rc = result;
+    }
     return results;
   }
 }
@@ -122,9 +140,13 @@ internal partial class I18n
     Dictionary<String, String> locale;
     String value;
     if (lang != null && strings.TryGetValue(lang, out locale) && locale.TryGetValue(key, out value))
+    {
       return value;
+    }
     if (strings.TryGetValue("en-us", out locale) && locale.TryGetValue(key, out value))
+    {
       return value;
+    }
     return key;
   }
 
@@ -135,6 +157,8 @@ internal partial class I18n
   {
     ElderixDBResults results = ElderixDBResults.ExecuteSQLStatement("SELECT Locale, Key, Value FROM Lang", null, false);
     for (int row = 0; row < results.getRows(); ++row)
+    {
       setString((String) results.getResult(row, 0), (String) results.getResult(row, 1), (String) results.getResult(row, 2));
+    }
   }
 }

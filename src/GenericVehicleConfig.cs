@@ -4,30 +4,9 @@ using System.Threading;
 
 // The generic vehicle worker (nh, started by CWGenericVehicleConfigureThreadGo for the Other
 // Interfaces screen) and the download step of the generic data (its format: the top of
-// stubs/update-server/generic-release.txt). The packets are listed in stubs/hidapi.c.
+// stubs/update-server/generic-release.txt). The packets are listed in USBDevice.cs.
 internal partial class Module1
 {
-	internal const byte CommandGenericWrite = 0x40;
-	internal const byte CommandGenericRead = 0x41;
-
-	private static void setGenericState(genericVehicleThreadState_t state)
-	{
-		Monitor.Enter(GenericVehicleConfigState.mutex);
-		GenericVehicleConfigState.state = state;
-		Monitor.Exit(GenericVehicleConfigState.mutex);
-	}
-
-	/// <summary>
-	/// Runs one statement on its own connection to the database, binding values to ?1, ?2, ...
-	/// </summary>
-	internal unsafe static ElderixDBResults genericSQL(string sql, params string[] values)
-	{
-		sqlite3* db = ElderixDB.getDatabase(false);
-		ElderixDBResults results = ElderixDBResults.ExecuteSQLStatement(db, sql, null, values);
-		sqlite3_close(db);
-		return results;
-	}
-
 	/// <summary>
 	/// Writes GenericVehicleConfigState.method and modeID to a device of expectedBoardID and reads
 	/// them back; lastVersionString gets the device's firmware version.
@@ -35,41 +14,38 @@ internal partial class Module1
 	internal unsafe static void nh()
 	{
 		IUSBDriver* d = null;
-		byte* packet = stackalloc byte[64];
+		byte[] packet = new byte[64];
 		try
 		{
-			setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ENUMERATING);
+			setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ENUMERATING);
 			d = OpenHIDDevice();
 			if (d == null)
 			{
-				setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_NO_DEVICE);
+				setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_NO_DEVICE);
 				return;
 			}
-			setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ENTERING_PROGRAM);
-			string board, version;
+			setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ENTERING_PROGRAM);
+			string board;
+			string version;
 			if (GetDeviceInfo(d, out board, out version) != 0)
 			{
-				setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_IO_ERROR);
+				setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_IO_ERROR);
 				return;
 			}
 			if (board != GenericVehicleConfigState.expectedBoardID)
 			{
-				setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_WRONG_DEVICE);
+				setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_WRONG_DEVICE);
 				return;
 			}
-			setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_WRITING);
+			setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_WRITING);
 			packet[0] = CommandGenericWrite;
 			packet[1] = (byte)GenericVehicleConfigState.method;
 			packet[2] = (byte)GenericVehicleConfigState.modeID;
-			if (IUSBDriver.WritePacket(d, packet) != 0 || IUSBDriver.ReadPacket(d, packet) != 0 || packet[0] != CommandGenericWrite)
-			{
-				setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_IO_ERROR);
-				return;
-			}
+			int rc = SendCommand(d, packet);
 			packet[0] = CommandGenericRead;
-			if (IUSBDriver.WritePacket(d, packet) != 0 || IUSBDriver.ReadPacket(d, packet) != 0 || packet[0] != CommandGenericRead)
+			if (rc != 0 || SendCommand(d, packet) != 0)
 			{
-				setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_IO_ERROR);
+				setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FAILED_IO_ERROR);
 				return;
 			}
 			Monitor.Enter(GenericVehicleConfigState.mutex);
@@ -85,7 +61,7 @@ internal partial class Module1
 		catch (Exception ex)
 		{
 			Logging.Log(1, string.Concat("The generic vehicle worker failed: ", ex));
-			setGenericState(genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FATAL);
+			setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FATAL);
 		}
 		finally
 		{
@@ -113,11 +89,13 @@ internal partial class Module1
 			{
 				ElderixDBResults.ExecuteSQLStatement(db, "INSERT INTO GenericProducts (Name, BoardID, Method, Hidden) VALUES (?1, ?2, ?3, ?4)", null, f[1], f[2], f[3], f[4]);
 				product = ElderixDBResults.ExecuteSQLStatement(db, "SELECT last_insert_rowid()", null).getResult(0, 0).ToString();
-				continue;
 			}
-			string[] makeModel = string.Join(" ", f, 6, f.Length - 6).Split('|');
-			ElderixDBResults.ExecuteSQLStatement(db, "INSERT INTO GenericVehicles (ProductID, YearMin, YearMax, AppModeID, MinFW, Hidden, Make, Model) VALUES (?1, ?2, ?3, ?4, ?5, ?6, ?7, ?8)", null,
-				product, f[1], f[2], f[3], f[4], f[5], makeModel[0].Trim(), makeModel[1].Trim());
+			else
+			{
+				string[] makeModel = string.Join(" ", f, 6, f.Length - 6).Split('|');
+				ElderixDBResults.ExecuteSQLStatement(db, "INSERT INTO GenericVehicles (ProductID, YearMin, YearMax, AppModeID, MinFW, Hidden, Make, Model) VALUES (?1, ?2, ?3, ?4, ?5, ?6, ?7, ?8)", null,
+					product, f[1], f[2], f[3], f[4], f[5], makeModel[0].Trim(), makeModel[1].Trim());
+			}
 		}
 		ElderixDBResults.ExecuteSQLStatement(db, "COMMIT", null);
 	}

@@ -821,27 +821,26 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// ASWC_READ: the device's 64 bytes into e; 0, or -1 when it does not answer with them.
+	/// ASWC_READ: the device's answer into e's 64 bytes; SendCommand's result.
 	/// </summary>
 	internal unsafe static int Hid293RenesasReadAswc(USBDriver_HID293Renesas* c, byte* e)
 	{
-		e[0] = CommandAswcRead;
-		return HidWritePacket((IUSBDriver*)c, e) == 0 && HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout) == 0 && e[0] == CommandAswcRead ? 0 : -1;
+		byte[] packet = new byte[64];
+		packet[0] = CommandAswcRead;
+		int rc = SendCommand((IUSBDriver*)c, packet);
+		Marshal.Copy(packet, 0, (IntPtr)e, 64);
+		return rc;
 	}
 
 	/// <summary>
-	/// ASWC_WRITE of e's bytes 6..62 (byte 0 becomes the command); 0, 1 when the device refuses
-	/// them, -1 when it does not answer.
+	/// ASWC_WRITE of e's bytes 6..62; SendCommand's result. e is not changed.
 	/// </summary>
 	internal unsafe static int Hid293RenesasWriteAswc(USBDriver_HID293Renesas* c, byte* e)
 	{
-		byte* answer = stackalloc byte[64];
-		e[0] = CommandAswcWrite;
-		if (HidWritePacket((IUSBDriver*)c, e) != 0 || HidReadPacket((IUSBDriver*)c, answer, DefaultReadTimeout) != 0)
-		{
-			return -1;
-		}
-		return answer[0] == CommandAswcWrite ? 0 : answer[0] == CommandRefused ? 1 : -1;
+		byte[] packet = new byte[64];
+		Marshal.Copy((IntPtr)e, packet, 0, 64);
+		packet[0] = CommandAswcWrite;
+		return SendCommand((IUSBDriver*)c, packet);
 	}
 
 	internal unsafe static int Hid293RenesasReadPacket(USBDriver_HID293Renesas* c, byte* e)
@@ -851,12 +850,12 @@ internal partial class Module1
 
 	internal unsafe static int Hid293RenesasReadPacketTimeout(USBDriver_HID293Renesas* c, byte* e, int t)
 	{
-		return HidReadPacket((IUSBDriver*)c, e, t);
+		return -1;
 	}
 
 	internal unsafe static int Hid293RenesasWritePacketTimeout(USBDriver_HID293Renesas* c, byte* e, int t)
 	{
-		return HidWritePacket((IUSBDriver*)c, e);
+		return -1;
 	}
 
 	internal unsafe static int Hid293RenesasWritePacket(USBDriver_HID293Renesas* c, byte* e)
@@ -911,7 +910,7 @@ internal partial class Module1
 
 	internal unsafe static int HidCW1459WritePacketTimeout(USBDriver_HIDCW1459* c, byte* e, int t)
 	{
-		return HidWritePacket((IUSBDriver*)c, e);
+		return -1;
 	}
 
 	internal unsafe static int HidCW1459WritePacket(USBDriver_HIDCW1459* c, byte* e)

@@ -1,22 +1,11 @@
 using System;
-using System.Linq;
 using System.Threading;
 
 // The SWC worker (ni, started by CWSWCConfigThreadGo for the ASWC screen) and the trigger worker
-// (nk, started by CWTriggerConfigureThreadGo). Their packets are listed in stubs/hidapi.c; the
+// (nk, started by CWTriggerConfigureThreadGo). Their packets are listed in USBDevice.cs; the
 // settings layout is in the comment of ASWCConfigurationForm.prepareWriteSettings.
 internal partial class Module1
 {
-	internal const byte CommandAswcRead = 0x20;
-	internal const byte CommandAswcWrite = 0x21;
-
-	private static void setSWCState(swcThreadState_t state)
-	{
-		Monitor.Enter(SWCConfigState.mutex);
-		SWCConfigState.state = state;
-		Monitor.Exit(SWCConfigState.mutex);
-	}
-
 	/// <summary>
 	/// Reads the device's settings into SWCConfigState.rawSWCData, or (SWCConfigState.write) writes
 	/// them from it and reads them back to compare bytes 6..62.
@@ -28,19 +17,19 @@ internal partial class Module1
 		byte[] check = new byte[64];
 		try
 		{
-			setSWCState(swcThreadState_t.STATE_SEARCHING);
+			setState(SWCConfigState.mutex, ref SWCConfigState.state, swcThreadState_t.STATE_SEARCHING);
 			d = OpenHIDDevice();
 			if (d == null)
 			{
-				setSWCState(swcThreadState_t.STATE_SEARCHING_FTDI);
+				setState(SWCConfigState.mutex, ref SWCConfigState.state, swcThreadState_t.STATE_SEARCHING_FTDI);
 				d = OpenFTDIDevice();
 			}
 			if (d == null)
 			{
-				setSWCState(swcThreadState_t.FINISHED_FAIL_NODEV);
+				setState(SWCConfigState.mutex, ref SWCConfigState.state, swcThreadState_t.FINISHED_FAIL_NODEV);
 				return;
 			}
-			setSWCState(SWCConfigState.write ? swcThreadState_t.STATE_WRITING : swcThreadState_t.STATE_READING);
+			setState(SWCConfigState.mutex, ref SWCConfigState.state, SWCConfigState.write ? swcThreadState_t.STATE_WRITING : swcThreadState_t.STATE_READING);
 			int rc = 0;
 			fixed (byte* p = packet, c = check)
 			{
@@ -57,11 +46,19 @@ internal partial class Module1
 			}
 			if (rc != 0)
 			{
-				setSWCState(rc > 0 ? swcThreadState_t.FINISHED_FAIL_REJECTED : swcThreadState_t.FINISHED_FAIL_READ_WRITE);
+				setState(SWCConfigState.mutex, ref SWCConfigState.state, rc > 0 ? swcThreadState_t.FINISHED_FAIL_REJECTED : swcThreadState_t.FINISHED_FAIL_READ_WRITE);
 			}
 			else if (SWCConfigState.write)
 			{
-				setSWCState(packet.Skip(6).Take(57).SequenceEqual(check.Skip(6).Take(57)) ? swcThreadState_t.FINISHED_SUCCESS_WRITE : swcThreadState_t.FINISHED_FAIL_VERIFY);
+				swcThreadState_t result = swcThreadState_t.FINISHED_SUCCESS_WRITE;
+				for (int i = 6; i < 63; i++)
+				{
+					if (packet[i] != check[i])
+					{
+						result = swcThreadState_t.FINISHED_FAIL_VERIFY;
+					}
+				}
+				setState(SWCConfigState.mutex, ref SWCConfigState.state, result);
 			}
 			else
 			{
@@ -78,7 +75,7 @@ internal partial class Module1
 		catch (Exception ex)
 		{
 			Logging.Log(1, string.Concat("The SWC worker failed: ", ex));
-			setSWCState(swcThreadState_t.FINISHED_FAIL_EXCEPTION);
+			setState(SWCConfigState.mutex, ref SWCConfigState.state, swcThreadState_t.FINISHED_FAIL_EXCEPTION);
 		}
 		finally
 		{
@@ -96,17 +93,15 @@ internal partial class Module1
 	internal unsafe static void nk()
 	{
 		IUSBDriver* d = null;
-		byte* answer = stackalloc byte[64];
+		byte[] packet = new byte[64];
 		triggerThreadState_t result = triggerThreadState_t.triggerThreadState_failed;
+		Array.Copy(TriggerConfigState.triggerParamStruct, 1, packet, 0, 64);
 		try
 		{
 			d = OpenHIDDevice();
-			fixed (byte* p = TriggerConfigState.triggerParamStruct)
+			if (d != null && SendCommand(d, packet) == 0)
 			{
-				if (d != null && IUSBDriver.WritePacket(d, p + 1) == 0 && IUSBDriver.ReadPacket(d, answer) == 0 && answer[0] == p[1])
-				{
-					result = triggerThreadState_t.triggerThreadState_successful;
-				}
+				result = triggerThreadState_t.triggerThreadState_successful;
 			}
 		}
 		catch (ThreadAbortException)
@@ -126,8 +121,6 @@ internal partial class Module1
 			}
 		}
 		Logging.Log(3, string.Concat("Trigger configuration ", result));
-		Monitor.Enter(TriggerConfigState.mutex);
-		TriggerConfigState.state = result;
-		Monitor.Exit(TriggerConfigState.mutex);
+		setState(TriggerConfigState.mutex, ref TriggerConfigState.state, result);
 	}
 }

@@ -1,5 +1,20 @@
+using System.Threading;
+
 // The states and operations of the worker threads. Each CW...ThreadGo in Module1 treats a state
 // as busy when it is not idle and lies below the first finished ("successful") state.
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Sets a worker's state under its state's mutex.
+    /// </summary>
+    internal static void setState<T>(object mutex, ref T state, T value)
+    {
+        Monitor.Enter(mutex);
+        state = value;
+        Monitor.Exit(mutex);
+    }
+}
 
 enum webDownloadThreadState_t
 {

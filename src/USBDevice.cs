@@ -1,12 +1,48 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
-// Finding and opening the Elderix interface, and the HID packet exchange. The packet commands are
-// defined in the header comment of stubs/hidapi.c, the device stand-in.
+// Finding and opening the Elderix interface, and the packet protocol the workers speak to it.
+// A packet is 64 bytes: byte 0 the command, the payload after it, byte 63 the XOR of bytes 0..62
+// (all HID kinds but HIDNoChecksum). It is written after a report-ID byte 0. The device answers
+// each packet with one that starts with the same command, or with 0xFF when it refuses the packet
+// (unknown command, bad checksum, a refused value). The commands:
 internal partial class Module1
 {
+	// Answer: bytes 1..31 the board ID, bytes 32..62 the firmware version (ASCII, NUL-ended).
 	internal const byte CommandGetInfo = 0x01;
-	internal const byte CommandRefused = 0xFF;
+	// The device leaves its application; ERASE, WRITE_BLOCK and FINISH are refused outside it.
+	internal const byte CommandEnterBootloader = 0x10;
+	// Byte 1 the section: 0 the application, N the additional file of SectionNumber N.
+	internal const byte CommandErase = 0x11;
+	// Bytes 1..4 the offset (little-endian), byte 5 the count (1..BootloadBlockSize), bytes 6..61
+	// the data; refused unless the offset is where the section's written bytes end.
+	internal const byte CommandWriteBlock = 0x12;
+	// Bytes 1..4 the section's length, byte 5 the XOR of its bytes, bytes 6..36 the new firmware
+	// version (NUL-ended; empty keeps it); refused when length or XOR differ. GET_INFO reports that
+	// version from then on.
+	internal const byte CommandFinish = 0x13;
+	// Back to the application.
+	internal const byte CommandRunApplication = 0x14;
+	// Answer: bytes 1..5 "AXSWC", bytes 6..62 the ASWC settings (their layout: the comment of
+	// ASWCConfigurationForm.prepareWriteSettings).
+	internal const byte CommandAswcRead = 0x20;
+	// Bytes 6..62 the settings; refused when a byte is above its range.
+	internal const byte CommandAswcWrite = 0x21;
+	// 0x22 TRIGGER: bytes 1..62 the 400 SWC's trigger parameters, sent as the caller of
+	// CWTriggerConfigureThreadGo put them into TriggerConfigState.triggerParamStruct.
+	// Answer: byte 1 the config length n (0..61), bytes 2.. the config last written.
+	internal const byte CommandConfigRead = 0x30;
+	// Unlocks the next CONFIG_WRITE.
+	internal const byte CommandConfigUnlock = 0x31;
+	// Byte 1 the length n (1..61), bytes 2.. the config; refused unless CONFIG_UNLOCK came just
+	// before. The device keeps it and locks again.
+	internal const byte CommandConfigWrite = 0x32;
+	// Byte 1 the product's programming method, byte 2 the vehicle's mode ID; the device keeps both.
+	internal const byte CommandGenericWrite = 0x40;
+	// Answer: bytes 1, 2 the method and mode ID last written.
+	internal const byte CommandGenericRead = 0x41;
+	internal const int BootloadBlockSize = 56;
 	internal const int DefaultReadTimeout = 1000;
 
 	/// <summary>
@@ -21,11 +57,10 @@ internal partial class Module1
 			Logging.Log(1, "hid_init failed");
 			return null;
 		}
-		sqlite3* db = ElderixDB.getDatabase(false);
 		hid_device_info* devices = hid_enumerate(0, 0);
 		for (hid_device_info* info = devices; info != null && driver == null; info = info->next)
 		{
-			string type = ElderixDBResults.ExecuteSQLStatement(db, "SELECT ConnectionType FROM Connections WHERE USBVID = ?1 AND USBPID = ?2", null, info->vendor_id.ToString(), info->product_id.ToString()).getResult(0, 0) as string;
+			string type = ElderixDBResults.ExecuteSQLStatement("SELECT ConnectionType FROM Connections WHERE USBVID = ?1 AND USBPID = ?2", null, false, info->vendor_id.ToString(), info->product_id.ToString()).getResult(0, 0) as string;
 			USBDriverKind kind;
 			if (type == null || !Enum.TryParse(type, out kind) || kind > USBDriverKind.HIDNoChecksum)
 			{
@@ -39,7 +74,6 @@ internal partial class Module1
 			}
 		}
 		hid_free_enumeration(devices);
-		sqlite3_close(db);
 		if (driver == null)
 		{
 			Logging.Log(3, "No HID device found");
@@ -78,23 +112,39 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Writes the packet and reads the device's answer into it: 0 when the answer starts with the
+	/// packet's command, 1 when it does not (the device refused it), -1 when there is no answer.
+	/// </summary>
+	internal unsafe static int SendCommand(IUSBDriver* d, byte[] packet)
+	{
+		byte command = packet[0];
+		fixed (byte* p = packet)
+		{
+			if (IUSBDriver.WritePacket(d, p) != 0 || IUSBDriver.ReadPacket(d, p) != 0)
+			{
+				return -1;
+			}
+		}
+		return packet[0] == command ? 0 : 1;
+	}
+
+	/// <summary>
 	/// The exchange every job starts with (GET_INFO): the device's board ID and firmware version.
 	/// Returns 0, or -1 when the device does not answer, answers badly or refuses.
 	/// </summary>
 	internal unsafe static int GetDeviceInfo(IUSBDriver* d, out string boardID, out string version)
 	{
-		// One byte more than a packet, always 0, ends the strings.
-		byte* packet = stackalloc byte[65];
+		byte[] packet = new byte[64];
 		boardID = null;
 		version = null;
 		packet[0] = CommandGetInfo;
-		if (IUSBDriver.WritePacket(d, packet) != 0 || IUSBDriver.ReadPacket(d, packet) != 0 || packet[0] != CommandGetInfo)
+		if (SendCommand(d, packet) != 0)
 		{
 			Logging.Log(1, "The device did not answer GET_INFO");
 			return -1;
 		}
-		boardID = new string((sbyte*)packet + 1);
-		version = new string((sbyte*)packet + 32);
+		boardID = Encoding.ASCII.GetString(packet, 1, 31).Split('\0')[0];
+		version = Encoding.ASCII.GetString(packet, 32, 31).Split('\0')[0];
 		Logging.Log(3, string.Concat("Device board ", boardID, ", firmware ", version));
 		return 0;
 	}

@@ -23,7 +23,6 @@ internal unsafe struct IUSBDriver
 {
 	[FieldOffset(0)] internal USBDriverKind kind;
 	[FieldOffset(272)] internal void* handle;
-	[FieldOffset(336)] internal Serial32* serial;
 
 	/// <summary>
 	/// Closes the device and frees the driver.
@@ -41,90 +40,79 @@ internal unsafe struct IUSBDriver
 		Marshal.FreeHGlobal((IntPtr)d);
 	}
 
-	internal static int ReadAswc(IUSBDriver* d, byte* e) => d->kind switch
+	internal static int ReadAswc(IUSBDriver* d, byte* e)
 	{
-		USBDriverKind.HIDCW1459 => Module1.HidCW1459ReadAswc((USBDriver_HIDCW1459*)d, e),
-		USBDriverKind.FTDI => Module1.FtdiReadAswc((USBDriver_FTDI*)d, e),
-		USBDriverKind.CDC => Module1.CdcReadAswc((USBDriver_CDC*)d, e),
-		_ => Module1.Hid293RenesasReadAswc((USBDriver_HID293Renesas*)d, e)
-	};
+		switch (d->kind)
+		{
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459ReadAswc((USBDriver_HIDCW1459*)d, e);
+			case USBDriverKind.FTDI: return Module1.FtdiReadAswc((USBDriver_FTDI*)d, e);
+			case USBDriverKind.CDC: return Module1.CdcReadAswc((USBDriver_CDC*)d, e);
+			default: return Module1.Hid293RenesasReadAswc((USBDriver_HID293Renesas*)d, e);
+		}
+	}
 
-	internal static int WriteAswc(IUSBDriver* d, byte* e) => d->kind switch
+	internal static int WriteAswc(IUSBDriver* d, byte* e)
 	{
-		USBDriverKind.HIDCW1459 => Module1.HidCW1459WriteAswc((USBDriver_HIDCW1459*)d, e),
-		USBDriverKind.FTDI => Module1.FtdiWriteAswc((USBDriver_FTDI*)d, e),
-		USBDriverKind.CDC => Module1.CdcWriteAswc((USBDriver_CDC*)d, e),
-		_ => Module1.Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)d, e)
-	};
+		switch (d->kind)
+		{
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459WriteAswc((USBDriver_HIDCW1459*)d, e);
+			case USBDriverKind.FTDI: return Module1.FtdiWriteAswc((USBDriver_FTDI*)d, e);
+			case USBDriverKind.CDC: return Module1.CdcWriteAswc((USBDriver_CDC*)d, e);
+			default: return Module1.Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)d, e);
+		}
+	}
 
 	/// <summary>
 	/// FTDI has no ReadPacket: it reads with the default timeout.
 	/// </summary>
-	internal static int ReadPacket(IUSBDriver* d, byte* e) => d->kind switch
+	internal static int ReadPacket(IUSBDriver* d, byte* e)
 	{
-		USBDriverKind.HIDCW1459 => Module1.HidCW1459ReadPacket((USBDriver_HIDCW1459*)d, e),
-		USBDriverKind.HIDNoChecksum => Module1.HidNoChecksumReadPacket((USBDriver_HIDNoChecksum*)d, e),
-		USBDriverKind.FTDI => Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, e, Module1.DefaultReadTimeout),
-		USBDriverKind.CDC => Module1.CdcReadPacket((USBDriver_CDC*)d, e),
-		_ => Module1.Hid293RenesasReadPacket((USBDriver_HID293Renesas*)d, e)
-	};
+		switch (d->kind)
+		{
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459ReadPacket((USBDriver_HIDCW1459*)d, e);
+			case USBDriverKind.HIDNoChecksum: return Module1.HidNoChecksumReadPacket((USBDriver_HIDNoChecksum*)d, e);
+			case USBDriverKind.FTDI: return Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, e, Module1.DefaultReadTimeout);
+			case USBDriverKind.CDC: return Module1.CdcReadPacket((USBDriver_CDC*)d, e);
+			default: return Module1.Hid293RenesasReadPacket((USBDriver_HID293Renesas*)d, e);
+		}
+	}
 
-	internal static int ReadPacketTimeout(IUSBDriver* d, byte* e, int t) => d->kind switch
+	internal static int WritePacket(IUSBDriver* d, byte* e)
 	{
-		USBDriverKind.FTDI => Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, e, t),
-		USBDriverKind.CDC => Module1.CdcReadPacketTimeout((USBDriver_CDC*)d, e, t),
-		_ => Module1.Hid293RenesasReadPacketTimeout((USBDriver_HID293Renesas*)d, e, t)
-	};
+		switch (d->kind)
+		{
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459WritePacket((USBDriver_HIDCW1459*)d, e);
+			case USBDriverKind.HIDNoChecksum: return Module1.HidNoChecksumWritePacket((USBDriver_HIDNoChecksum*)d, e);
+			case USBDriverKind.FTDI: return Module1.FtdiWritePacket((USBDriver_FTDI*)d, e);
+			case USBDriverKind.CDC: return Module1.CdcWritePacket((USBDriver_CDC*)d, e);
+			default: return Module1.Hid293RenesasWritePacket((USBDriver_HID293Renesas*)d, e);
+		}
+	}
+}
 
-	internal static int WritePacket(IUSBDriver* d, byte* e) => d->kind switch
-	{
-		USBDriverKind.HIDCW1459 => Module1.HidCW1459WritePacket((USBDriver_HIDCW1459*)d, e),
-		USBDriverKind.HIDNoChecksum => Module1.HidNoChecksumWritePacket((USBDriver_HIDNoChecksum*)d, e),
-		USBDriverKind.FTDI => Module1.FtdiWritePacket((USBDriver_FTDI*)d, e),
-		USBDriverKind.CDC => Module1.CdcWritePacket((USBDriver_CDC*)d, e),
-		_ => Module1.Hid293RenesasWritePacket((USBDriver_HID293Renesas*)d, e)
-	};
-
-	internal static int WritePacketTimeout(IUSBDriver* d, byte* e, int t) => d->kind switch
-	{
-		USBDriverKind.HIDCW1459 => Module1.HidCW1459WritePacketTimeout((USBDriver_HIDCW1459*)d, e, t),
-		USBDriverKind.FTDI => Module1.FtdiWritePacketTimeout((USBDriver_FTDI*)d, e, t),
-		USBDriverKind.CDC => Module1.CdcWritePacketTimeout((USBDriver_CDC*)d, e, t),
-		_ => Module1.Hid293RenesasWritePacketTimeout((USBDriver_HID293Renesas*)d, e, t)
-	};
+// The drivers of each kind, reached only through pointers to an IUSBDriver: Module1 reads them at
+// the offsets above.
+[StructLayout(LayoutKind.Explicit, Size = 344)]
+internal struct USBDriver_HID293Renesas
+{
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal unsafe struct USBDriver_HID293Renesas
+internal struct USBDriver_HIDCW1459
 {
-	[FieldOffset(0)] internal USBDriverKind kind;
-	[FieldOffset(272)] internal hid_device_* device;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal unsafe struct USBDriver_HIDCW1459
+internal struct USBDriver_HIDNoChecksum
 {
-	[FieldOffset(0)] internal USBDriverKind kind;
-	[FieldOffset(272)] internal hid_device_* device;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal unsafe struct USBDriver_HIDNoChecksum
+internal struct USBDriver_FTDI
 {
-	[FieldOffset(0)] internal USBDriverKind kind;
-	[FieldOffset(272)] internal hid_device_* device;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 344)]
-internal unsafe struct USBDriver_FTDI
+internal struct USBDriver_CDC
 {
-	[FieldOffset(0)] internal USBDriverKind kind;
-	[FieldOffset(272)] internal void* handle;
-}
-
-[StructLayout(LayoutKind.Explicit, Size = 344)]
-internal unsafe struct USBDriver_CDC
-{
-	[FieldOffset(0)] internal USBDriverKind kind;
-	[FieldOffset(336)] internal Serial32* serial;
 }

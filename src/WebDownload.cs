@@ -17,7 +17,9 @@ internal partial class Module1
 	internal static byte[] downloadFile(string name)
 	{
 		using (WebClient client = new WebClient())
+		{
 			return client.DownloadData(updateServerURL + name);
+		}
 	}
 
 	/// <summary>
@@ -28,16 +30,13 @@ internal partial class Module1
 	{
 		List<string[]> lines = new List<string[]>();
 		foreach (string line in Encoding.UTF8.GetString(downloadFile(name)).Split('\n'))
+		{
 			if (line.Trim().Length > 0 && !line.StartsWith("#"))
+			{
 				lines.Add(line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+			}
+		}
 		return lines;
-	}
-
-	private static void setDownloadState(webDownloadThreadState_t state)
-	{
-		Monitor.Enter(DownloadState.mutex);
-		DownloadState.state = state;
-		Monitor.Exit(DownloadState.mutex);
 	}
 
 	internal static unsafe void nl()
@@ -46,24 +45,36 @@ internal partial class Module1
 		try
 		{
 			db = ElderixDB.getDatabase(false);
-			setDownloadState(webDownloadThreadState_t.GATHERING_CONNECTION_TYPES);
+			setState(DownloadState.mutex, ref DownloadState.state, webDownloadThreadState_t.GATHERING_CONNECTION_TYPES);
 			foreach (string[] f in downloadLines("connections.txt"))
+			{
 				ElderixDB.addConnectionType(db, Convert.ToInt32(f[0], 16), Convert.ToInt32(f[1], 16), f[2]);
+			}
 
-			setDownloadState(webDownloadThreadState_t.GATHERING_MANIFEST);
+			setState(DownloadState.mutex, ref DownloadState.state, webDownloadThreadState_t.GATHERING_MANIFEST);
 			List<string[]> manifest = downloadLines("manifest.txt");
-			List<string[]> firmware = manifest.FindAll(f => f[0] == "firmware");
-			bool newerApp = manifest.Exists(f => f[0] == "app" && new Version(f[1]) > new Version(getVersionString()));
+			List<string[]> firmware = new List<string[]>();
+			bool newerApp = false;
+			foreach (string[] f in manifest)
+			{
+				if (f[0] == "firmware")
+				{
+					firmware.Add(f);
+				}
+				newerApp |= f[0] == "app" && new Version(f[1]) > new Version(getVersionString());
+			}
 			Monitor.Enter(DownloadState.mutex);
 			DownloadState.totalFiles = firmware.Count;
 			// The main menu asks once per run of the program.
 			if (newerApp && DownloadState.appUpdateNotify == appUpdateNotify_t.DEFAULT)
+			{
 				DownloadState.appUpdateNotify = appUpdateNotify_t.ELDERIX_UPDATER_APP_UPDATE_CHECK;
+			}
 			DownloadState.state = webDownloadThreadState_t.GATHERING_ADDITIONAL_DATA;
 			Monitor.Exit(DownloadState.mutex);
 
 			I18n.loadToDB(Encoding.UTF8.GetString(downloadFile("localizations.txt")));
-			// Add-Cam, AXOG (Trigger 527) and generic vehicle data: each of those issues calls its download step here.
+			// The generic, AXOG (Trigger 527) and Add-Cam vehicle data.
 			downloadGenericData(db);
 			downloadTrigger527Data(db);
 			downloadAddCamData(db);
@@ -76,10 +87,16 @@ internal partial class Module1
 			Monitor.Exit(DownloadState.mutex);
 
 			foreach (string[] f in manifest)
+			{
 				if (f[0] == "alternate")
+				{
 					ElderixDB.addAlternate(db, f[1], f[2], string.Join(" ", f, 3, f.Length - 3));
+				}
 				else if (f[0] == "additional")
+				{
 					ElderixDB.addAdditional(db, f[1], f[2], int.Parse(f[3]));
+				}
+			}
 			foreach (string[] f in firmware)
 			{
 				Monitor.Enter(DownloadState.mutex);
@@ -95,7 +112,7 @@ internal partial class Module1
 				if (!good)
 				{
 					Logging.Log(1, "Rejected the firmware of " + f[1] + " (" + f[3] + ")");
-					setDownloadState(webDownloadThreadState_t.FAILED_DOWNLOADING);
+					setState(DownloadState.mutex, ref DownloadState.state, webDownloadThreadState_t.FAILED_DOWNLOADING);
 				}
 			}
 			Monitor.Enter(DownloadState.mutex);
@@ -116,7 +133,9 @@ internal partial class Module1
 		finally
 		{
 			if (db != null)
+			{
 				sqlite3_close(db);
+			}
 		}
 	}
 }

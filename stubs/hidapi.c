@@ -1,6 +1,6 @@
 /*
  * Stand-in for hidapi (libhidapi-hidraw.so.0, which app.config maps hidapi.dll to): only the
- * functions Module1 imports, presenting one simulated Elderix interface.
+ * functions the program calls, presenting one simulated Elderix interface.
  *
  * The device comes from the environment, read again on every hid_enumerate; when it changed, the
  * device is a new one and what was written to the old one is forgotten.
@@ -11,34 +11,9 @@
  *   ELDERIX_DEVICE_WRITE_MS  how long each WRITE_BLOCK takes, in ms (default 0), to watch progress.
  *   ELDERIX_DEVICE_KEEP  1 (default): ASWC_WRITE keeps the settings; 0: accepts them, keeps nothing.
  *
- * Packet protocol (the program's driver code in src/USBDevice.cs follows it). A packet is 64
- * bytes: byte 0 the command code, the payload after it, byte 63 the XOR of bytes 0..62 (checksum
- * kinds). The program writes it with hid_write after a report-ID byte 0 and reads the answer with
- * hid_read_timeout. The answer starts with the same command code, or with 0xFF when the device
- * refuses the packet (unknown command, bad checksum, a refused value).
- *   0x01 GET_INFO  answer: bytes 1..31 board ID, bytes 32..62 firmware version (ASCII, NUL-ended).
- *   0x10 ENTER_BOOTLOADER  the device leaves its application; 0x11..0x13 are refused outside it.
- *   0x11 ERASE  byte 1 the section: 0 the application, N the additional file of SectionNumber N.
- *   0x12 WRITE_BLOCK  bytes 1..4 offset (little-endian), byte 5 count (1..56), bytes 6..61 data;
- *        refused unless the offset is where the section's written bytes end.
- *   0x13 FINISH  bytes 1..4 the section's length, byte 5 the XOR of its bytes, bytes 6..36 the
- *        new firmware version (NUL-ended; empty keeps it); refused when length or XOR differ.
- *        GET_INFO reports that version from then on.
- *   0x14 RUN_APPLICATION  back to the application.
- *   0x20 ASWC_READ  answer: bytes 1..5 "AXSWC", bytes 6..62 the ASWC settings (their layout: the
- *        comment of prepareWriteSettings in src/PCElderixUpdater/ASWCConfigurationForm.cs). A new
- *        device holds radio type 2, remap targets 0..15, stalk 1, the rest 0.
- *   0x21 ASWC_WRITE  bytes 6..62 the settings; refused when a byte is above its range (aswc_max).
- *   0x22 TRIGGER  bytes 1..62 the 400 SWC's trigger parameters.
- *   0x30 CONFIG_READ  answer: byte 1 the config length n (0..61), bytes 2..2+n-1 the config last
- *        written (a new device holds n = 0).
- *   0x31 CONFIG_UNLOCK  unlocks the next CONFIG_WRITE.
- *   0x32 CONFIG_WRITE  byte 1 the length n (1..61), bytes 2.. the config; refused unless
- *        CONFIG_UNLOCK came just before; the device keeps it and locks again.
- *   0x40 GENERIC_WRITE  byte 1 the product's programming method, byte 2 the vehicle's mode ID;
- *        the device keeps both (a new device holds 0, 0).
- *   0x41 GENERIC_READ  answer: bytes 1, 2 the method and mode ID last written.
- * New commands go into this list and into the switch of answer(); what they keep goes into dev.
+ * It answers the packet protocol listed at the top of src/USBDevice.cs, in answer(); what it keeps
+ * is in dev. A new device holds ASWC radio type 2, remap targets 0..15, stalk 1, the rest 0; no
+ * config (length 0); generic method and mode ID 0, 0.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -245,9 +220,4 @@ int hid_read_timeout(void *device, unsigned char *data, size_t length, int milli
 	length = length < 64 ? length : 64;
 	memcpy(data, reply, length);
 	return (int)length;
-}
-
-const wchar_t *hid_error(void *device)
-{
-	return L"Elderix stand-in device error";
 }

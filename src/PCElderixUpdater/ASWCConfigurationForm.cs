@@ -2426,8 +2426,12 @@ namespace PCElderixUpdater {
         {
             List<object> controls = new List<object> { comboBoxRadioType };
             foreach (string kind in new[] { "Remap", "Dual" })
+            {
                 foreach (string button in new[] { "SeekUp", "SeekDown", "ModeSource", "Mute", "PresetUp", "PresetDown", "Power", "Band", "PlayEnter", "PTT", "OnHook", "OffHook", "FanUp", "FanDown", "TempUp", "TempDown" })
+                {
                     controls.Add(Controls.Find("comboBox" + kind + button, true)[0]);
+                }
+            }
             controls.AddRange(new object[] { checkBoxEnableRemap, checkBoxEnableDual,
                 new[] { radioButtonStalkNone, radioButtonStalkLeft, radioButtonStalkRight },
                 new[] { radioButtonAccessoryNone, radioButtonAccessoryReverse, radioButtonAccessoryIllumination },
@@ -2484,11 +2488,17 @@ namespace PCElderixUpdater {
             for (int i = 0; i < controls.Length; i++)
             {
                 if (controls[i] is ComboBox combo)
+                {
                     combo.SelectedIndex = data[6 + i];
+                }
                 else if (controls[i] is CheckBox box)
+                {
                     box.Checked = data[6 + i] == 1;
+                }
                 else
+                {
                     ((RadioButton[])controls[i])[data[6 + i]].Checked = true;
+                }
             }
             remapForceUpdate();
             dualAssignForceUpdate();

@@ -1971,7 +1971,9 @@ namespace PCElderixUpdater
         {
             ComboBox[] combos = { comboBoxVehicleYear, comboBoxVehicleMake, comboBoxVehicleModel, comboBoxVehicleOptions };
             if (combos[next - 1].SelectedIndex < 0)
+            {
                 return;
+            }
             List<VehicleEntry384> matches = ConfigData384.VehicleEntryList.FindAll(v => Enumerable.Range(0, next).All(i => (string)combos[i].SelectedItem == vehicleField(v, i)));
             if (next == combos.Length)
             {
@@ -1999,7 +2001,9 @@ namespace PCElderixUpdater
             fillFields(comboBoxVSSInput, ConfigData384.VSSInFunctionList.Select(f => new LocalizedAddCamField(f.id, I18n.getString(f.Name))));
             fillFields(comboBoxVSSOutput, ConfigData384.VSSOutFunctionList.Select(f => new LocalizedAddCamField(f.id, I18n.getString(f.Name))));
             foreach (ComboBox combo in triggerCombos.Concat(new[] { comboBoxFrontCamOverride }))
+            {
                 fillFields(combo, mode.AllowedTriggerSources.Select(t => new LocalizedAddCamField(t.id, I18n.getString(t.Name))));
+            }
             checkBoxOEMProgramming.Checked = false;
             comboBoxOEMProgramMode.SelectedIndex = 0;
             checkBoxOEMProgramming.Visible = mode.OEMProgrammingOption == OEMProgrammingOption_t.Program;
@@ -2020,8 +2024,12 @@ namespace PCElderixUpdater
         private static void selectID(ComboBox combo, int id)
         {
             for (int i = 0; i < combo.Items.Count; i++)
+            {
                 if (((LocalizedAddCamField)combo.Items[i]).getID() == id)
+                {
                     combo.SelectedIndex = i;
+                }
+            }
         }
 
         private static byte selectedID(ComboBox combo)
@@ -2038,16 +2046,24 @@ namespace PCElderixUpdater
         {
             LocalizedAddCamField field = (LocalizedAddCamField)((ComboBox)sender).SelectedItem;
             if (field == null)
+            {
                 return;
+            }
             TriggerSource384 source = ConfigData384.TriggerSourceList.Find(t => t.id == field.getID());
             speedFields[index - 1].Enabled = source.useSpeedLimit;
             timeFields[index - 1].Enabled = source.useTimeLimit;
             if (source.ForceSwitch12VFunction.id > 0)
+            {
                 selectID(comboBoxSwitched12V, source.ForceSwitch12VFunction.id);
+            }
             if (source.ForceVSSOutFunction.id > 0)
+            {
                 selectID(comboBoxVSSOutput, source.ForceVSSOutFunction.id);
+            }
             if (source.ForceVSSInFunction.id > 0)
+            {
                 selectID(comboBoxVSSInput, source.ForceVSSInFunction.id);
+            }
         }
 
         /// <summary>
@@ -2099,7 +2115,9 @@ namespace PCElderixUpdater
             Monitor.Exit(AddCamConfigState.mutex);
             int mode = c.Length < ConfigLength ? -1 : ConfigData384.AppModeList.FindIndex(m => m.id == c[0]);
             if (mode < 0)
+            {
                 return;
+            }
             comboBoxAppMode.SelectedIndex = mode;
             ComboBox[] triggers = triggerCombos;
             for (int i = 0; i < 4; i++)

@@ -18,15 +18,17 @@ namespace PCElderixUpdater
             ClientSize = new Size(640, 400);
             Controls.Add(grid);
             Controls.Add(buttonSave);
-            sqlite3* db = ElderixDB.getDatabase(false);
-            ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(db, "SELECT rowid, Section, MinVersion, Line FROM AddCam384Data ORDER BY rowid", null);
-            Module1.sqlite3_close(db);
+            ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement("SELECT rowid, Section, MinVersion, Line FROM AddCam384Data ORDER BY rowid", null, false);
             for (int c = 0; c < rows.getColumns(); ++c)
+            {
                 grid.Columns.Add(rows.getColumnName(c), rows.getColumnName(c));
+            }
             grid.Columns[0].ReadOnly = true;
             grid.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             for (int r = 0; r < rows.getRows(); ++r)
+            {
                 grid.Rows.Add(rows.getResult(r, 0), rows.getResult(r, 1), rows.getResult(r, 2), rows.getResult(r, 3));
+            }
         }
 
         /// <summary>
@@ -34,11 +36,11 @@ namespace PCElderixUpdater
         /// </summary>
         private unsafe void buttonSave_Click(object sender, EventArgs e)
         {
-            sqlite3* db = ElderixDB.getDatabase(false);
             foreach (DataGridViewRow row in grid.Rows)
-                ElderixDBResults.ExecuteSQLStatement(db, "UPDATE AddCam384Data SET Section = ?1, MinVersion = NULLIF(?2, ''), Line = ?3 WHERE rowid = ?4", null,
+            {
+                ElderixDBResults.ExecuteSQLStatement("UPDATE AddCam384Data SET Section = ?1, MinVersion = NULLIF(?2, ''), Line = ?3 WHERE rowid = ?4", null, false,
                     Convert.ToString(row.Cells[1].Value), Convert.ToString(row.Cells[2].Value), Convert.ToString(row.Cells[3].Value), Convert.ToString(row.Cells[0].Value));
-            Module1.sqlite3_close(db);
+            }
             Close();
         }
     }

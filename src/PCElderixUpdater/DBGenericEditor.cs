@@ -17,29 +17,37 @@ namespace PCElderixUpdater
 
 		// Lists the rows (rowid, text) of sql in box and selects the one of rowid select. The
 		// selection is cleared first: Mono does not report a cleared list's selection change.
-		private static void fill(ComboBox box, int select, string sql, params string[] values) {
+		private static unsafe void fill(ComboBox box, int select, string sql, params string[] values)
+		{
 			box.SelectedIndex = -1;
 			box.Items.Clear();
-			ElderixDBResults rows = Module1.genericSQL(sql, values);
-			for (int r = 0; r < rows.getRows(); ++r) {
+			ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(sql, null, false, values);
+			for (int r = 0; r < rows.getRows(); ++r)
+			{
 				RowIDString item = new RowIDString { rowid = (int)(long)rows.getResult(r, 0), @string = rows.getResult(r, 1) as string };
 				box.Items.Add(item);
 				if (item.rowid == select)
+				{
 					box.SelectedItem = item;
+				}
 			}
 		}
 
-		private void DBGenericEditor_Load(object sender, EventArgs e) {
+		private void DBGenericEditor_Load(object sender, EventArgs e)
+		{
 			ClearProduct();
 			fill(comboBoxProductSelect, -1, productList);
 		}
 
-		private void comboBoxProductSelect_SelectedIndexChanged(object sender, EventArgs e) {
+		private unsafe void comboBoxProductSelect_SelectedIndexChanged(object sender, EventArgs e)
+		{
 			ClearProduct();
 			comboBoxVehicleSelect.Items.Clear();
 			if (selectedProduct == null)
+			{
 				return;
-			ElderixDBResults row = Module1.genericSQL("SELECT Name, BoardID, Method, Hidden FROM GenericProducts WHERE rowid = ?1", selectedProduct.rowid.ToString());
+			}
+			ElderixDBResults row = ElderixDBResults.ExecuteSQLStatement("SELECT Name, BoardID, Method, Hidden FROM GenericProducts WHERE rowid = ?1", null, false, selectedProduct.rowid.ToString());
 			textBoxProductName.Text = row.getResult(0, 0) as string;
 			textBoxProductBoardID.Text = row.getResult(0, 1) as string;
 			textBoxProductMethod.Text = Convert.ToString(row.getResult(0, 2));
@@ -49,14 +57,18 @@ namespace PCElderixUpdater
 			fill(comboBoxVehicleSelect, lastVehicleRowID, vehicleList, selectedProduct.rowid.ToString());
 		}
 
-		private void comboBoxVehicleSelect_SelectedIndexChanged(object sender, EventArgs e) {
+		private unsafe void comboBoxVehicleSelect_SelectedIndexChanged(object sender, EventArgs e)
+		{
 			ClearVehicle();
 			RowIDString vehicle = comboBoxVehicleSelect.SelectedItem as RowIDString;
 			if (vehicle == null)
+			{
 				return;
+			}
 			lastVehicleRowID = vehicle.rowid;
-			ElderixDBResults row = Module1.genericSQL("SELECT YearMin, YearMax, Make, Model, AppModeID, MinFW, Hidden FROM GenericVehicles WHERE rowid = ?1", vehicle.rowid.ToString());
-			for (int c = 0; c < vehicleBoxes.Length; ++c) {
+			ElderixDBResults row = ElderixDBResults.ExecuteSQLStatement("SELECT YearMin, YearMax, Make, Model, AppModeID, MinFW, Hidden FROM GenericVehicles WHERE rowid = ?1", null, false, vehicle.rowid.ToString());
+			for (int c = 0; c < vehicleBoxes.Length; ++c)
+			{
 				vehicleBoxes[c].Text = Convert.ToString(row.getResult(0, c));
 				vehicleBoxes[c].Enabled = true;
 			}
@@ -64,56 +76,70 @@ namespace PCElderixUpdater
 			checkBoxVehicleHidden.Enabled = buttonVehicleRemove.Enabled = buttonVehicleSave.Enabled = true;
 		}
 
-		private void buttonProductAdd_Click(object sender, EventArgs e) {
-			Module1.genericSQL("INSERT INTO GenericProducts (Name, BoardID, Method, Hidden) VALUES ('GENERIC_PRODUCT_NEW', 'NEW', 1, 0)");
-			fill(comboBoxProductSelect, Convert.ToInt32(Module1.genericSQL("SELECT MAX(rowid) FROM GenericProducts").getResult(0, 0)), productList);
+		private unsafe void buttonProductAdd_Click(object sender, EventArgs e)
+		{
+			ElderixDBResults.ExecuteSQLStatement("INSERT INTO GenericProducts (Name, BoardID, Method, Hidden) VALUES ('GENERIC_PRODUCT_NEW', 'NEW', 1, 0)", null, false);
+			fill(comboBoxProductSelect, Convert.ToInt32(ElderixDBResults.ExecuteSQLStatement("SELECT MAX(rowid) FROM GenericProducts", null, false).getResult(0, 0)), productList);
 		}
 
-		private void buttonProductRemove_Click(object sender, EventArgs e) {
-			Module1.genericSQL("DELETE FROM GenericVehicles WHERE ProductID = ?1", selectedProduct.rowid.ToString());
-			Module1.genericSQL("DELETE FROM GenericProducts WHERE rowid = ?1", selectedProduct.rowid.ToString());
+		private unsafe void buttonProductRemove_Click(object sender, EventArgs e)
+		{
+			ElderixDBResults.ExecuteSQLStatement("DELETE FROM GenericVehicles WHERE ProductID = ?1", null, false, selectedProduct.rowid.ToString());
+			ElderixDBResults.ExecuteSQLStatement("DELETE FROM GenericProducts WHERE rowid = ?1", null, false, selectedProduct.rowid.ToString());
 			fill(comboBoxProductSelect, -1, productList);
 		}
 
-		private void buttonProductSave_Click(object sender, EventArgs e) {
+		private unsafe void buttonProductSave_Click(object sender, EventArgs e)
+		{
 			int product = selectedProduct.rowid;
-			Module1.genericSQL("UPDATE GenericProducts SET Name = ?2, BoardID = ?3, Method = ?4, Hidden = ?5 WHERE rowid = ?1", product.ToString(),
+			ElderixDBResults.ExecuteSQLStatement("UPDATE GenericProducts SET Name = ?2, BoardID = ?3, Method = ?4, Hidden = ?5 WHERE rowid = ?1", null, false, product.ToString(),
 				textBoxProductName.Text, textBoxProductBoardID.Text, textBoxProductMethod.Text, checkBoxProductHidden.Checked ? "1" : "0");
 			fill(comboBoxProductSelect, product, productList);
 		}
 
-		private void buttonVehicleAdd_Click(object sender, EventArgs e) {
+		private unsafe void buttonVehicleAdd_Click(object sender, EventArgs e)
+		{
 			// A vehicle belongs to a product.
 			if (selectedProduct == null)
+			{
 				return;
-			Module1.genericSQL("INSERT INTO GenericVehicles (ProductID, YearMin, YearMax, Make, Model, AppModeID, MinFW, Hidden) VALUES (?1, 2000, 2000, 'Make', 'Model', 0, '0', 0)", selectedProduct.rowid.ToString());
-			lastVehicleRowID = Convert.ToInt32(Module1.genericSQL("SELECT MAX(rowid) FROM GenericVehicles").getResult(0, 0));
+			}
+			ElderixDBResults.ExecuteSQLStatement("INSERT INTO GenericVehicles (ProductID, YearMin, YearMax, Make, Model, AppModeID, MinFW, Hidden) VALUES (?1, 2000, 2000, 'Make', 'Model', 0, '0', 0)", null, false, selectedProduct.rowid.ToString());
+			lastVehicleRowID = Convert.ToInt32(ElderixDBResults.ExecuteSQLStatement("SELECT MAX(rowid) FROM GenericVehicles", null, false).getResult(0, 0));
 			fill(comboBoxVehicleSelect, lastVehicleRowID, vehicleList, selectedProduct.rowid.ToString());
 		}
 
-		private void buttonVehicleRemove_Click(object sender, EventArgs e) {
-			Module1.genericSQL("DELETE FROM GenericVehicles WHERE rowid = ?1", lastVehicleRowID.ToString());
+		private unsafe void buttonVehicleRemove_Click(object sender, EventArgs e)
+		{
+			ElderixDBResults.ExecuteSQLStatement("DELETE FROM GenericVehicles WHERE rowid = ?1", null, false, lastVehicleRowID.ToString());
 			fill(comboBoxVehicleSelect, -1, vehicleList, selectedProduct.rowid.ToString());
 		}
 
-		private void buttonVehicleSave_Click(object sender, EventArgs e) {
-			Module1.genericSQL("UPDATE GenericVehicles SET YearMin = ?2, YearMax = ?3, Make = ?4, Model = ?5, AppModeID = ?6, MinFW = ?7, Hidden = ?8 WHERE rowid = ?1", lastVehicleRowID.ToString(),
+		private unsafe void buttonVehicleSave_Click(object sender, EventArgs e)
+		{
+			ElderixDBResults.ExecuteSQLStatement("UPDATE GenericVehicles SET YearMin = ?2, YearMax = ?3, Make = ?4, Model = ?5, AppModeID = ?6, MinFW = ?7, Hidden = ?8 WHERE rowid = ?1", null, false, lastVehicleRowID.ToString(),
 				textBoxVehicleYearMin.Text, textBoxVehicleYearMax.Text, textBoxVehicleMake.Text, textBoxVehicleModel.Text, textBoxVehicleAppModeID.Text, textBoxVehicleMinFW.Text, checkBoxVehicleHidden.Checked ? "1" : "0");
 			fill(comboBoxVehicleSelect, lastVehicleRowID, vehicleList, selectedProduct.rowid.ToString());
 		}
 
-		private void buttonExportGenericDB_Click(object sender, EventArgs e) {
+		private unsafe void buttonExportGenericDB_Click(object sender, EventArgs e)
+		{
 			SaveFileDialog dialog = new SaveFileDialog { FileName = "generic-" + DownloadState.genericChannel + ".txt" };
 			if (dialog.ShowDialog(this) != DialogResult.OK)
+			{
 				return;
+			}
 			List<string> lines = new List<string>();
-			ElderixDBResults products = Module1.genericSQL("SELECT rowid, 'product ' || Name || ' ' || BoardID || ' ' || Method || ' ' || Hidden FROM GenericProducts ORDER BY rowid");
-			for (int p = 0; p < products.getRows(); ++p) {
+			ElderixDBResults products = ElderixDBResults.ExecuteSQLStatement("SELECT rowid, 'product ' || Name || ' ' || BoardID || ' ' || Method || ' ' || Hidden FROM GenericProducts ORDER BY rowid", null, false);
+			for (int p = 0; p < products.getRows(); ++p)
+			{
 				lines.Add(products.getResult(p, 1) as string);
-				ElderixDBResults vehicles = Module1.genericSQL("SELECT 'vehicle ' || YearMin || ' ' || YearMax || ' ' || AppModeID || ' ' || MinFW || ' ' || Hidden || ' ' || Make || ' | ' || Model FROM GenericVehicles WHERE ProductID = ?1 ORDER BY rowid",
+				ElderixDBResults vehicles = ElderixDBResults.ExecuteSQLStatement("SELECT 'vehicle ' || YearMin || ' ' || YearMax || ' ' || AppModeID || ' ' || MinFW || ' ' || Hidden || ' ' || Make || ' | ' || Model FROM GenericVehicles WHERE ProductID = ?1 ORDER BY rowid", null, false,
 					products.getResult(p, 0).ToString());
 				for (int v = 0; v < vehicles.getRows(); ++v)
+				{
 					lines.Add(vehicles.getResult(v, 0) as string);
+				}
 			}
 			File.WriteAllLines(dialog.FileName, lines);
 		}

@@ -157,12 +157,16 @@ namespace PCElderixUpdater
             Module1.sqlite3_close(db);
             dataGridDBView.Columns.Clear();
             for (int c = 0; c < results.getColumns(); ++c)
+            {
                 dataGridDBView.Columns.Add(results.getColumnName(c), results.getColumnName(c));
+            }
             for (int r = 0; r < results.getRows(); ++r)
             {
                 object[] row = new object[results.getColumns()];
                 for (int c = 0; c < row.Length; ++c)
+                {
                     row[c] = results.getResult(r, c);
+                }
                 dataGridDBView.Rows.Add(row);
             }
         }

@@ -1298,9 +1298,7 @@ namespace PCElderixUpdater
         /// </summary>
         private unsafe void fillVehicleList(ComboBox list, string sql, params string[] values)
         {
-            sqlite3* db = ElderixDB.getDatabase(false);
-            ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(db, sql, null, values);
-            Module1.sqlite3_close(db);
+            ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(sql, null, false, values);
             list.Items.Clear();
             vehicleID = appModeID = null;
             for (int i = 0; i < rows.getRows(); i++)

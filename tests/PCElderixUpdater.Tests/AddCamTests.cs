@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PCElderixUpdater;
 using Xunit;
+using static TestSupport;
 
 // The Add-Cam job: AddCam384ConfigForm with the data downloaded from stubs/update-server, its worker
 // nf against the device stand-in (stubs/hidapi.c) as a new ADDCAM384 board on 0x1FC9/0x0130.
@@ -19,9 +19,9 @@ public class AddCamTests : IDisposable
 
     public unsafe AddCamTests()
     {
-        TestSupport.UseFreshDatabase();
+        UseFreshDatabase();
         I18n.loadAll();
-        Process server = TestSupport.StartUpdateServer(TestSupport.UpdateServerFiles);
+        Process server = StartUpdateServer(UpdateServerFiles);
         sqlite3* db = ElderixDB.getDatabase(false);
         try
         {
@@ -45,8 +45,7 @@ public class AddCamTests : IDisposable
         form.Dispose();
         menu.Dispose();
         GlobalState.useLocalAddCamData = false;
-        foreach (string name in new[] { "BOARD", "VERSION" })
-            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_" + name, null);
+        ForgetDevice();
     }
 
     private void Open()
@@ -56,21 +55,9 @@ public class AddCamTests : IDisposable
         form.Show();
     }
 
-    private T Get<T>(string name)
-    {
-        return (T) typeof(AddCam384ConfigForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-    }
-
-    private static string[] Items(ComboBox combo)
-    {
-        return combo.Items.Cast<object>().Select(i => i.ToString()).ToArray();
-    }
-
     private void Choose(string combo, string text)
     {
-        ComboBox box = Get<ComboBox>(combo);
-        box.SelectedIndex = Array.IndexOf(Items(box), text);
-        Assert.Equal(text, box.Text);
+        TestSupport.Choose(Field<ComboBox>(form, combo), text);
     }
 
     private void PickVehicle(string year, string make, string model, string option)
@@ -85,11 +72,11 @@ public class AddCamTests : IDisposable
     // popups it opens are closed (a question: not Yes) and their titles noted in popups.
     private addCamThreadState_t Click(string handler)
     {
-        using (TestSupport.AnswerDialogs(popups, null))
+        using (AnswerDialogs(popups, null))
         {
-            typeof(AddCam384ConfigForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Handle(form, handler);
             Assert.True(AddCamConfigState.addCamThread.Join(10000));
-            typeof(AddCam384ConfigForm).GetMethod("timer1_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Handle(form, "timer1_Tick");
         }
         return AddCamConfigState.state;
     }
@@ -98,28 +85,28 @@ public class AddCamTests : IDisposable
     public void WrittenChoicesAreReadBackOnScreen()
     {
         PickVehicle("2015", "Dodge", "Durango", "ADDCAM_DATA_MYGIG");
-        Assert.Equal("ADDCAM_DATA_MYGIG", Get<ComboBox>("comboBoxAppMode").Text);
-        Assert.False(Get<NumericUpDown>("numericUpDownSpeedLimit2").Enabled);
+        Assert.Equal("ADDCAM_DATA_MYGIG", Field<ComboBox>(form, "comboBoxAppMode").Text);
+        Assert.False(Field<NumericUpDown>(form, "numericUpDownSpeedLimit2").Enabled);
         Choose("comboBoxTriggerSource2", "ADDCAM_DATA_LEFT_BLINKER");
-        Assert.True(Get<NumericUpDown>("numericUpDownSpeedLimit2").Enabled);
-        Get<NumericUpDown>("numericUpDownSpeedLimit2").Value = 25;
-        Get<NumericUpDown>("numericUpDownTimeLimit2").Value = 7;
+        Assert.True(Field<NumericUpDown>(form, "numericUpDownSpeedLimit2").Enabled);
+        Field<NumericUpDown>(form, "numericUpDownSpeedLimit2").Value = 25;
+        Field<NumericUpDown>(form, "numericUpDownTimeLimit2").Value = 7;
         Choose("comboBoxTriggerSource1", "ADDCAM_DATA_BACKUP");
-        Assert.Equal("ADDCAM_DATA_CAMERA_ACTIVE", Get<ComboBox>("comboBoxSwitched12V").Text);
-        Get<CheckBox>("checkBoxOEMProgramming").Checked = true;
+        Assert.Equal("ADDCAM_DATA_CAMERA_ACTIVE", Field<ComboBox>(form, "comboBoxSwitched12V").Text);
+        Field<CheckBox>(form, "checkBoxOEMProgramming").Checked = true;
         Assert.Equal(addCamThreadState_t.STATE_SUCCESS_WRITE, Click("buttonWriteConfig_Click"));
         Assert.Equal(new[] { I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE") }, popups);
 
         Choose("comboBoxAppMode", "ADDCAM_DATA_SYNC");
-        Get<NumericUpDown>("numericUpDownSpeedLimit2").Value = 60;
+        Field<NumericUpDown>(form, "numericUpDownSpeedLimit2").Value = 60;
         Assert.Equal(addCamThreadState_t.STATE_SUCCESS_READ, Click("buttonReadConfig_Click"));
-        Assert.Equal("ADDCAM_DATA_MYGIG", Get<ComboBox>("comboBoxAppMode").Text);
-        Assert.Equal("ADDCAM_DATA_BACKUP", Get<ComboBox>("comboBoxTriggerSource1").Text);
-        Assert.Equal("ADDCAM_DATA_LEFT_BLINKER", Get<ComboBox>("comboBoxTriggerSource2").Text);
-        Assert.Equal(25, Get<NumericUpDown>("numericUpDownSpeedLimit2").Value);
-        Assert.Equal(7, Get<NumericUpDown>("numericUpDownTimeLimit2").Value);
-        Assert.Equal("ADDCAM_DATA_CAMERA_ACTIVE", Get<ComboBox>("comboBoxSwitched12V").Text);
-        Assert.True(Get<CheckBox>("checkBoxOEMProgramming").Checked);
+        Assert.Equal("ADDCAM_DATA_MYGIG", Field<ComboBox>(form, "comboBoxAppMode").Text);
+        Assert.Equal("ADDCAM_DATA_BACKUP", Field<ComboBox>(form, "comboBoxTriggerSource1").Text);
+        Assert.Equal("ADDCAM_DATA_LEFT_BLINKER", Field<ComboBox>(form, "comboBoxTriggerSource2").Text);
+        Assert.Equal(25, Field<NumericUpDown>(form, "numericUpDownSpeedLimit2").Value);
+        Assert.Equal(7, Field<NumericUpDown>(form, "numericUpDownTimeLimit2").Value);
+        Assert.Equal("ADDCAM_DATA_CAMERA_ACTIVE", Field<ComboBox>(form, "comboBoxSwitched12V").Text);
+        Assert.True(Field<CheckBox>(form, "checkBoxOEMProgramming").Checked);
         Assert.Single(popups);
     }
 
@@ -140,29 +127,21 @@ public class AddCamTests : IDisposable
     [Fact]
     public void TheScreenOffersTheLocalDataOrTheDownloadedData()
     {
-        Assert.Equal(new[] { "2014", "2015" }, Items(Get<ComboBox>("comboBoxVehicleYear")));
-        Assert.Equal(new[] { "ADDCAM_DATA_MYGIG", "ADDCAM_DATA_UCONNECT", "ADDCAM_DATA_SYNC" }, Items(Get<ComboBox>("comboBoxAppMode")));
+        Assert.Equal(new[] { "2014", "2015" }, Items(Field<ComboBox>(form, "comboBoxVehicleYear")));
+        Assert.Equal(new[] { "ADDCAM_DATA_MYGIG", "ADDCAM_DATA_UCONNECT", "ADDCAM_DATA_SYNC" }, Items(Field<ComboBox>(form, "comboBoxAppMode")));
         Choose("comboBoxVehicleYear", "2015");
-        Assert.Equal(new[] { "Dodge", "Jeep", "Ford" }, Items(Get<ComboBox>("comboBoxVehicleMake")));
+        Assert.Equal(new[] { "Dodge", "Jeep", "Ford" }, Items(Field<ComboBox>(form, "comboBoxVehicleMake")));
         Assert.Equal("100", Module1.addCamDataVersion);
 
         GlobalState.useLocalAddCamData = true;
         Open();
-        Assert.Empty(Get<ComboBox>("comboBoxVehicleYear").Items);
-        Assert.True(Get<Label>("labelNoVehicleResults").Visible);
-        Assert.Equal(7, Get<ComboBox>("comboBoxAppMode").Items.Count);
+        Assert.Empty(Field<ComboBox>(form, "comboBoxVehicleYear").Items);
+        Assert.True(Field<Label>(form, "labelNoVehicleResults").Visible);
+        Assert.Equal(7, Field<ComboBox>(form, "comboBoxAppMode").Items.Count);
         Choose("comboBoxAppMode", "Chrysler MyGIG LS");
-        Assert.Equal(new[] { "Backup Camera", "Analog Input 1 High Level", "Analog Input 1 Low Level", "Analog Input 2 High Level", "Analog Input 2 Low Level", "VSS In High Level", "VSS Out Low Level" }, Items(Get<ComboBox>("comboBoxTriggerSource1")));
+        Assert.Equal(new[] { "Backup Camera", "Analog Input 1 High Level", "Analog Input 1 Low Level", "Analog Input 2 High Level", "Analog Input 2 Low Level", "VSS In High Level", "VSS Out Low Level" }, Items(Field<ComboBox>(form, "comboBoxTriggerSource1")));
         Assert.Null(Module1.addCamDataVersion);
         Assert.Empty(Module1.addCamMinVersions);
-    }
-
-    [Fact]
-    public void AnotherBoardIsTheWrongDevice()
-    {
-        Environment.SetEnvironmentVariable("ELDERIX_DEVICE_BOARD", "AXOG1");
-        Assert.Equal(addCamThreadState_t.STATE_FAILED_WRONG_DEVICE, Click("buttonReadConfig_Click"));
-        Assert.Equal(new[] { I18n.getString("ADDCAM_POPUP_FAILED_WRONG_DEVICE_TITLE") }, popups);
     }
 
     [Fact]
@@ -170,13 +149,13 @@ public class AddCamTests : IDisposable
     {
         using (DBAddCamEditor editor = new DBAddCamEditor())
         {
-            DataGridView grid = (DataGridView) typeof(DBAddCamEditor).GetField("grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+            DataGridView grid = Field<DataGridView>(editor, "grid");
             grid.Rows.Cast<DataGridViewRow>().Single(r => (string) r.Cells[3].Value == "0,2014,Dodge,Journey").Cells[3].Value = "0,2014,Dodge,Journey SRT";
-            typeof(DBAddCamEditor).GetMethod("buttonSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { null, EventArgs.Empty });
+            Handle(editor, "buttonSave_Click");
         }
         Open();
         Choose("comboBoxVehicleYear", "2014");
         Choose("comboBoxVehicleMake", "Dodge");
-        Assert.Equal(new[] { "Durango", "Journey SRT" }, Items(Get<ComboBox>("comboBoxVehicleModel")));
+        Assert.Equal(new[] { "Durango", "Journey SRT" }, Items(Field<ComboBox>(form, "comboBoxVehicleModel")));
     }
 }

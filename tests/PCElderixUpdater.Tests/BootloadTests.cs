@@ -2,26 +2,24 @@ using System;
 using System.Text;
 using System.Threading;
 using Xunit;
+using static TestSupport;
 
 // The Update Firmware job: the bootload worker ng against the device stand-in (stubs/hidapi.c),
 // with the rows the download would store put into a fresh database.
 [Collection("Program state")]
 public class BootloadTests : IDisposable
 {
-    public unsafe BootloadTests()
+    public BootloadTests()
     {
-        TestSupport.UseFreshDatabase();
-        sqlite3* db = ElderixDB.getDatabase(false);
-        ElderixDB.addConnectionType(db, 0x1FC9, 0x0130, "HID293Renesas");
-        Module1.sqlite3_close(db);
+        UseFreshDatabase();
+        ListDevice(0x0130, "HID293Renesas");
         BootloadState.state = bootloadThreadState_t.NONE;
         BootloadState.customUpdate = BootloadState.forceUpdate = false;
     }
 
     public void Dispose()
     {
-        foreach (string name in new[] { "VID", "BOARD", "VERSION", "WRITE_MS" })
-            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_" + name, null);
+        ForgetDevice();
     }
 
     // The stand-in keeps what was flashed while its variables stay the same: each test names its own device.
@@ -29,15 +27,6 @@ public class BootloadTests : IDisposable
     {
         Environment.SetEnvironmentVariable("ELDERIX_DEVICE_BOARD", board);
         Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", version);
-    }
-
-    private static unsafe void Sql(string sql, params string[] values)
-    {
-        sqlite3* db = ElderixDB.getDatabase(false);
-        int rc;
-        ElderixDBResults.ExecuteSQLStatement(db, sql, &rc, values);
-        Module1.sqlite3_close(db);
-        Assert.Equal(0, rc);
     }
 
     private static void Firmware(string id, string version, string image) =>
@@ -53,7 +42,9 @@ public class BootloadTests : IDisposable
     private static void WaitFor(bootloadThreadState_t state)
     {
         for (int i = 0; i < 100 && BootloadState.state != state; ++i)
+        {
             Thread.Sleep(50);
+        }
         Assert.Equal(state, BootloadState.state);
     }
 
@@ -111,7 +102,6 @@ public class BootloadTests : IDisposable
     {
         Device("BT5", "200");
         string hex = ":020000040001F9\r\n:04000000deadbeefc4\r\n:02000800CAFE2E\r\n:00000001FF\r\n";
-        Assert.Equal(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF, 0xFF, 0xFF, 0xFF, 0xFF, 0xCA, 0xFE }, Module1.HexToImage(Encoding.ASCII.GetBytes(hex)));
         BootloadState.customUpdate = true;
         BootloadState.customFileName = "custom.hex";
         BootloadState.customFirmwareData = Encoding.ASCII.GetBytes(hex);

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PCElderixUpdater;
 using Xunit;
+using static TestSupport;
 
 // The Other Interfaces job: the generic data downloaded from the update-server stand-in, the
 // selector screen, the worker nh against the device stand-in (stubs/hidapi.c, board CAN1 of the
@@ -19,11 +18,10 @@ public class GenericTests : IDisposable
 
     public GenericTests()
     {
-        TestSupport.UseFreshDatabase();
+        UseFreshDatabase();
         I18n.loadAll();
-        server = TestSupport.StartUpdateServer(TestSupport.UpdateServerFiles);
-        Module1.CWWebDownloadGo();
-        Assert.True(DownloadState.downloadThread.Join(60000));
+        server = StartUpdateServer(UpdateServerFiles);
+        Download();
         GenericVehicleConfigState.state = genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ZERO;
         Environment.SetEnvironmentVariable("ELDERIX_DEVICE_BOARD", "CAN1");
     }
@@ -31,40 +29,16 @@ public class GenericTests : IDisposable
     public void Dispose()
     {
         server.Kill();
-        foreach (string name in new[] { "BOARD", "VERSION" })
-            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_" + name, null);
-    }
-
-    private static T Get<T>(object form, string name)
-    {
-        return (T) form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-    }
-
-    private static void Call(object form, string handler)
-    {
-        form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-    }
-
-    private static string Items(ComboBox box)
-    {
-        return string.Join("|", box.Items.Cast<object>());
-    }
-
-    // Every row of a query, "a b|c d".
-    private static string Rows(string sql)
-    {
-        ElderixDBResults r = Module1.genericSQL(sql);
-        return string.Join("|", Enumerable.Range(0, r.getRows()).Select(row => string.Join(" ", Enumerable.Range(0, r.getColumns()).Select(c => r.getResult(row, c)))));
+        ForgetDevice();
     }
 
     // Method and mode ID the device holds (GENERIC_READ).
     private static unsafe string DeviceMode()
     {
         IUSBDriver* d = Module1.OpenHIDDevice();
-        byte* packet = stackalloc byte[64];
+        byte[] packet = new byte[64];
         packet[0] = Module1.CommandGenericRead;
-        Assert.Equal(0, IUSBDriver.WritePacket(d, packet));
-        Assert.Equal(0, IUSBDriver.ReadPacket(d, packet));
+        Assert.Equal(0, Module1.SendCommand(d, packet));
         IUSBDriver.Close(d);
         return packet[1] + " " + packet[2];
     }
@@ -72,11 +46,10 @@ public class GenericTests : IDisposable
     // Picks the first product and a vehicle.
     private static void Pick(GenericVehicleSelector form, string year, string make, string model)
     {
-        Get<ComboBox>(form, "comboBoxProduct").SelectedIndex = 0;
-        Get<ComboBox>(form, "comboBoxVehicleYear").SelectedItem = year;
-        Get<ComboBox>(form, "comboBoxVehicleMake").SelectedItem = make;
-        ComboBox models = Get<ComboBox>(form, "comboBoxVehicleModel");
-        models.SelectedItem = models.Items.Cast<object>().First(m => m.ToString() == model);
+        Field<ComboBox>(form, "comboBoxProduct").SelectedIndex = 0;
+        Choose(Field<ComboBox>(form, "comboBoxVehicleYear"), year);
+        Choose(Field<ComboBox>(form, "comboBoxVehicleMake"), make);
+        Choose(Field<ComboBox>(form, "comboBoxVehicleModel"), model);
     }
 
     // Picks a vehicle, clicks Write, waits for the worker and lets the screen's timer show its
@@ -85,10 +58,10 @@ public class GenericTests : IDisposable
     {
         popups.Clear();
         Pick(form, year, make, model);
-        Call(form, "buttonWriteConfig_Click");
+        Handle(form, "buttonWriteConfig_Click");
         Assert.True(GenericVehicleConfigState.thread.Join(10000));
-        using (TestSupport.AnswerDialogs(popups, null))
-            Call(form, "timerUpdateUIElements_Tick");
+        using (AnswerDialogs(popups, null))
+            Handle(form, "timerUpdateUIElements_Tick");
         return popups;
     }
 
@@ -100,7 +73,7 @@ public class GenericTests : IDisposable
         using (GenericVehicleSelector form = new GenericVehicleSelector(menu))
         {
             form.Show();
-            Assert.Equal("CAN Interface (CAN1)|Lighting Interface (LIT1)", Items(Get<ComboBox>(form, "comboBoxProduct")));
+            Assert.Equal(new[] { "CAN Interface (CAN1)", "Lighting Interface (LIT1)" }, Items(Field<ComboBox>(form, "comboBoxProduct")));
             Assert.Equal(new[] { I18n.getString("GENERIC_POPUP_SUCCESS_WRITING_TITLE") }, Write(form, "2012", "Ford", "Focus"));
             Assert.Equal("1 3", DeviceMode());
             Assert.Equal("130", GenericVehicleConfigState.lastVersionString);
@@ -129,18 +102,20 @@ public class GenericTests : IDisposable
     [Fact]
     public void YearsSpanEachVehiclesRangeAndHiddenRowsShowOnlyWhenAsked()
     {
-        Module1.genericSQL("UPDATE GenericProducts SET Hidden = 1 WHERE BoardID = 'LIT1'");
+        Sql("UPDATE GenericProducts SET Hidden = 1 WHERE BoardID = 'LIT1'");
         foreach (bool showHidden in new[] { false, true })
+        {
             using (GenericVehicleSelector form = new GenericVehicleSelector(null))
             {
-                typeof(GenericVehicleSelector).GetField("showHidden", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, showHidden);
+                SetField(form, "showHidden", showHidden);
                 form.Show();
-                ComboBox products = Get<ComboBox>(form, "comboBoxProduct");
+                ComboBox products = Field<ComboBox>(form, "comboBoxProduct");
                 Assert.Equal(showHidden ? 2 : 1, products.Items.Count);
                 products.SelectedIndex = 0;
-                Assert.Equal(showHidden ? "2009|2010|2011|2012|2013|2014" : "2010|2011|2012|2013|2014", Items(Get<ComboBox>(form, "comboBoxVehicleYear")));
-                Assert.False(Get<Label>(form, "labelNoVehicleResults").Visible);
+                Assert.Equal(showHidden ? new[] { "2009", "2010", "2011", "2012", "2013", "2014" } : new[] { "2010", "2011", "2012", "2013", "2014" }, Items(Field<ComboBox>(form, "comboBoxVehicleYear")));
+                Assert.False(Field<Label>(form, "labelNoVehicleResults").Visible);
             }
+        }
     }
 
     [Fact]
@@ -150,52 +125,52 @@ public class GenericTests : IDisposable
         {
             form.Show();
             Pick(form, "2012", "Toyota", "Camry");
-            Assert.True(Get<bool>(form, "allowWrite"));
-            Get<ComboBox>(form, "comboBoxVehicleYear").SelectedItem = "2010";
-            Assert.Equal("Ford", Items(Get<ComboBox>(form, "comboBoxVehicleMake")));
-            Assert.Equal("", Items(Get<ComboBox>(form, "comboBoxVehicleModel")));
-            Assert.False(Get<bool>(form, "allowWrite"));
+            Assert.True(Field<bool>(form, "allowWrite"));
+            Field<ComboBox>(form, "comboBoxVehicleYear").SelectedItem = "2010";
+            Assert.Equal(new[] { "Ford" }, Items(Field<ComboBox>(form, "comboBoxVehicleMake")));
+            Assert.Empty(Field<ComboBox>(form, "comboBoxVehicleModel").Items);
+            Assert.False(Field<bool>(form, "allowWrite"));
         }
     }
 
     [Fact]
     public unsafe void EditorChangesAreReadBackAndExportedInTheDownloadsForm()
     {
-        string dir = TestSupport.NewTempDir();
+        string dir = NewTempDir();
         using (DBGenericEditor editor = new DBGenericEditor())
         {
             editor.Show();
             // No product selected: no vehicle is added.
-            Call(editor, "buttonVehicleAdd_Click");
+            Handle(editor, "buttonVehicleAdd_Click");
             Assert.Equal("3", Rows("SELECT COUNT(*) FROM GenericVehicles"));
-            Call(editor, "buttonProductAdd_Click");
-            Get<TextBox>(editor, "textBoxProductBoardID").Text = "NEW2";
-            Get<CheckBox>(editor, "checkBoxProductHidden").Checked = true;
-            Call(editor, "buttonProductSave_Click");
-            Call(editor, "buttonVehicleAdd_Click");
-            Get<TextBox>(editor, "textBoxVehicleYearMax").Text = "2003";
-            Get<TextBox>(editor, "textBoxVehicleModel").Text = "Grand Cherokee";
-            Call(editor, "buttonVehicleSave_Click");
-            using (TestSupport.AnswerDialogs(popups, Path.Combine(dir, "generic-release.txt")))
-                Call(editor, "buttonExportGenericDB_Click");
+            Handle(editor, "buttonProductAdd_Click");
+            Field<TextBox>(editor, "textBoxProductBoardID").Text = "NEW2";
+            Field<CheckBox>(editor, "checkBoxProductHidden").Checked = true;
+            Handle(editor, "buttonProductSave_Click");
+            Handle(editor, "buttonVehicleAdd_Click");
+            Field<TextBox>(editor, "textBoxVehicleYearMax").Text = "2003";
+            Field<TextBox>(editor, "textBoxVehicleModel").Text = "Grand Cherokee";
+            Handle(editor, "buttonVehicleSave_Click");
+            using (AnswerDialogs(popups, Path.Combine(dir, "generic-release.txt")))
+                Handle(editor, "buttonExportGenericDB_Click");
         }
         using (DBGenericEditor editor = new DBGenericEditor())
         {
             editor.Show();
-            Get<ComboBox>(editor, "comboBoxProductSelect").SelectedIndex = 2;
-            Assert.Equal("NEW2", Get<TextBox>(editor, "textBoxProductBoardID").Text);
-            Assert.True(Get<CheckBox>(editor, "checkBoxProductHidden").Checked);
-            Assert.Equal("2000-2003 Make Grand Cherokee", Get<ComboBox>(editor, "comboBoxVehicleSelect").Text);
+            Field<ComboBox>(editor, "comboBoxProductSelect").SelectedIndex = 2;
+            Assert.Equal("NEW2", Field<TextBox>(editor, "textBoxProductBoardID").Text);
+            Assert.True(Field<CheckBox>(editor, "checkBoxProductHidden").Checked);
+            Assert.Equal("2000-2003 Make Grand Cherokee", Field<ComboBox>(editor, "comboBoxVehicleSelect").Text);
         }
 
         // Served as the generic data, the export gives the same rows.
         string all = "SELECT p.Name, p.BoardID, p.Method, p.Hidden, v.YearMin, v.YearMax, v.Make, v.Model, v.AppModeID, v.MinFW, v.Hidden FROM GenericProducts p LEFT JOIN GenericVehicles v ON v.ProductID = p.rowid ORDER BY p.rowid, v.rowid";
         string before = Rows(all);
         Assert.Contains("GENERIC_PRODUCT_NEW NEW2 1 1 2000 2003 Make Grand Cherokee 0 0 0", before);
-        Process exportServer = TestSupport.StartUpdateServer(dir);
+        Process exportServer = StartUpdateServer(dir);
         try
         {
-            Module1.genericSQL("DELETE FROM GenericVehicles");
+            Sql("DELETE FROM GenericVehicles");
             sqlite3* db = ElderixDB.getDatabase(false);
             Module1.downloadGenericData(db);
             Module1.sqlite3_close(db);

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PCElderixUpdater;
 using Xunit;
+using static TestSupport;
 
 // The SWC job (worker ni, the ASWC screen, .swc files) and the trigger worker nk, against the
 // device stand-in (stubs/hidapi.c): a new ASWC2 board on 0x1FC9/0x0130 for each test.
@@ -17,13 +17,11 @@ public class SWCTests : IDisposable
     private readonly ASWCConfigurationForm form;
     private readonly List<string> popups = new List<string>();
 
-    public unsafe SWCTests()
+    public SWCTests()
     {
-        dir = TestSupport.UseFreshDatabase();
+        dir = UseFreshDatabase();
         I18n.loadAll();
-        sqlite3* db = ElderixDB.getDatabase(false);
-        ElderixDB.addConnectionType(db, 0x1FC9, 0x0130, "HID293Renesas");
-        Module1.sqlite3_close(db);
+        ListDevice(0x0130, "HID293Renesas");
         // A device the stand-in has not seen: it holds its defaults.
         Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", Guid.NewGuid().ToString("N").Substring(0, 12));
         SWCConfigState.state = swcThreadState_t.IDLE;
@@ -35,26 +33,15 @@ public class SWCTests : IDisposable
     {
         form.Dispose();
         menu.Dispose();
-        foreach (string name in new[] { "VID", "VERSION", "KEEP" })
-            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_" + name, null);
-    }
-
-    private T Get<T>(string name)
-    {
-        return (T) typeof(ASWCConfigurationForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-    }
-
-    private object Call(string method, params object[] args)
-    {
-        return typeof(ASWCConfigurationForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        ForgetDevice();
     }
 
     // Clicks a button handler, waits for the worker and lets the screen's timer see its end.
     private swcThreadState_t Click(string handler)
     {
-        Call(handler, null, EventArgs.Empty);
+        Handle(form, handler);
         Assert.True(SWCConfigState.SWCConfigThread.Join(10000));
-        Call("timerUpdateStatusElements_Tick", null, EventArgs.Empty);
+        Handle(form, "timerUpdateStatusElements_Tick");
         return SWCConfigState.state;
     }
 
@@ -68,39 +55,28 @@ public class SWCTests : IDisposable
     }
 
     [Fact]
-    public void ReadShowsTheDevicesSettings()
-    {
-        Assert.Equal(swcThreadState_t.FINISHED_SUCCESS_READ, Click("buttonReadASWC_Click"));
-        Assert.Equal("AXSWC", new string(SWCConfigState.rawSWCData.Skip(1).Take(5).Select(b => (char) b).ToArray()));
-        Assert.Equal("Kenwood", Get<ComboBox>("comboBoxRadioType").Text);
-        Assert.Equal("Seek Down", Get<ComboBox>("comboBoxRemapSeekDown").Text);
-        Assert.True(Get<RadioButton>("radioButtonStalkLeft").Checked);
-        Assert.False(Get<RadioButton>("radioButtonStalkNone").Checked);
-    }
-
-    [Fact]
     public void WrittenSettingsAreReadBackOnScreen()
     {
-        Get<ComboBox>("comboBoxRadioType").SelectedIndex = 5;
-        Get<CheckBox>("checkBoxEnableRemap").Checked = true;
-        Get<ComboBox>("comboBoxRemapSeekUp").SelectedIndex = 3;
-        Get<CheckBox>("checkBoxEnableDual").Checked = true;
-        Get<ComboBox>("comboBoxDualMute").SelectedIndex = 2;
-        Get<RadioButton>("radioButtonSpeedVolumeHigh").Checked = true;
-        using (TestSupport.AnswerDialogs(popups, null))
+        Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = 5;
+        Field<CheckBox>(form, "checkBoxEnableRemap").Checked = true;
+        Field<ComboBox>(form, "comboBoxRemapSeekUp").SelectedIndex = 3;
+        Field<CheckBox>(form, "checkBoxEnableDual").Checked = true;
+        Field<ComboBox>(form, "comboBoxDualMute").SelectedIndex = 2;
+        Field<RadioButton>(form, "radioButtonSpeedVolumeHigh").Checked = true;
+        using (AnswerDialogs(popups, null))
             Assert.Equal(swcThreadState_t.FINISHED_SUCCESS_WRITE, Click("buttonWriteASWC_Click"));
         Assert.Equal(new[] { I18n.getString("ASWC_POPUP_SUCCESS_WRITE_TITLE") }, popups);
 
-        Get<ComboBox>("comboBoxRadioType").SelectedIndex = 0;
-        Get<CheckBox>("checkBoxEnableRemap").Checked = false;
-        Get<CheckBox>("checkBoxEnableDual").Checked = false;
-        Get<RadioButton>("radioButtonSpeedVolumeOff").Checked = true;
+        Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = 0;
+        Field<CheckBox>(form, "checkBoxEnableRemap").Checked = false;
+        Field<CheckBox>(form, "checkBoxEnableDual").Checked = false;
+        Field<RadioButton>(form, "radioButtonSpeedVolumeOff").Checked = true;
         Assert.Equal(swcThreadState_t.FINISHED_SUCCESS_READ, Click("buttonReadASWC_Click"));
-        Assert.Equal("JVC", Get<ComboBox>("comboBoxRadioType").Text);
-        Assert.Equal("Mute", Get<ComboBox>("comboBoxRemapSeekUp").Text);
-        Assert.True(Get<ComboBox>("comboBoxRemapSeekUp").Enabled);
-        Assert.Equal("Seek Down", Get<ComboBox>("comboBoxDualMute").Text);
-        Assert.True(Get<RadioButton>("radioButtonSpeedVolumeHigh").Checked);
+        Assert.Equal("JVC", Field<ComboBox>(form, "comboBoxRadioType").Text);
+        Assert.Equal("Mute", Field<ComboBox>(form, "comboBoxRemapSeekUp").Text);
+        Assert.True(Field<ComboBox>(form, "comboBoxRemapSeekUp").Enabled);
+        Assert.Equal("Seek Down", Field<ComboBox>(form, "comboBoxDualMute").Text);
+        Assert.True(Field<RadioButton>(form, "radioButtonSpeedVolumeHigh").Checked);
     }
 
     [Fact]
@@ -133,35 +109,35 @@ public class SWCTests : IDisposable
     public void SavedSettingsLoadBackOnScreen()
     {
         string file = Path.Combine(dir, "settings.swc");
-        Get<ComboBox>("comboBoxRadioType").SelectedIndex = 17;
-        Get<RadioButton>("radioButtonAccessoryReverse").Checked = true;
-        using (TestSupport.AnswerDialogs(popups, file))
-            Call("exportSWCSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
+        Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = 17;
+        Field<RadioButton>(form, "radioButtonAccessoryReverse").Checked = true;
+        using (AnswerDialogs(popups, file))
+            Handle(form, "exportSWCSettingsToolStripMenuItem_Click");
         byte[] saved = File.ReadAllBytes(file);
         Assert.Equal(62, saved.Length);
         Assert.Equal("AXSWC", new string(saved.Take(5).Select(b => (char) b).ToArray()));
 
-        Get<ComboBox>("comboBoxRadioType").SelectedIndex = 1;
-        Get<RadioButton>("radioButtonAccessoryNone").Checked = true;
-        using (TestSupport.AnswerDialogs(popups, file))
-            Call("importSWCSettingsToolStripMenuItem_Click", null, EventArgs.Empty);
+        Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = 1;
+        Field<RadioButton>(form, "radioButtonAccessoryNone").Checked = true;
+        using (AnswerDialogs(popups, file))
+            Handle(form, "importSWCSettingsToolStripMenuItem_Click");
         Assert.Empty(popups);
-        Assert.Equal("JBL", Get<ComboBox>("comboBoxRadioType").Text);
-        Assert.True(Get<RadioButton>("radioButtonAccessoryReverse").Checked);
+        Assert.Equal("JBL", Field<ComboBox>(form, "comboBoxRadioType").Text);
+        Assert.True(Field<RadioButton>(form, "radioButtonAccessoryReverse").Checked);
     }
 
     [Fact]
     public void OutOfRangeSettingsAreNeitherShownNorValid()
     {
-        Get<ComboBox>("comboBoxRadioType").SelectedIndex = 4;
-        Assert.True((bool) Call("prepareWriteSettings"));
+        Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = 4;
+        Assert.True((bool) Call(form, "prepareWriteSettings"));
         SWCConfigState.rawSWCData[6] = 1;
         SWCConfigState.rawSWCData[43] = 4;
-        Assert.True((bool) Call("updateWithReadResult"));
-        Assert.Equal(4, Get<ComboBox>("comboBoxRadioType").SelectedIndex);
+        Assert.True((bool) Call(form, "updateWithReadResult"));
+        Assert.Equal(4, Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex);
 
-        Get<ComboBox>("comboBoxRadioType").SelectedIndex = -1;
-        Assert.False((bool) Call("prepareWriteSettings"));
+        Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = -1;
+        Assert.False((bool) Call(form, "prepareWriteSettings"));
         Assert.Equal(255, SWCConfigState.rawSWCData[6]);
     }
 

@@ -1,27 +1,17 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using PCElderixUpdater;
 using Xunit;
+using static TestSupport;
 
 [Collection("Program state")]
 public class StartTests
 {
-    private static object Call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-    }
-
-    private static object Field(object target, string name)
-    {
-        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-    }
-
     [Fact]
     public void StartCreatesTheDatabaseAndLoadsBothLanguages()
     {
-        string dir = TestSupport.UseFreshDatabase();
+        string dir = UseFreshDatabase();
         I18n.loadAll();
         Assert.True(File.Exists(Path.Combine(dir, "elderix.sqlite3")));
         Assert.Equal("Yes", I18n.getString("POPUP_YES"));
@@ -31,12 +21,12 @@ public class StartTests
     [Fact]
     public void ALanguageSwitchIsSavedAndReappliedAtTheNextStart()
     {
-        TestSupport.UseFreshDatabase();
+        UseFreshDatabase();
         I18n.loadAll();
         using (ElderixUpdaterMainMenu menu = new ElderixUpdaterMainMenu())
         {
             Call(menu, "languageSelector_Click", new ToolStripMenuItem("es") { Tag = "es" }, EventArgs.Empty);
-            Assert.Equal("Ayuda", ((Button) Field(menu, "buttonHelp")).Text);
+            Assert.Equal("Ayuda", Field<Button>(menu, "buttonHelp").Text);
         }
         I18n.loadAll();
         Assert.Equal("Yes", I18n.getString("POPUP_YES"));
@@ -47,12 +37,12 @@ public class StartTests
     [Fact]
     public void TheDBViewerShowsAQuerysRowsOrItsError()
     {
-        TestSupport.UseFreshDatabase();
+        UseFreshDatabase();
         I18n.loadAll();
         using (DBViewer viewer = new DBViewer())
         {
-            DataGridView grid = (DataGridView) Field(viewer, "dataGridDBView");
-            Label error = (Label) Field(viewer, "labelSQLError");
+            DataGridView grid = Field<DataGridView>(viewer, "dataGridDBView");
+            Label error = Field<Label>(viewer, "labelSQLError");
             Call(viewer, "doQuery", "SELECT Locale, Key FROM Lang UNION ALL SELECT 'es', 'X'");
             Assert.Equal("", error.Text);
             Assert.Equal(2, grid.Columns.Count);
@@ -65,7 +55,7 @@ public class StartTests
     [Fact]
     public void GetStringFallsBackToEnglishThenToTheKey()
     {
-        TestSupport.UseFreshDatabase();
+        UseFreshDatabase();
         I18n.loadAll();
         I18n.setString("en-us", "ONLY_ENGLISH", "English");
         I18n.setLanguage("es");
@@ -78,11 +68,9 @@ public class StartTests
     [Fact]
     public unsafe void ExecuteSQLStatementKeepsEachColumnsTypeAndBindsParameters()
     {
-        TestSupport.UseFreshDatabase();
+        UseFreshDatabase();
         int rc = -1;
-        sqlite3* db = ElderixDB.getDatabase(false);
-        ElderixDBResults results = ElderixDBResults.ExecuteSQLStatement(db, "SELECT 7 AS i, 2.5 AS r, ?1 AS t, x'0102' AS b, NULL AS n", &rc, "it's");
-        Module1.sqlite3_close(db);
+        ElderixDBResults results = ElderixDBResults.ExecuteSQLStatement("SELECT 7 AS i, 2.5 AS r, ?1 AS t, x'0102' AS b, NULL AS n", &rc, false, "it's");
         Assert.Equal(0, rc);
         Assert.Equal(1, results.getRows());
         Assert.Equal(7L, results.getResult(0, "i"));

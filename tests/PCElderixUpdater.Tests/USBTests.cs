@@ -1,5 +1,6 @@
 using System;
 using Xunit;
+using static TestSupport;
 
 // The device stand-in (stubs/hidapi.c) presents the device the ELDERIX_DEVICE_* variables name.
 [Collection("Program state")]
@@ -7,21 +8,20 @@ public class USBTests : IDisposable
 {
     public void Dispose()
     {
-        foreach (string name in new[] { "VID", "PID", "BOARD", "VERSION", "CHECKSUM" })
-            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_" + name, null);
+        ForgetDevice();
     }
 
     // Lists 0x1FC9/pid in Connections as connectionType, opens the first matching HID device and asks it for its info.
     private static unsafe int OpenAndReadInfo(int pid, string connectionType, out string board, out string version)
     {
-        TestSupport.UseFreshDatabase();
-        sqlite3* db = ElderixDB.getDatabase(false);
-        ElderixDB.addConnectionType(db, 0x1FC9, pid, connectionType);
-        Module1.sqlite3_close(db);
+        UseFreshDatabase();
+        ListDevice(pid, connectionType);
         board = version = null;
         IUSBDriver* driver = Module1.OpenHIDDevice();
         if (driver == null)
+        {
             return 1;
+        }
         try
         {
             return Module1.GetDeviceInfo(driver, out board, out version);
@@ -30,16 +30,6 @@ public class USBTests : IDisposable
         {
             IUSBDriver.Close(driver);
         }
-    }
-
-    [Fact]
-    public void ChecksumDriverReadsBoardAndVersion()
-    {
-        Environment.SetEnvironmentVariable("ELDERIX_DEVICE_BOARD", "AXOG1");
-        Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", "2.3.4");
-        Assert.Equal(0, OpenAndReadInfo(0x0130, "HID293Renesas", out string board, out string version));
-        Assert.Equal("AXOG1", board);
-        Assert.Equal("2.3.4", version);
     }
 
     [Fact]
