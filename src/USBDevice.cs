@@ -57,10 +57,11 @@ internal partial class Module1
 			Logging.Log(1, "hid_init failed");
 			return null;
 		}
+		sqlite3* db = ElderixDB.getDatabase(false);
 		hid_device_info* devices = hid_enumerate(0, 0);
 		for (hid_device_info* info = devices; info != null && driver == null; info = info->next)
 		{
-			string type = ElderixDBResults.ExecuteSQLStatement("SELECT ConnectionType FROM Connections WHERE USBVID = ?1 AND USBPID = ?2", null, false, info->vendor_id.ToString(), info->product_id.ToString()).getResult(0, 0) as string;
+			string type = ElderixDBResults.ExecuteSQLStatement(db, "SELECT ConnectionType FROM Connections WHERE USBVID = ?1 AND USBPID = ?2", null, info->vendor_id.ToString(), info->product_id.ToString()).getResult(0, 0) as string;
 			USBDriverKind kind;
 			if (type == null || !Enum.TryParse(type, out kind) || kind > USBDriverKind.HIDNoChecksum)
 			{
@@ -74,6 +75,7 @@ internal partial class Module1
 			}
 		}
 		hid_free_enumeration(devices);
+		sqlite3_close(db);
 		if (driver == null)
 		{
 			Logging.Log(3, "No HID device found");

@@ -36,11 +36,13 @@ namespace PCElderixUpdater
         /// </summary>
         private unsafe void buttonSave_Click(object sender, EventArgs e)
         {
+            sqlite3* db = ElderixDB.getDatabase(false);
             foreach (DataGridViewRow row in grid.Rows)
             {
-                ElderixDBResults.ExecuteSQLStatement("UPDATE AddCam384Data SET Section = ?1, MinVersion = NULLIF(?2, ''), Line = ?3 WHERE rowid = ?4", null, false,
+                ElderixDBResults.ExecuteSQLStatement(db, "UPDATE AddCam384Data SET Section = ?1, MinVersion = NULLIF(?2, ''), Line = ?3 WHERE rowid = ?4", null,
                     Convert.ToString(row.Cells[1].Value), Convert.ToString(row.Cells[2].Value), Convert.ToString(row.Cells[3].Value), Convert.ToString(row.Cells[0].Value));
             }
+            Module1.sqlite3_close(db);
             Close();
         }
     }

@@ -30,9 +30,9 @@ public class AddCamTests : IDisposable
         finally
         {
             server.Kill();
+            Module1.sqlite3_close(db);
         }
-        ElderixDB.addConnectionType(db, 0x1FC9, 0x0130, "HID293Renesas");
-        Module1.sqlite3_close(db);
+        ListDevice(0x0130, "HID293Renesas");
         Environment.SetEnvironmentVariable("ELDERIX_DEVICE_BOARD", "ADDCAM384");
         // A device the stand-in has not seen, with newer firmware than the data asks for.
         Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", "200-" + Guid.NewGuid().ToString("N"));
