@@ -585,6 +585,33 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Compares two firmware versions as numbers, part by part (parts split by '.', spaces left
+	/// out), so "10" is newer than "9": above 0 when a is newer than b, 0 when they are the same.
+	/// A null version is older than any other.
+	/// </summary>
+	internal static int CompareVersions(string a, string b)
+	{
+		if (a == null || b == null)
+		{
+			return string.Compare(a, b);
+		}
+		string[] x = a.Replace(" ", "").Split('.');
+		string[] y = b.Replace(" ", "").Split('.');
+		for (int i = 0; i < Math.Max(x.Length, y.Length); i++)
+		{
+			string p = i < x.Length ? x[i] : "0";
+			string q = i < y.Length ? y[i] : "0";
+			int width = Math.Max(p.Length, q.Length);
+			int c = string.CompareOrdinal(p.PadLeft(width, '0'), q.PadLeft(width, '0'));
+			if (c != 0)
+			{
+				return c;
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>
 	/// Serial32 layout used here: the handle is at offset 28 and a one-byte open flag is at offset
 	/// 32. Both are cleared, so a fresh object reads as closed.
 	/// </summary>

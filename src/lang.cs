@@ -143,6 +143,13 @@ internal partial class I18n
             {
                 Logging.Log((int)loggingLevel_t.WARNING, "failed to load builtin localization for locale '" + locale + "': " + e);
             }
+            finally
+            {
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+            }
         }
         
         //...then supplement/override it with files

@@ -121,7 +121,7 @@ namespace PCElderixUpdater {
         private bool pendingReadResult;
         private static object previousRadioSelection = null;
         private static bool radioTypeChangedSinceRead = false;
-        private static bool swcWasRead = true;
+        private static bool swcWasRead = false;
         
         private static bool showHidden = false;
         private System.Windows.Forms.MenuStrip menuStrip1;
@@ -1946,9 +1946,14 @@ namespace PCElderixUpdater {
             System.Threading.Monitor.Enter(SWCConfigState.mutex);
 			
 			SWCConfigState.write = true;
-			prepareWriteSettings();
+			bool valid = prepareWriteSettings();
 			
             System.Threading.Monitor.Exit(SWCConfigState.mutex);
+            // Settings that fail validation are not written.
+            if (false == valid) {
+                ElderixPopupDialog.doPopup(I18n.getString("ASWC_POPUP_INVALID_SETTINGS_TITLE"), I18n.getString("ASWC_POPUP_INVALID_SETTINGS_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
+                return;
+            }
             // pendingReadResult is also set for a write. The timer only consumes it on
             // FINISHED_SUCCESS_READ, so after a write it stays set until a later read succeeds.
             if(Module1.CWSWCConfigThreadGo()) {
@@ -2034,6 +2039,7 @@ namespace PCElderixUpdater {
                     {
                         pendingReadResult = false;
                         updateWithReadResult();
+                        swcWasRead = true;
                     }
                     //no popup
                     if (false == pendingMessagePopup) {
@@ -2174,13 +2180,15 @@ namespace PCElderixUpdater {
                     System.Threading.Monitor.Enter(SWCConfigState.mutex);
                     
                     // A single Read may return fewer bytes than requested. Anything short of 57
-                    // bytes is rejected, but the bytes already copied remain in the buffer.
-                    int lenRead = inputStream.Read(SWCConfigState.rawSWCData, 6, 57);
+                    // bytes is rejected before it reaches the shared buffer.
+                    byte[] data = new byte[57];
+                    int lenRead = inputStream.Read(data, 0, 57);
                     if (lenRead != 57) {
                         ElderixPopupDialog.doPopup("Cannot load settings", "Invalid or corrupt file selected", false, elderixPopupType_t.elderixPopupType_Error);
                         System.Threading.Monitor.Exit(SWCConfigState.mutex);
                         inputStream.Close();
                     } else {
+                        Array.Copy(data, 0, SWCConfigState.rawSWCData, 6, 57);
                         // The lock is released before the controls are updated from the buffer. A
                         // true result from updateWithReadResult means the loaded values could not
                         // be fully applied.

@@ -1402,7 +1402,7 @@ namespace PCElderixUpdater
 
                         // The device's firmware is older than the data, the app mode or a chosen
                         // function needs: offer the update.
-                        if (new[] { dbMinVersion, appModeMinversion, fn1minver, fn2minver, fn3minver, fn4minver, fnFrontCamOverrminver, fn12Vminver, fnVSSminver, fnVSSOutputminver }.Any(min => String.Compare(min, version) > 0))
+                        if (new[] { dbMinVersion, appModeMinversion, fn1minver, fn2minver, fn3minver, fn4minver, fnFrontCamOverrminver, fn12Vminver, fnVSSminver, fnVSSOutputminver }.Any(min => Module1.CompareVersions(min, version) > 0))
                         {
                             if (DialogResult.Yes == ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_NEED_UPDATE_TITLE"), I18n.getString("ADDCAM_POPUP_NEED_UPDATE_TEXT"), true, elderixPopupType_t.elderixPopupType_Question))
                             {
@@ -1454,7 +1454,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
+                        ElderixPopupDialog.doPopup(I18n.getString("ADDCAM_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("ADDCAM_POPUP_FAILED_VERIFY_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
 

@@ -139,10 +139,12 @@ namespace PCElderixUpdater
 
         private void buttonAddCamEditor_Click(object sender, EventArgs e)
         {
-            DBAddCamEditor addCamEditor = new DBAddCamEditor();
-            // The editor is modal with this window as owner, so the viewer is blocked until it
-            // closes.
-            addCamEditor.ShowDialog(this);
+            using (DBAddCamEditor addCamEditor = new DBAddCamEditor())
+            {
+                // The editor is modal with this window as owner, so the viewer is blocked until it
+                // closes.
+                addCamEditor.ShowDialog(this);
+            }
         }
 
         /// <summary>
@@ -173,8 +175,10 @@ namespace PCElderixUpdater
 
         private void buttonGenericEditor_Click(object sender, EventArgs e)
         {
-            DBGenericEditor fwEditor = new DBGenericEditor();
-            fwEditor.ShowDialog(this);
+            using (DBGenericEditor fwEditor = new DBGenericEditor())
+            {
+                fwEditor.ShowDialog(this);
+            }
         }
     }
 }

@@ -27,10 +27,12 @@ namespace PCElderixUpdater
         /// </summary>
         public static DialogResult doPopup(String title, String text, bool isYesNo, elderixPopupType_t type)
         {
-            ElderixPopupDialog popup = new ElderixPopupDialog();
-            popup.setPopupContents(title, text, isYesNo, type);
+            using (ElderixPopupDialog popup = new ElderixPopupDialog())
+            {
+                popup.setPopupContents(title, text, isYesNo, type);
 
-            return popup.ShowDialog();
+                return popup.ShowDialog();
+            }
         }
         
         public ElderixPopupDialog()

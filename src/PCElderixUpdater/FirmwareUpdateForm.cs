@@ -656,8 +656,7 @@ namespace PCElderixUpdater
                     case bootloadThreadState_t.FAILED_NO_ALTERNATE_PICKED:
                         statusLabelFirmwareUpdate.Text = I18n.getString("UPDATER_STATUS_FAILED_NO_ALTERNATE_PICKED");
                         this.progressBarBootload.Value = 0;
-                        // This failure re-enables the button without resetting its text, unlike
-                        // the other failures.
+                        this.buttonStartFirmwareUpdate.Text = I18n.getString("UPDATER_BUTTON_UPDATE");
                         this.buttonStartFirmwareUpdate.Enabled = true;
                         customDownloadToolStripMenuItem.Enabled = true;
                         this.progressBarBootload.Style = ProgressBarStyle.Continuous;
@@ -837,9 +836,10 @@ namespace PCElderixUpdater
         /// <param name="filePath">Path to the file to load for firmware.</param>
         private void downloadCustom(String filePath)
         {
+            Stream fileStream = null;
             try
             {
-                Stream fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 if (fileStream != null)
                 {
                     // Allocate.
@@ -847,31 +847,40 @@ namespace PCElderixUpdater
 
                     // Assign globals.
                     Monitor.Enter(BootloadState.mutex);
-                    // The flag, name and data are set together under the lock so the bootload
-                    // thread never sees a custom update without its data.
-                    BootloadState.customUpdate = true;
-                    BootloadState.customFileName = Path.GetFileName(filePath);
-                    BootloadState.customFirmwareData = new byte[fileSize];
-                    // A single Read call is used, and its return value is not checked against
-                    // fileSize.
-                    fileStream.Read(BootloadState.customFirmwareData, 0, fileSize);
-                    Monitor.Exit(BootloadState.mutex);
+                    try
+                    {
+                        // The flag, name and data are set together under the lock so the bootload
+                        // thread never sees a custom update without its data.
+                        BootloadState.customUpdate = true;
+                        BootloadState.customFileName = Path.GetFileName(filePath);
+                        BootloadState.customFirmwareData = new byte[fileSize];
+                        // A single Read call is used, and its return value is not checked against
+                        // fileSize.
+                        fileStream.Read(BootloadState.customFirmwareData, 0, fileSize);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(BootloadState.mutex);
+                    }
 
                     // Do the update now.
                     if (Module1.CWBootloadThreadGo() == false) ElderixPopupDialog.doPopup("BUG", "An update seems to already be in progress? BUG", false, elderixPopupType_t.elderixPopupType_Error);
                     updateInProgress = true;
                     customDownloadToolStripMenuItem.Enabled = false;
                     pendingMessagePopup = true;
-
-                    // The stream is only closed on the success path; if an exception is thrown
-                    // earlier it is left for the finalizer.
-                    fileStream.Close(); // We read the entire file already.
                 }
             }
             catch (Exception e)
             {
                 Logging.Log((int)loggingLevel_t.ERROR, "Failed to open custom file: " + e);
                 ElderixPopupDialog.doPopup(I18n.getString("UPDATER_POPUP_FAILED_LOAD_CUSTOM_TITLE"), I18n.getString("UPDATER_POPUP_FAILED_LOAD_CUSTOM_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
+            }
+            finally
+            {
+                if (fileStream != null)
+                {
+                    fileStream.Close(); // We read the entire file already.
+                }
             }
         }
 

@@ -482,11 +482,11 @@ namespace PCElderixUpdater
                         version = GenericVehicleConfigState.lastVersionString;
                         System.Threading.Monitor.Exit(GenericVehicleConfigState.mutex);
 
-                        if (String.Compare(latestVersion, version) > 0)
+                        if (Module1.CompareVersions(latestVersion, version) > 0)
                         {
                             newVersionAvailable = true;
                         }
-                        if (String.Compare(minVersion, version) > 0)
+                        if (Module1.CompareVersions(minVersion, version) > 0)
                         {
                                 if (DialogResult.Yes == ElderixPopupDialog.doPopup(I18n.getString("GENERIC_POPUP_NEED_UPDATE_TITLE"),
                                     I18n.getString("GENERIC_POPUP_NEED_UPDATE_TEXT"), true, elderixPopupType_t.elderixPopupType_Question))

@@ -244,8 +244,10 @@ namespace PCElderixUpdater
                     // The name must match the manifest resource name exactly, or the error page
                     // below is shown.
                     Stream    fileIn = Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
-                    StreamReader reader = new StreamReader(fileIn);
-                    text = reader.ReadToEnd();
+                    using (StreamReader reader = new StreamReader(fileIn))
+                    {
+                        text = reader.ReadToEnd();
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -1163,8 +1163,7 @@ namespace PCElderixUpdater
                     if (pendingMessagePopup)
                     {
                         pendingMessagePopup = false;
-                        // The verify failure uses the IO-error body text with its own title.
-                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("AXOG_POPUP_FAILED_IO_ERROR_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
+                        ElderixPopupDialog.doPopup(I18n.getString("AXOG_POPUP_FAILED_VERIFY_TITLE"), I18n.getString("AXOG_POPUP_FAILED_VERIFY_TEXT"), false, elderixPopupType_t.elderixPopupType_Error);
                     }
                     break;
                 case addCamThreadState_t.STATE_FAILED_REJECTED:

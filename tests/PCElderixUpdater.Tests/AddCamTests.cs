@@ -120,7 +120,10 @@ public class AddCamTests : IDisposable
         // This trigger source needs 120.
         Choose("comboBoxTriggerSource3", "ADDCAM_DATA_VSS_IN_HIGH");
         Assert.Equal(addCamThreadState_t.STATE_SUCCESS_WRITE, Click("buttonWriteConfig_Click"));
-        Assert.Equal(new[] { I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("ADDCAM_POPUP_NEED_UPDATE_TITLE") }, popups);
+        // Firmware with more digits (1000) is newer than all of them.
+        Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", "1000");
+        Assert.Equal(addCamThreadState_t.STATE_SUCCESS_WRITE, Click("buttonWriteConfig_Click"));
+        Assert.Equal(new[] { I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE"), I18n.getString("ADDCAM_POPUP_NEED_UPDATE_TITLE"), I18n.getString("ADDCAM_POPUP_SUCCESS_WRITING_TITLE") }, popups);
         Assert.False(form.IsDisposed);
     }
 

@@ -78,8 +78,9 @@ public class GenericTests : IDisposable
             Assert.Equal("1 3", DeviceMode());
             Assert.Equal("130", GenericVehicleConfigState.lastVersionString);
 
-            // Below the Camry's minimum firmware (130) the update is offered.
-            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", "120");
+            // Below the Camry's minimum firmware (130) the update is offered, also where the version
+            // has fewer digits (99).
+            Environment.SetEnvironmentVariable("ELDERIX_DEVICE_VERSION", "99");
             Assert.Equal(new[] { I18n.getString("GENERIC_POPUP_NEED_UPDATE_TITLE") }, Write(form, "2012", "Toyota", "Camry"));
             Assert.Equal("1 5", DeviceMode());
         }

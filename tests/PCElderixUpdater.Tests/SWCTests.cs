@@ -139,6 +139,11 @@ public class SWCTests : IDisposable
         Field<ComboBox>(form, "comboBoxRadioType").SelectedIndex = -1;
         Assert.False((bool) Call(form, "prepareWriteSettings"));
         Assert.Equal(255, SWCConfigState.rawSWCData[6]);
+        // Write does not start the worker on settings that are not valid.
+        using (AnswerDialogs(popups, null))
+            Handle(form, "buttonWriteASWC_Click");
+        Assert.Equal(new[] { I18n.getString("ASWC_POPUP_INVALID_SETTINGS_TITLE") }, popups);
+        Assert.Equal(swcThreadState_t.IDLE, SWCConfigState.state);
     }
 
     [Fact]
