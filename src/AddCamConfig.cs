@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-// The Add-Cam 384 worker nf, started by CWAddCam384ConfigThreadGo for AddCam384ConfigForm, and the
-// Add-Cam data: the download worker's step and the loading of ConfigData384. The config commands
-// (listed in USBDevice.cs) are the AXOG worker's, sent by its configCommand; the config's layout
-// is in the comment of AddCam384ConfigForm.buttonWriteConfig_Click.
+// The Add-Cam 384 worker AddCam384ConfigThreadBody, started by CWAddCam384ConfigThreadGo for
+// AddCam384ConfigForm, and the Add-Cam data: the download worker's step and the loading of
+// ConfigData384. The config commands (listed in USBDevice.cs) are the AXOG worker's, sent by its
+// configCommand; the config's layout is in the comment of
+// AddCam384ConfigForm.buttonWriteConfig_Click.
 internal partial class Module1
 {
 	/// <summary>
@@ -21,7 +22,7 @@ internal partial class Module1
 	/// <summary>
 	/// The Add-Cam worker: configWorker on AddCamConfigState, for a board whose ID starts with ADDCAM.
 	/// </summary>
-	internal static void nf()
+	internal static void AddCam384ConfigThreadBody()
 	{
 		configWorker("Add-Cam", "ADDCAM", AddCamConfigState.mutex, ref AddCamConfigState.state, ref AddCamConfigState.mode, AddCamConfigState.config, ref AddCamConfigState.configSize, ref AddCamConfigState.lastVersionString);
 	}

@@ -127,7 +127,7 @@ internal partial class Module1
 		return image;
 	}
 
-	internal unsafe static void ng()
+	internal unsafe static void BootloadThreadBody()
 	{
 		IUSBDriver* d = null;
 		sqlite3* db = null;

@@ -2,16 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-// The generic vehicle worker (nh, started by CWGenericVehicleConfigureThreadGo for the Other
-// Interfaces screen) and the download step of the generic data (its format: the top of
-// stubs/update-server/generic-release.txt). The packets are listed in USBDevice.cs.
+// The generic vehicle worker (GenericVehicleConfigureThreadBody, started by
+// CWGenericVehicleConfigureThreadGo for the Other Interfaces screen) and the download step of the
+// generic data (its format: the top of stubs/update-server/generic-release.txt). The packets are
+// listed in USBDevice.cs.
 internal partial class Module1
 {
 	/// <summary>
 	/// Writes GenericVehicleConfigState.method and modeID to a device of expectedBoardID and reads
 	/// them back; lastVersionString gets the device's firmware version.
 	/// </summary>
-	internal unsafe static void nh()
+	internal unsafe static void GenericVehicleConfigureThreadBody()
 	{
 		IUSBDriver* d = null;
 		byte[] packet = new byte[64];

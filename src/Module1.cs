@@ -382,10 +382,10 @@ internal partial class Module1
 			Monitor.Enter(AddCamConfigState.mutex);
 			AddCamConfigState.state = addCamThreadState_t.STATE_INIT;
 			Monitor.Exit(AddCamConfigState.mutex);
-			AddCamConfigState.addCamThread = new Thread(new ThreadStart(nf));
+			AddCamConfigState.addCamThread = new Thread(new ThreadStart(AddCam384ConfigThreadBody));
 			// The counter only makes thread names unique for the logs; it grows on every start.
-			Module1.ez = Module1.ez + 1;
-			AddCamConfigState.addCamThread.Name = string.Concat("Add-Cam Config Thread ", Module1.ez);
+			Module1.addCam384ThreadCount = Module1.addCam384ThreadCount + 1;
+			AddCamConfigState.addCamThread.Name = string.Concat("Add-Cam Config Thread ", Module1.addCam384ThreadCount);
 			AddCamConfigState.addCamThread.Start();
 			Logging.Log(3, "Started Add-Cam Config thread");
 			Logging.Log(4, "Started Add-Cam config thread");
@@ -420,9 +420,9 @@ internal partial class Module1
 			BootloadState.totalBytes = -1;
 			BootloadState.sentBytes = -1;
 			Monitor.Exit(BootloadState.mutex);
-			BootloadState.bootloadThread = new Thread(new ThreadStart(ng));
-			Module1.fa = Module1.fa + 1;
-			BootloadState.bootloadThread.Name = string.Concat("Bootload Thread ", Module1.fa);
+			BootloadState.bootloadThread = new Thread(new ThreadStart(BootloadThreadBody));
+			Module1.bootloadThreadCount = Module1.bootloadThreadCount + 1;
+			BootloadState.bootloadThread.Name = string.Concat("Bootload Thread ", Module1.bootloadThreadCount);
 			BootloadState.bootloadThread.Start();
 			Logging.Log(3, "Started bootload thread");
 			return true;
@@ -452,9 +452,9 @@ internal partial class Module1
 			Monitor.Enter(GenericVehicleConfigState.mutex);
 			GenericVehicleConfigState.state = genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_GOING;
 			Monitor.Exit(GenericVehicleConfigState.mutex);
-			GenericVehicleConfigState.thread = new Thread(new ThreadStart(nh));
-			Module1.fb = Module1.fb + 1;
-			GenericVehicleConfigState.thread.Name = string.Concat("Generic Vehicle Config Thread ", Module1.fb);
+			GenericVehicleConfigState.thread = new Thread(new ThreadStart(GenericVehicleConfigureThreadBody));
+			Module1.genericVehicleThreadCount = Module1.genericVehicleThreadCount + 1;
+			GenericVehicleConfigState.thread.Name = string.Concat("Generic Vehicle Config Thread ", Module1.genericVehicleThreadCount);
 			GenericVehicleConfigState.thread.Start();
 			Logging.Log(4, "Started Generic Vehicle config thread");
 			return true;
@@ -479,9 +479,9 @@ internal partial class Module1
 			Monitor.Enter(SWCConfigState.mutex);
 			SWCConfigState.state = swcThreadState_t.THREAD_STARTED;
 			Monitor.Exit(SWCConfigState.mutex);
-			SWCConfigState.SWCConfigThread = new Thread(new ThreadStart(ni));
-			Module1.fc = Module1.fc + 1;
-			SWCConfigState.SWCConfigThread.Name = string.Concat("SWC Config Thread ", Module1.fc);
+			SWCConfigState.SWCConfigThread = new Thread(new ThreadStart(SWCConfigThreadBody));
+			Module1.swcThreadCount = Module1.swcThreadCount + 1;
+			SWCConfigState.SWCConfigThread.Name = string.Concat("SWC Config Thread ", Module1.swcThreadCount);
 			SWCConfigState.SWCConfigThread.Start();
 			Logging.Log(3, "Started SWC Config thread");
 			Logging.Log(4, "Started SWC config thread");
@@ -507,9 +507,9 @@ internal partial class Module1
 			Monitor.Enter(Trigger527ConfigState.mutex);
 			Trigger527ConfigState.state = addCamThreadState_t.STATE_INIT;
 			Monitor.Exit(Trigger527ConfigState.mutex);
-			Trigger527ConfigState.Trigger527Thread = new Thread(new ThreadStart(nj));
-			Module1.fd = Module1.fd + 1;
-			Trigger527ConfigState.Trigger527Thread.Name = string.Concat("Trigger 527 Config Thread ", Module1.fd);
+			Trigger527ConfigState.Trigger527Thread = new Thread(new ThreadStart(Trigger527ConfigureThreadBody));
+			Module1.trigger527ThreadCount = Module1.trigger527ThreadCount + 1;
+			Trigger527ConfigState.Trigger527Thread.Name = string.Concat("Trigger 527 Config Thread ", Module1.trigger527ThreadCount);
 			Trigger527ConfigState.Trigger527Thread.Start();
 			Logging.Log(3, "Started Trigger 527 Config thread");
 			Logging.Log(4, "Started Trigger 527 config thread");
@@ -535,9 +535,9 @@ internal partial class Module1
 			Monitor.Enter(TriggerConfigState.mutex);
 			TriggerConfigState.state = triggerThreadState_t.triggerThreadState_starting;
 			Monitor.Exit(TriggerConfigState.mutex);
-			TriggerConfigState.triggerThread = new Thread(new ThreadStart(nk));
-			Module1.fe = Module1.fe + 1;
-			TriggerConfigState.triggerThread.Name = string.Concat("Trigger Config Thread ", Module1.fe);
+			TriggerConfigState.triggerThread = new Thread(new ThreadStart(TriggerConfigureThreadBody));
+			Module1.triggerThreadCount = Module1.triggerThreadCount + 1;
+			TriggerConfigState.triggerThread.Name = string.Concat("Trigger Config Thread ", Module1.triggerThreadCount);
 			TriggerConfigState.triggerThread.Start();
 			Logging.Log(4, "Started trigger configuration thread");
 			return true;
@@ -562,12 +562,12 @@ internal partial class Module1
 			// Clears any error left from the previous run so it is not reported against this one.
 			DownloadState.errorPending = false;
 			DownloadState.state = webDownloadThreadState_t.STARTING;
-			DownloadState.downloadThread = new Thread(new ThreadStart(nl));
-			Module1.ff = Module1.ff + 1;
-			DownloadState.downloadThread.Name = string.Concat("Web Download Thread ", Module1.ff);
+			DownloadState.downloadThread = new Thread(new ThreadStart(WebDownloadThreadBody));
+			Module1.webDownloadThreadCount = Module1.webDownloadThreadCount + 1;
+			DownloadState.downloadThread.Name = string.Concat("Web Download Thread ", Module1.webDownloadThreadCount);
 			DownloadState.downloadThread.Start();
 			Logging.Log(4, "Started download thread");
-			Logging.Log(3, string.Concat("Started download thread ", Module1.ff));
+			Logging.Log(3, string.Concat("Started download thread ", Module1.webDownloadThreadCount));
 			return;
 		}
 		else

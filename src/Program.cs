@@ -8,13 +8,13 @@ using PCElderixUpdater;
 internal partial class Module1
 {
 	// Counters that make the worker threads' names unique in the log.
-	internal static int ez;
-	internal static int fa;
-	internal static int fb;
-	internal static int fc;
-	internal static int fd;
-	internal static int fe;
-	internal static int ff;
+	internal static int addCam384ThreadCount;
+	internal static int bootloadThreadCount;
+	internal static int genericVehicleThreadCount;
+	internal static int swcThreadCount;
+	internal static int trigger527ThreadCount;
+	internal static int triggerThreadCount;
+	internal static int webDownloadThreadCount;
 
 	internal unsafe static sbyte* elderixDBPath;
 

@@ -1,16 +1,17 @@
 using System;
 using System.Threading;
 
-// The SWC worker (ni, started by CWSWCConfigThreadGo for the ASWC screen) and the trigger worker
-// (nk, started by CWTriggerConfigureThreadGo). Their packets are listed in USBDevice.cs; the
-// settings layout is in the comment of ASWCConfigurationForm.prepareWriteSettings.
+// The SWC worker (SWCConfigThreadBody, started by CWSWCConfigThreadGo for the ASWC screen) and the
+// trigger worker (TriggerConfigureThreadBody, started by CWTriggerConfigureThreadGo). Their packets
+// are listed in USBDevice.cs; the settings layout is in the comment of
+// ASWCConfigurationForm.prepareWriteSettings.
 internal partial class Module1
 {
 	/// <summary>
 	/// Reads the device's settings into SWCConfigState.rawSWCData, or (SWCConfigState.write) writes
 	/// them from it and reads them back to compare bytes 6..62.
 	/// </summary>
-	internal unsafe static void ni()
+	internal unsafe static void SWCConfigThreadBody()
 	{
 		IUSBDriver* d = null;
 		byte[] packet = new byte[64];
@@ -90,7 +91,7 @@ internal partial class Module1
 	/// Sends the packet after TriggerConfigState.triggerParamStruct's report-ID byte to the device;
 	/// successful when the device answers with its command code.
 	/// </summary>
-	internal unsafe static void nk()
+	internal unsafe static void TriggerConfigureThreadBody()
 	{
 		IUSBDriver* d = null;
 		byte[] packet = new byte[64];

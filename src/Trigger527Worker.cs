@@ -2,15 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-// The AXOG (Trigger 527) worker nj, started by CWTrigger527ConfigureThreadGo for Trigger527Form,
-// and the AXOG vehicle data step of the download worker. The config commands are listed in
-// USBDevice.cs; the config's layout is in the comment of Trigger527Form.buttonWriteConfig_Click.
+// The AXOG (Trigger 527) worker Trigger527ConfigureThreadBody, started by
+// CWTrigger527ConfigureThreadGo for Trigger527Form, and the AXOG vehicle data step of the download
+// worker. The config commands are listed in USBDevice.cs; the config's layout is in the comment of
+// Trigger527Form.buttonWriteConfig_Click.
 internal partial class Module1
 {
 	/// <summary>
 	/// The AXOG worker: configWorker on Trigger527ConfigState, for a board whose ID starts with AXOG.
 	/// </summary>
-	internal static void nj()
+	internal static void Trigger527ConfigureThreadBody()
 	{
 		configWorker("AXOG", "AXOG", Trigger527ConfigState.mutex, ref Trigger527ConfigState.state, ref Trigger527ConfigState.mode, Trigger527ConfigState.config, ref Trigger527ConfigState.configSize, ref Trigger527ConfigState.lastVersionString);
 	}

@@ -39,7 +39,7 @@ internal partial class Module1
 		return lines;
 	}
 
-	internal static unsafe void nl()
+	internal static unsafe void WebDownloadThreadBody()
 	{
 		sqlite3* db = null;
 		try

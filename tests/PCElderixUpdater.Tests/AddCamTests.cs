@@ -7,9 +7,9 @@ using PCElderixUpdater;
 using Xunit;
 using static TestSupport;
 
-// The Add-Cam job: AddCam384ConfigForm with the data downloaded from stubs/update-server, its worker
-// nf against the device stand-in (stubs/hidapi.c) as a new ADDCAM384 board on 0x1FC9/0x0130.
-// The data's names are not localized here, so the screen shows their keys.
+// The Add-Cam job: AddCam384ConfigForm with the data downloaded from stubs/update-server, its
+// worker AddCam384ConfigThreadBody against the device stand-in (stubs/hidapi.c) as a new ADDCAM384
+// board on 0x1FC9/0x0130. The data's names are not localized here, so the screen shows their keys.
 [Collection("Program state")]
 public class AddCamTests : IDisposable
 {

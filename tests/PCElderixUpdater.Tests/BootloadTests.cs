@@ -4,8 +4,8 @@ using System.Threading;
 using Xunit;
 using static TestSupport;
 
-// The Update Firmware job: the bootload worker ng against the device stand-in (stubs/hidapi.c),
-// with the rows the download would store put into a fresh database.
+// The Update Firmware job: the bootload worker BootloadThreadBody against the device stand-in
+// (stubs/hidapi.c), with the rows the download would store put into a fresh database.
 [Collection("Program state")]
 public class BootloadTests : IDisposable
 {

@@ -8,8 +8,8 @@ using Xunit;
 using static TestSupport;
 
 // The Other Interfaces job: the generic data downloaded from the update-server stand-in, the
-// selector screen, the worker nh against the device stand-in (stubs/hidapi.c, board CAN1 of the
-// product GENERIC_PRODUCT_CAN1) and DBGenericEditor.
+// selector screen, the worker GenericVehicleConfigureThreadBody against the device stand-in
+// (stubs/hidapi.c, board CAN1 of the product GENERIC_PRODUCT_CAN1) and DBGenericEditor.
 [Collection("Program state")]
 public class GenericTests : IDisposable
 {

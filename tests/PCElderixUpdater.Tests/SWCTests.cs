@@ -7,8 +7,9 @@ using PCElderixUpdater;
 using Xunit;
 using static TestSupport;
 
-// The SWC job (worker ni, the ASWC screen, .swc files) and the trigger worker nk, against the
-// device stand-in (stubs/hidapi.c): a new ASWC2 board on 0x1FC9/0x0130 for each test.
+// The SWC job (worker SWCConfigThreadBody, the ASWC screen, .swc files) and the trigger worker
+// TriggerConfigureThreadBody, against the device stand-in (stubs/hidapi.c): a new ASWC2 board on
+// 0x1FC9/0x0130 for each test.
 [Collection("Program state")]
 public class SWCTests : IDisposable
 {

@@ -7,8 +7,8 @@ using PCElderixUpdater;
 using Xunit;
 using static TestSupport;
 
-// The AXOG job (worker nj, Trigger527Form, the AXOG vehicle data) against the device stand-in
-// (stubs/hidapi.c): a new AXOG1 board on 0x1FC9/0x0130 for each test.
+// The AXOG job (worker Trigger527ConfigureThreadBody, Trigger527Form, the AXOG vehicle data)
+// against the device stand-in (stubs/hidapi.c): a new AXOG1 board on 0x1FC9/0x0130 for each test.
 [Collection("Program state")]
 public class Trigger527Tests : IDisposable
 {
