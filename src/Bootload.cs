@@ -264,11 +264,11 @@ internal partial class Module1
 			BootloadState.errorMessage = error;
 			BootloadState.state = error != null ? bootloadThreadState_t.FAILED_IO_ERROR : files.Length > 0 ? bootloadThreadState_t.BOOTLOAD_SUCCESS_ADDITIONAL : bootloadThreadState_t.BOOTLOAD_SUCCESS;
 			Monitor.Exit(BootloadState.mutex);
-			Logging.Log(error == null ? 3 : 1, string.Concat("Bootload of ", board, " ended: ", error ?? "success"));
+			Logging.Log((int)(error == null ? loggingLevel_t.INFO : loggingLevel_t.ERROR), string.Concat("Bootload of ", board, " ended: ", error ?? "success"));
 		}
 		catch (Exception ex) when (!(ex is ThreadAbortException))
 		{
-			Logging.Log(1, "Bootload failed: " + ex);
+			Logging.Log((int)loggingLevel_t.ERROR, "Bootload failed: " + ex);
 			setState(BootloadState.mutex, ref BootloadState.state, bootloadThreadState_t.FAILED_EXCEPTION);
 		}
 		finally

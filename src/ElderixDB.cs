@@ -28,7 +28,7 @@ internal partial class ElderixDB
     int rc = Module1.sqlite3_open(ElderixDB.getPath(), &db);
     if (rc != 0)
     {
-      Logging.Log(1, "Could not open the database, rc = " + rc);
+      Logging.Log((int)loggingLevel_t.ERROR, "Could not open the database, rc = " + rc);
       return db;
     }
     void* sql = (void*) Marshal.StringToHGlobalAnsi(ElderixDB.Schema);
@@ -36,7 +36,7 @@ internal partial class ElderixDB
     Marshal.FreeHGlobal((IntPtr) sql);
     if (rc != 0)
     {
-      Logging.Log(1, "Could not create the database tables, rc = " + rc);
+      Logging.Log((int)loggingLevel_t.ERROR, "Could not create the database tables, rc = " + rc);
     }
     return db;
   }
@@ -119,7 +119,7 @@ internal partial class ElderixDBResults
     }
     if (result != 0)
     {
-      Logging.Log(1, "SQL error " + result + " (" + new string(Module1.sqlite3_errmsg(db)) + ") in: " + strQuery);
+      Logging.Log((int)loggingLevel_t.ERROR, "SQL error " + result + " (" + new string(Module1.sqlite3_errmsg(db)) + ") in: " + strQuery);
     }
     Module1.sqlite3_finalize(stmt);
     if (rc != null)

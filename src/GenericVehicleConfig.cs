@@ -57,11 +57,11 @@ internal partial class Module1
 		}
 		catch (ThreadAbortException)
 		{
-			Logging.Log(2, "The generic vehicle worker was stopped");
+			Logging.Log((int)loggingLevel_t.WARNING, "The generic vehicle worker was stopped");
 		}
 		catch (Exception ex)
 		{
-			Logging.Log(1, string.Concat("The generic vehicle worker failed: ", ex));
+			Logging.Log((int)loggingLevel_t.ERROR, string.Concat("The generic vehicle worker failed: ", ex));
 			setState(GenericVehicleConfigState.mutex, ref GenericVehicleConfigState.state, genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_FATAL);
 		}
 		finally

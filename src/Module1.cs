@@ -371,7 +371,7 @@ internal partial class Module1
 		Monitor.Exit(AddCamConfigState.mutex);
 		if (flag)
 		{
-			Logging.Log(4, "Did not start new Add-Cam config thread because one is already running");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new Add-Cam config thread because one is already running");
 			return false;
 		}
 		else
@@ -387,8 +387,8 @@ internal partial class Module1
 			Module1.addCam384ThreadCount = Module1.addCam384ThreadCount + 1;
 			AddCamConfigState.addCamThread.Name = string.Concat("Add-Cam Config Thread ", Module1.addCam384ThreadCount);
 			AddCamConfigState.addCamThread.Start();
-			Logging.Log(3, "Started Add-Cam Config thread");
-			Logging.Log(4, "Started Add-Cam config thread");
+			Logging.Log((int)loggingLevel_t.INFO, "Started Add-Cam Config thread");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Started Add-Cam config thread");
 			return true;
 		}
 	}
@@ -424,12 +424,12 @@ internal partial class Module1
 			Module1.bootloadThreadCount = Module1.bootloadThreadCount + 1;
 			BootloadState.bootloadThread.Name = string.Concat("Bootload Thread ", Module1.bootloadThreadCount);
 			BootloadState.bootloadThread.Start();
-			Logging.Log(3, "Started bootload thread");
+			Logging.Log((int)loggingLevel_t.INFO, "Started bootload thread");
 			return true;
 		}
 		else
 		{
-			Logging.Log(2, "Did not start new bootload thread because one is already running or we experienced a fatal error");
+			Logging.Log((int)loggingLevel_t.WARNING, "Did not start new bootload thread because one is already running or we experienced a fatal error");
 			return false;
 		}
 	}
@@ -444,7 +444,7 @@ internal partial class Module1
 		Monitor.Exit(GenericVehicleConfigState.mutex);
 		if (flag)
 		{
-			Logging.Log(4, "Did not start new generic config thread because one is already running");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new generic config thread because one is already running");
 			return false;
 		}
 		else
@@ -456,7 +456,7 @@ internal partial class Module1
 			Module1.genericVehicleThreadCount = Module1.genericVehicleThreadCount + 1;
 			GenericVehicleConfigState.thread.Name = string.Concat("Generic Vehicle Config Thread ", Module1.genericVehicleThreadCount);
 			GenericVehicleConfigState.thread.Start();
-			Logging.Log(4, "Started Generic Vehicle config thread");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Started Generic Vehicle config thread");
 			return true;
 		}
 	}
@@ -471,7 +471,7 @@ internal partial class Module1
 		Monitor.Exit(SWCConfigState.mutex);
 		if (flag)
 		{
-			Logging.Log(4, "Did not start new SWC config thread because one is already running");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new SWC config thread because one is already running");
 			return false;
 		}
 		else
@@ -483,8 +483,8 @@ internal partial class Module1
 			Module1.swcThreadCount = Module1.swcThreadCount + 1;
 			SWCConfigState.SWCConfigThread.Name = string.Concat("SWC Config Thread ", Module1.swcThreadCount);
 			SWCConfigState.SWCConfigThread.Start();
-			Logging.Log(3, "Started SWC Config thread");
-			Logging.Log(4, "Started SWC config thread");
+			Logging.Log((int)loggingLevel_t.INFO, "Started SWC Config thread");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Started SWC config thread");
 			return true;
 		}
 	}
@@ -499,7 +499,7 @@ internal partial class Module1
 		Monitor.Exit(Trigger527ConfigState.mutex);
 		if (flag)
 		{
-			Logging.Log(4, "Did not start new Trigger 527 config thread because one is already running");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new Trigger 527 config thread because one is already running");
 			return false;
 		}
 		else
@@ -511,8 +511,8 @@ internal partial class Module1
 			Module1.trigger527ThreadCount = Module1.trigger527ThreadCount + 1;
 			Trigger527ConfigState.Trigger527Thread.Name = string.Concat("Trigger 527 Config Thread ", Module1.trigger527ThreadCount);
 			Trigger527ConfigState.Trigger527Thread.Start();
-			Logging.Log(3, "Started Trigger 527 Config thread");
-			Logging.Log(4, "Started Trigger 527 config thread");
+			Logging.Log((int)loggingLevel_t.INFO, "Started Trigger 527 Config thread");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Started Trigger 527 config thread");
 			return true;
 		}
 	}
@@ -527,7 +527,7 @@ internal partial class Module1
 		Monitor.Exit(TriggerConfigState.mutex);
 		if (flag)
 		{
-			Logging.Log(4, "Did not start new trigger configuration thread because one is already running");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new trigger configuration thread because one is already running");
 			return false;
 		}
 		else
@@ -539,7 +539,7 @@ internal partial class Module1
 			Module1.triggerThreadCount = Module1.triggerThreadCount + 1;
 			TriggerConfigState.triggerThread.Name = string.Concat("Trigger Config Thread ", Module1.triggerThreadCount);
 			TriggerConfigState.triggerThread.Start();
-			Logging.Log(4, "Started trigger configuration thread");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Started trigger configuration thread");
 			return true;
 		}
 	}
@@ -566,14 +566,14 @@ internal partial class Module1
 			Module1.webDownloadThreadCount = Module1.webDownloadThreadCount + 1;
 			DownloadState.downloadThread.Name = string.Concat("Web Download Thread ", Module1.webDownloadThreadCount);
 			DownloadState.downloadThread.Start();
-			Logging.Log(4, "Started download thread");
-			Logging.Log(3, string.Concat("Started download thread ", Module1.webDownloadThreadCount));
+			Logging.Log((int)loggingLevel_t.DEBUG, "Started download thread");
+			Logging.Log((int)loggingLevel_t.INFO, string.Concat("Started download thread ", Module1.webDownloadThreadCount));
 			return;
 		}
 		else
 		{
-			Logging.Log(4, "Did not start new download thread because one is already running");
-			Logging.Log(3, "Tried to start download thread while another is running");
+			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new download thread because one is already running");
+			Logging.Log((int)loggingLevel_t.INFO, "Tried to start download thread while another is running");
 			return;
 		}
 	}
@@ -760,25 +760,25 @@ internal partial class Module1
 		uint num = FT_Close(*(void**)((byte*)c + 272));
 		if (num != 0)
 		{
-			Logging.Log(2, string.Concat("Error closing FTDI device, rc = ", num));
+			Logging.Log((int)loggingLevel_t.WARNING, string.Concat("Error closing FTDI device, rc = ", num));
 			return;
 		}
 		else
 		{
-			Logging.Log(3, "FTDI device closed");
+			Logging.Log((int)loggingLevel_t.INFO, "FTDI device closed");
 			return;
 		}
 	}
 
 	internal unsafe static int FtdiReadAswc(USBDriver_FTDI* c, byte* e)
 	{
-		Logging.Log(1, "ASWC read from FTDI device is not yet supported!");
+		Logging.Log((int)loggingLevel_t.ERROR, "ASWC read from FTDI device is not yet supported!");
 		return -1;
 	}
 
 	internal unsafe static int FtdiWriteAswc(USBDriver_FTDI* c, byte* e)
 	{
-		Logging.Log(1, "ASWC write to FTDI device is not yet supported!");
+		Logging.Log((int)loggingLevel_t.ERROR, "ASWC write to FTDI device is not yet supported!");
 		return -1;
 	}
 

@@ -71,11 +71,11 @@ internal partial class Module1
 		}
 		catch (ThreadAbortException)
 		{
-			Logging.Log(2, "The SWC worker was stopped");
+			Logging.Log((int)loggingLevel_t.WARNING, "The SWC worker was stopped");
 		}
 		catch (Exception ex)
 		{
-			Logging.Log(1, string.Concat("The SWC worker failed: ", ex));
+			Logging.Log((int)loggingLevel_t.ERROR, string.Concat("The SWC worker failed: ", ex));
 			setState(SWCConfigState.mutex, ref SWCConfigState.state, swcThreadState_t.FINISHED_FAIL_EXCEPTION);
 		}
 		finally
@@ -107,12 +107,12 @@ internal partial class Module1
 		}
 		catch (ThreadAbortException)
 		{
-			Logging.Log(2, "The trigger worker was stopped");
+			Logging.Log((int)loggingLevel_t.WARNING, "The trigger worker was stopped");
 			return;
 		}
 		catch (Exception ex)
 		{
-			Logging.Log(1, string.Concat("The trigger worker failed: ", ex));
+			Logging.Log((int)loggingLevel_t.ERROR, string.Concat("The trigger worker failed: ", ex));
 		}
 		finally
 		{
@@ -121,7 +121,7 @@ internal partial class Module1
 				IUSBDriver.Close(d);
 			}
 		}
-		Logging.Log(3, string.Concat("Trigger configuration ", result));
+		Logging.Log((int)loggingLevel_t.INFO, string.Concat("Trigger configuration ", result));
 		setState(TriggerConfigState.mutex, ref TriggerConfigState.state, result);
 	}
 }

@@ -98,15 +98,15 @@ internal partial class Module1
 			lastVersionString = version;
 			state = result;
 			Monitor.Exit(mutex);
-			Logging.Log(3, string.Concat(name, " configuration ", result));
+			Logging.Log((int)loggingLevel_t.INFO, string.Concat(name, " configuration ", result));
 		}
 		catch (ThreadAbortException)
 		{
-			Logging.Log(2, string.Concat("The ", name, " worker was stopped"));
+			Logging.Log((int)loggingLevel_t.WARNING, string.Concat("The ", name, " worker was stopped"));
 		}
 		catch (Exception ex)
 		{
-			Logging.Log(1, string.Concat("The ", name, " worker failed: ", ex));
+			Logging.Log((int)loggingLevel_t.ERROR, string.Concat("The ", name, " worker failed: ", ex));
 			setState(mutex, ref state, addCamThreadState_t.STATE_FAILED_IO_ERROR);
 		}
 		finally

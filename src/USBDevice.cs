@@ -54,7 +54,7 @@ internal partial class Module1
 		IUSBDriver* driver = null;
 		if (hid_init() != 0)
 		{
-			Logging.Log(1, "hid_init failed");
+			Logging.Log((int)loggingLevel_t.ERROR, "hid_init failed");
 			return null;
 		}
 		sqlite3* db = ElderixDB.getDatabase(false);
@@ -71,14 +71,14 @@ internal partial class Module1
 			if (device != null)
 			{
 				driver = NewDriver(kind, device);
-				Logging.Log(3, string.Format("Opened {0} device {1:X4}:{2:X4}", kind, info->vendor_id, info->product_id));
+				Logging.Log((int)loggingLevel_t.INFO, string.Format("Opened {0} device {1:X4}:{2:X4}", kind, info->vendor_id, info->product_id));
 			}
 		}
 		hid_free_enumeration(devices);
 		sqlite3_close(db);
 		if (driver == null)
 		{
-			Logging.Log(3, "No HID device found");
+			Logging.Log((int)loggingLevel_t.INFO, "No HID device found");
 		}
 		return driver;
 	}
@@ -97,10 +97,10 @@ internal partial class Module1
 		uint rc = FT_Open(0, &handle);
 		if (rc != 0)
 		{
-			Logging.Log(3, string.Concat("No FTDI device found, rc = ", rc));
+			Logging.Log((int)loggingLevel_t.INFO, string.Concat("No FTDI device found, rc = ", rc));
 			return null;
 		}
-		Logging.Log(3, "Opened FTDI device");
+		Logging.Log((int)loggingLevel_t.INFO, "Opened FTDI device");
 		return NewDriver(USBDriverKind.FTDI, handle);
 	}
 
@@ -142,12 +142,12 @@ internal partial class Module1
 		packet[0] = CommandGetInfo;
 		if (SendCommand(d, packet) != 0)
 		{
-			Logging.Log(1, "The device did not answer GET_INFO");
+			Logging.Log((int)loggingLevel_t.ERROR, "The device did not answer GET_INFO");
 			return -1;
 		}
 		boardID = Encoding.ASCII.GetString(packet, 1, 31).Split('\0')[0];
 		version = Encoding.ASCII.GetString(packet, 32, 31).Split('\0')[0];
-		Logging.Log(3, string.Concat("Device board ", boardID, ", firmware ", version));
+		Logging.Log((int)loggingLevel_t.INFO, string.Concat("Device board ", boardID, ", firmware ", version));
 		return 0;
 	}
 
@@ -174,12 +174,12 @@ internal partial class Module1
 	{
 		if (hid_read_timeout((hid_device_*)c->handle, e, 64, t) != 64)
 		{
-			Logging.Log(1, "No packet from the device");
+			Logging.Log((int)loggingLevel_t.ERROR, "No packet from the device");
 			return -1;
 		}
 		if (c->kind != USBDriverKind.HIDNoChecksum && e[63] != ComputeChecksum(c, e))
 		{
-			Logging.Log(1, "Bad checksum in a packet from the device");
+			Logging.Log((int)loggingLevel_t.ERROR, "Bad checksum in a packet from the device");
 			return -1;
 		}
 		return 0;

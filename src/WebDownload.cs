@@ -111,7 +111,7 @@ internal partial class Module1
 				ElderixDBResults.ExecuteSQLStatement(db, good ? "COMMIT" : "ROLLBACK", null);
 				if (!good)
 				{
-					Logging.Log(1, "Rejected the firmware of " + f[1] + " (" + f[3] + ")");
+					Logging.Log((int)loggingLevel_t.ERROR, "Rejected the firmware of " + f[1] + " (" + f[3] + ")");
 					setState(DownloadState.mutex, ref DownloadState.state, webDownloadThreadState_t.FAILED_DOWNLOADING);
 				}
 			}
@@ -119,12 +119,12 @@ internal partial class Module1
 			DownloadState.errorPending = DownloadState.state == webDownloadThreadState_t.FAILED_DOWNLOADING;
 			DownloadState.state = DownloadState.errorPending ? webDownloadThreadState_t.FAILED : webDownloadThreadState_t.DONE;
 			Monitor.Exit(DownloadState.mutex);
-			Logging.Log(3, "Download finished");
+			Logging.Log((int)loggingLevel_t.INFO, "Download finished");
 		}
 		// Thread.Abort (the main menu closing) may reach here wrapped, e.g. in a WebException: it ends quietly.
 		catch (Exception ex) when ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) == 0)
 		{
-			Logging.Log(1, "Download failed: " + ex.Message);
+			Logging.Log((int)loggingLevel_t.ERROR, "Download failed: " + ex.Message);
 			Monitor.Enter(DownloadState.mutex);
 			DownloadState.errorPending = true;
 			DownloadState.state = webDownloadThreadState_t.FAILED;

@@ -117,7 +117,7 @@ internal partial class ElderixDB
   {
     if (null == checksumIn)
     {
-      Logging.Log(2, "No checksum from manifest for boardID '" + boardID + "'; ignoring!");
+      Logging.Log((int)loggingLevel_t.WARNING, "No checksum from manifest for boardID '" + boardID + "'; ignoring!");
       return true;
     }
     byte[] hash1;
@@ -130,10 +130,10 @@ internal partial class ElderixDB
     }
     catch (CryptographicException ex)
     {
-      Logging.Log(2, "Failed to calculate checksum for ID '" + boardID + "': \"" + ex.ToString());
+      Logging.Log((int)loggingLevel_t.WARNING, "Failed to calculate checksum for ID '" + boardID + "': \"" + ex.ToString());
       return true;
     }
-    Logging.LogWithHex(5, "checksum for ID '" + boardID + "' = ", hash1);
+    Logging.LogWithHex((int)loggingLevel_t.EXTREME, "checksum for ID '" + boardID + "' = ", hash1);
     string strB = "";
     for (int index = 0; index < hash1.Length; ++index)
     {
@@ -141,7 +141,7 @@ internal partial class ElderixDB
         strB += "0";
       strB += Convert.ToString((int) hash1[index], 16);
     }
-    Logging.Log(5, "compare \"" + checksumIn + "\" to \"" + strB + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "compare \"" + checksumIn + "\" to \"" + strB + "\"");
     return 0 == string.Compare(checksumIn.ToLower(), strB.ToLower(), StringComparison.Ordinal);
   }
 
@@ -154,7 +154,7 @@ internal partial class ElderixDB
     string connectionType)
   {
     string sql = "REPLACE INTO Connections (USBVID, USBPID, ConnectionType) VALUES (" + (object) USBVID + "," + (object) USBPID + ", '" + ElderixDB.EscapeSql(connectionType) + "');";
-    Logging.Log(5, "sql: " + sql);
+    Logging.Log((int)loggingLevel_t.EXTREME, "sql: " + sql);
     void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
     int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
     Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
@@ -165,11 +165,11 @@ internal partial class ElderixDB
   {
     string str = "','";
     string sql = "INSERT INTO FirmwareAlternates (BoardID, AltID, Description) VALUES ('" + ElderixDB.EscapeSql(boardID) + str + ElderixDB.EscapeSql(altID) + str + ElderixDB.EscapeSql(description) + "');";
-    Logging.Log(5, "sql: " + sql);
+    Logging.Log((int)loggingLevel_t.EXTREME, "sql: " + sql);
     void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
     int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
     if (rc != 0)
-      Logging.Log(1, "sqlite3_exec call for adding alternate returned code " + (object) rc);
+      Logging.Log((int)loggingLevel_t.ERROR, "sqlite3_exec call for adding alternate returned code " + (object) rc);
     Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
     return rc;
   }
@@ -182,11 +182,11 @@ internal partial class ElderixDB
   {
     string str = "','";
     string sql = "INSERT INTO AdditionalFiles (BoardID, SectionID, SectionNumber) VALUES ('" + ElderixDB.EscapeSql(boardID) + str + ElderixDB.EscapeSql(addID) + str + (object) SectionNumber + "');";
-    Logging.Log(5, "sql: " + sql);
+    Logging.Log((int)loggingLevel_t.EXTREME, "sql: " + sql);
     void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
     int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
     if (rc != 0)
-      Logging.Log(1, "sqlite3_exec call for adding additional returned code " + (object) rc);
+      Logging.Log((int)loggingLevel_t.ERROR, "sqlite3_exec call for adding additional returned code " + (object) rc);
     Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
     return rc;
   }
@@ -392,7 +392,7 @@ internal class ConfigData384
 
   public static VehicleEntry384 ReadVehicleEntry(string DataLine)
   {
-    Logging.Log(5, "Reading Vehicle Entry: \"" + DataLine + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "Reading Vehicle Entry: \"" + DataLine + "\"");
     string[] strArray = DataLine.Split(",".ToCharArray());
     if (strArray.Length != 4)
       return (VehicleEntry384) null;
@@ -409,7 +409,7 @@ internal class ConfigData384
 
   public static AppMode384 ReadAppMode(string DataLine)
   {
-    Logging.Log(5, "Reading AppMode Entry: \"" + DataLine + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "Reading AppMode Entry: \"" + DataLine + "\"");
     string[] strArray = DataLine.Split(",".ToCharArray());
     if (strArray.Length < 4)
       return (AppMode384) null;
@@ -443,7 +443,7 @@ internal class ConfigData384
 
   public static TriggerSource384 ReadTriggerSource(string DataLine)
   {
-    Logging.Log(5, "Reading TriggerSource Entry: \"" + DataLine + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "Reading TriggerSource Entry: \"" + DataLine + "\"");
     string[] strArray = DataLine.Split(",".ToCharArray());
     if (strArray.Length != 7)
       return (TriggerSource384) null;
@@ -469,7 +469,7 @@ internal class ConfigData384
 
   public static VSSInFunction384 ReadVSSInFunction(string DataLine)
   {
-    Logging.Log(5, "Reading VSSInFunction Entry: \"" + DataLine + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "Reading VSSInFunction Entry: \"" + DataLine + "\"");
     string[] strArray = DataLine.Split(",".ToCharArray());
     if (strArray.Length != 2)
       return (VSSInFunction384) null;
@@ -484,7 +484,7 @@ internal class ConfigData384
 
   public static VSSOutFunction384 ReadVSSOutFunction(string DataLine)
   {
-    Logging.Log(5, "Reading VSSOutFunction Entry: \"" + DataLine + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "Reading VSSOutFunction Entry: \"" + DataLine + "\"");
     string[] strArray = DataLine.Split(",".ToCharArray());
     if (strArray.Length != 2)
       return (VSSOutFunction384) null;
@@ -499,7 +499,7 @@ internal class ConfigData384
 
   public static Switch12VFunction384 ReadSwitch12VFunction(string DataLine)
   {
-    Logging.Log(5, "Reading Switch12V Entry: \"" + DataLine + "\"");
+    Logging.Log((int)loggingLevel_t.EXTREME, "Reading Switch12V Entry: \"" + DataLine + "\"");
     string[] strArray = DataLine.Split(",".ToCharArray());
     if (strArray.Length != 2)
       return (Switch12VFunction384) null;

@@ -2169,7 +2169,7 @@ namespace PCElderixUpdater {
                         // value, not by reference.
                         if (!buffer.GetValue(x).Equals(header.GetValue(x)))
                         {
-                            Logging.Log(1, "Importing SWC settings: Header mismatch! " + buffer.GetValue(x) + "!=" + header.GetValue(x));
+                            Logging.Log((int)loggingLevel_t.ERROR, "Importing SWC settings: Header mismatch! " + buffer.GetValue(x) + "!=" + header.GetValue(x));
                             ElderixPopupDialog.doPopup("Cannot load settings", "Invalid or corrupt file selected", false, elderixPopupType_t.elderixPopupType_Error);
                             inputStream.Close();
                             return;
@@ -2383,7 +2383,7 @@ namespace PCElderixUpdater {
 
         private void comboBoxRadioType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Logging.Log(5, "changed radio type, now \"" + comboBoxRadioType.SelectedItem + "\"");
+            Logging.Log((int)loggingLevel_t.EXTREME, "changed radio type, now \"" + comboBoxRadioType.SelectedItem + "\"");
             // This compares references to the selected list items. The items are the fixed strings
             // of this list, so the same choice compares equal.
             if (previousRadioSelection != comboBoxRadioType.SelectedItem)
@@ -2392,12 +2392,12 @@ namespace PCElderixUpdater {
                 // it keeps its value across instances of this form.
                 if (swcWasRead)
                 {
-                    Logging.Log(5, "set radio changed since read flag");
+                    Logging.Log((int)loggingLevel_t.EXTREME, "set radio changed since read flag");
                     radioTypeChangedSinceRead = true;
                 }
                 else
                 {
-                    Logging.Log(5, "swc was not read yet");
+                    Logging.Log((int)loggingLevel_t.EXTREME, "swc was not read yet");
                 }
             }
             // Stored in a static field, so the last selection survives closing and reopening the
@@ -2489,7 +2489,7 @@ namespace PCElderixUpdater {
             {
                 if (data[6 + i] >= (controls[i] is ComboBox combo ? combo.Items.Count : controls[i] is CheckBox ? 2 : ((RadioButton[])controls[i]).Length))
                 {
-                    Logging.Log(1, "SWC settings byte " + (6 + i) + " out of range: " + data[6 + i]);
+                    Logging.Log((int)loggingLevel_t.ERROR, "SWC settings byte " + (6 + i) + " out of range: " + data[6 + i]);
                     return true;
                 }
             }

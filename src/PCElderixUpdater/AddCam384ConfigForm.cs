@@ -1878,7 +1878,7 @@ namespace PCElderixUpdater
             }
             catch (Exception ex)
             {
-                Logging.Log(2, "Exception switching expert mode: " + ex);
+                Logging.Log((int)loggingLevel_t.WARNING, "Exception switching expert mode: " + ex);
             }
         }
 
@@ -1899,7 +1899,7 @@ namespace PCElderixUpdater
             }
             catch (Exception ex)
             {
-                Logging.Log(2, "Exception setting OEM programming combobox: " + ex);
+                Logging.Log((int)loggingLevel_t.WARNING, "Exception setting OEM programming combobox: " + ex);
             }
         }
 

@@ -251,7 +251,7 @@ namespace PCElderixUpdater
                 }
                 catch (Exception ex)
                 {
-                    Logging.Log(1, "failed to load builtin help doc \"" + name + "\": " + ex);
+                    Logging.Log((int)loggingLevel_t.ERROR, "failed to load builtin help doc \"" + name + "\": " + ex);
                     // The pane still gets a page when loading fails, so the tab never stays blank.
                     pane.DocumentText = "<html><body bgcolor=black text=white>Error loading help!</body></html>";
                     return;

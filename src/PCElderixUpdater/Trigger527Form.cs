@@ -1267,7 +1267,7 @@ namespace PCElderixUpdater
 
             // Runs on every mode change. GetOptionTypeName returns null for an unknown type, and
             // string concatenation turns that into an empty name.
-            Logging.Log(5, "TYPE: " + GetOptionTypeName(option_type) + "  MODE: " + option_mode);
+            Logging.Log((int)loggingLevel_t.EXTREME, "TYPE: " + GetOptionTypeName(option_type) + "  MODE: " + option_mode);
 
             return option_mode; 
         }
