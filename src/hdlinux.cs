@@ -90,7 +90,7 @@ internal class Logging
   {
     string str = "[" + verbosity + "] " + toLog + "(";
     for (int index = 0; index < dataLen; ++index)
-      str = str + " " + Convert.ToString((int) *(data + index), 16);
+      str = str + " " + Convert.ToString(data[index], 16);
     string s = str + " )";
     Console.WriteLine(s);
     System.Diagnostics.Debug.WriteLine(s);
@@ -102,10 +102,10 @@ internal partial class ElderixDB
 {
   protected static unsafe sbyte* getPath()
   {
-    if (Module1.elderixDBPath == (sbyte*) 0)
+    if (Module1.elderixDBPath == null)
     {
       Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Elderix Updater");
-      Module1.elderixDBPath = (sbyte*) (void*) Marshal.StringToHGlobalAnsi(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Elderix Updater\\" + "elderix.sqlite3");
+      Module1.elderixDBPath = (sbyte*) Marshal.StringToHGlobalAnsi(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Elderix Updater\\" + "elderix.sqlite3");
     }
     return Module1.elderixDBPath;
   }
@@ -120,29 +120,29 @@ internal partial class ElderixDB
       Logging.Log((int)loggingLevel_t.WARNING, "No checksum from manifest for boardID '" + boardID + "'; ignoring!");
       return true;
     }
-    byte[] hash1;
+    byte[] hash;
     byte[] firmware = ElderixDB.loadFirmware(db, boardID);
     if (firmware == null)
       return false;
     try
     {
-      hash1 = new MD5Cng().ComputeHash(firmware);
+      hash = new MD5Cng().ComputeHash(firmware);
     }
     catch (CryptographicException ex)
     {
       Logging.Log((int)loggingLevel_t.WARNING, "Failed to calculate checksum for ID '" + boardID + "': \"" + ex.ToString());
       return true;
     }
-    Logging.LogWithHex((int)loggingLevel_t.EXTREME, "checksum for ID '" + boardID + "' = ", hash1);
-    string strB = "";
-    for (int index = 0; index < hash1.Length; ++index)
+    Logging.LogWithHex((int)loggingLevel_t.EXTREME, "checksum for ID '" + boardID + "' = ", hash);
+    string checksum = "";
+    for (int index = 0; index < hash.Length; ++index)
     {
-      if ((int) hash1[index] < 16)
-        strB += "0";
-      strB += Convert.ToString((int) hash1[index], 16);
+      if (hash[index] < 16)
+        checksum += "0";
+      checksum += Convert.ToString(hash[index], 16);
     }
-    Logging.Log((int)loggingLevel_t.EXTREME, "compare \"" + checksumIn + "\" to \"" + strB + "\"");
-    return 0 == string.Compare(checksumIn.ToLower(), strB.ToLower(), StringComparison.Ordinal);
+    Logging.Log((int)loggingLevel_t.EXTREME, "compare \"" + checksumIn + "\" to \"" + checksum + "\"");
+    return 0 == string.Compare(checksumIn.ToLower(), checksum.ToLower(), StringComparison.Ordinal);
   }
 
   public static unsafe int removeEntry(sqlite3* db, string boardID) => 1;
@@ -153,23 +153,22 @@ internal partial class ElderixDB
     int USBPID,
     string connectionType)
   {
-    string sql = "REPLACE INTO Connections (USBVID, USBPID, ConnectionType) VALUES (" + (object) USBVID + "," + (object) USBPID + ", '" + ElderixDB.EscapeSql(connectionType) + "');";
+    string sql = "REPLACE INTO Connections (USBVID, USBPID, ConnectionType) VALUES (" + USBVID + "," + USBPID + ", '" + ElderixDB.EscapeSql(connectionType) + "');";
     Logging.Log((int)loggingLevel_t.EXTREME, "sql: " + sql);
     void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
-    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
+    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, null, null, null);
     Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
     return rc;
   }
 
   public static unsafe int addAlternate(sqlite3* db, string boardID, string altID, string description)
   {
-    string str = "','";
-    string sql = "INSERT INTO FirmwareAlternates (BoardID, AltID, Description) VALUES ('" + ElderixDB.EscapeSql(boardID) + str + ElderixDB.EscapeSql(altID) + str + ElderixDB.EscapeSql(description) + "');";
+    string sql = "INSERT INTO FirmwareAlternates (BoardID, AltID, Description) VALUES ('" + ElderixDB.EscapeSql(boardID) + "','" + ElderixDB.EscapeSql(altID) + "','" + ElderixDB.EscapeSql(description) + "');";
     Logging.Log((int)loggingLevel_t.EXTREME, "sql: " + sql);
     void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
-    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
+    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, null, null, null);
     if (rc != 0)
-      Logging.Log((int)loggingLevel_t.ERROR, "sqlite3_exec call for adding alternate returned code " + (object) rc);
+      Logging.Log((int)loggingLevel_t.ERROR, "sqlite3_exec call for adding alternate returned code " + rc);
     Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
     return rc;
   }
@@ -180,13 +179,12 @@ internal partial class ElderixDB
     string addID,
     int SectionNumber)
   {
-    string str = "','";
-    string sql = "INSERT INTO AdditionalFiles (BoardID, SectionID, SectionNumber) VALUES ('" + ElderixDB.EscapeSql(boardID) + str + ElderixDB.EscapeSql(addID) + str + (object) SectionNumber + "');";
+    string sql = "INSERT INTO AdditionalFiles (BoardID, SectionID, SectionNumber) VALUES ('" + ElderixDB.EscapeSql(boardID) + "','" + ElderixDB.EscapeSql(addID) + "','" + SectionNumber + "');";
     Logging.Log((int)loggingLevel_t.EXTREME, "sql: " + sql);
     void* hglobalAnsi = (void*) Marshal.StringToHGlobalAnsi(sql);
-    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, (delegate* unmanaged[Cdecl]<IntPtr, int, IntPtr*, IntPtr*, int>) 0, (void*) 0, (sbyte**) null);
+    int rc = Module1.sqlite3_exec(db, (sbyte*) hglobalAnsi, null, null, null);
     if (rc != 0)
-      Logging.Log((int)loggingLevel_t.ERROR, "sqlite3_exec call for adding additional returned code " + (object) rc);
+      Logging.Log((int)loggingLevel_t.ERROR, "sqlite3_exec call for adding additional returned code " + rc);
     Marshal.FreeHGlobal((IntPtr) hglobalAnsi);
     return rc;
   }
@@ -210,10 +208,10 @@ internal partial class ElderixDBResults
     return sqlStatement;
   }
 
-  public ElderixDBResults(int c)
+  public ElderixDBResults(int columnCount)
   {
     this.RowResults = new List<object[]>();
-    this.ColumnNames = new string[c];
+    this.ColumnNames = new string[columnCount];
   }
 
   public int getRows() => this.numRows;
@@ -222,22 +220,22 @@ internal partial class ElderixDBResults
 
   public string getColumnName(int columnNum)
   {
-    return columnNum >= 0 && columnNum < this.numCols ? this.ColumnNames[columnNum] : (string) null;
+    return columnNum >= 0 && columnNum < this.numCols ? this.ColumnNames[columnNum] : null;
   }
 
   public int getColumnNumber(string columnName)
   {
-    return !((IList<string>) this.ColumnNames).Contains<string>(columnName) ? -1 : Array.IndexOf<string>(this.ColumnNames, columnName);
+    return !this.ColumnNames.Contains(columnName) ? -1 : Array.IndexOf(this.ColumnNames, columnName);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  public bool hasColumn(string columnName) => ((IList<string>) this.ColumnNames).Contains<string>(columnName);
+  public bool hasColumn(string columnName) => this.ColumnNames.Contains(columnName);
 
   public object getResult(int row, string columnName)
   {
     int column;
-    if (((IList<string>) this.ColumnNames).Contains<string>(columnName))
-      column = Array.IndexOf<string>(this.ColumnNames, columnName);
+    if (this.ColumnNames.Contains(columnName))
+      column = Array.IndexOf(this.ColumnNames, columnName);
     else
       column = -1;
     return this.getResult(row, column);
@@ -245,7 +243,7 @@ internal partial class ElderixDBResults
 
   public object getResult(int row, int column)
   {
-    return row >= 0 && row < this.numRows && column >= 0 && column < this.numCols ? this.RowResults[row][column] : (object) null;
+    return row >= 0 && row < this.numRows && column >= 0 && column < this.numCols ? this.RowResults[row][column] : null;
   }
 }
 internal class Switch12VFunction384
@@ -301,30 +299,30 @@ internal class ConfigData384
 {
   public static object mutex = new object();
   public static string initString;
-  public static VehicleEntry384 SelectedVehicle = (VehicleEntry384) null;
+  public static VehicleEntry384 SelectedVehicle = null;
   public static List<VehicleEntry384> VehicleEntryList = new List<VehicleEntry384>();
   public static List<AppMode384> AppModeList = new List<AppMode384>();
-  public static AppMode384 SelectedAppMode = (AppMode384) null;
+  public static AppMode384 SelectedAppMode = null;
   public static List<TriggerSource384> TriggerSourceList = new List<TriggerSource384>();
-  public static TriggerSource384 SelectedTrigger1 = (TriggerSource384) null;
+  public static TriggerSource384 SelectedTrigger1 = null;
   public static int TriggerSpeedLimit1 = 0;
   public static int TriggerTimeLimit1 = 0;
-  public static TriggerSource384 SelectedTrigger2 = (TriggerSource384) null;
+  public static TriggerSource384 SelectedTrigger2 = null;
   public static int TriggerSpeedLimit2 = 0;
   public static int TriggerTimeLimit2 = 0;
-  public static TriggerSource384 SelectedTrigger3 = (TriggerSource384) null;
+  public static TriggerSource384 SelectedTrigger3 = null;
   public static int TriggerSpeedLimit3 = 0;
   public static int TriggerTimeLimit3 = 0;
-  public static TriggerSource384 SelectedTrigger4 = (TriggerSource384) null;
+  public static TriggerSource384 SelectedTrigger4 = null;
   public static int TriggerSpeedLimit4 = 0;
   public static int TriggerTimeLimit4 = 0;
   public static int[] SwitchDelay = new int[4];
   public static List<Switch12VFunction384> Switch12VFunctionList = new List<Switch12VFunction384>();
-  public static Switch12VFunction384 SelectedSwitch12VFunction = (Switch12VFunction384) null;
+  public static Switch12VFunction384 SelectedSwitch12VFunction = null;
   public static List<VSSOutFunction384> VSSOutFunctionList = new List<VSSOutFunction384>();
-  public static VSSOutFunction384 SelectedVSSOutFunction = (VSSOutFunction384) null;
+  public static VSSOutFunction384 SelectedVSSOutFunction = null;
   public static List<VSSInFunction384> VSSInFunctionList = new List<VSSInFunction384>();
-  public static VSSInFunction384 SelectedVSSInFunction = (VSSInFunction384) null;
+  public static VSSInFunction384 SelectedVSSInFunction = null;
   public static OEMProgrammingOption_t OEMProgramming;
 
   // Both round to the nearest, so a speed limit survives the round trip through kph.
@@ -340,47 +338,45 @@ internal class ConfigData384
   /// <summary>
   /// Fills the lists from data in LoadDataOld's form: "[N" starts section N, ';' ends each line.
   /// </summary>
-  public static void LoadData(string str1)
+  public static void LoadData(string data)
   {
     Monitor.Enter(ConfigData384.mutex);
-    string str2 = "[";
-    char[] chArray = ";".ToCharArray();
-    string[] strArray = str1.Split(chArray);
-    int index1 = -1;
+    string[] lines = data.Split(";".ToCharArray());
+    int section = -1;
     ConfigData384.VehicleEntryList.Clear();
     ConfigData384.AppModeList.Clear();
     ConfigData384.TriggerSourceList.Clear();
     ConfigData384.Switch12VFunctionList.Clear();
     ConfigData384.VSSOutFunctionList.Clear();
     ConfigData384.VSSInFunctionList.Clear();
-    for (int index2 = 0; index2 < strArray.Length; ++index2)
+    for (int index = 0; index < lines.Length; ++index)
     {
-      string str3 = (string) strArray.GetValue(index2);
-      if (str3.StartsWith(str2))
+      string line = lines[index];
+      if (line.StartsWith("["))
       {
-        index1 = int.Parse(str3.Replace(str2, ""));
+        section = int.Parse(line.Replace("[", ""));
       }
       else
       {
-        switch (index1)
+        switch (section)
         {
           case 0:
-            ConfigData384.Switch12VFunctionList.Add(ConfigData384.ReadSwitch12VFunction(str3));
+            ConfigData384.Switch12VFunctionList.Add(ConfigData384.ReadSwitch12VFunction(line));
             continue;
           case 1:
-            ConfigData384.VSSInFunctionList.Add(ConfigData384.ReadVSSInFunction(str3));
+            ConfigData384.VSSInFunctionList.Add(ConfigData384.ReadVSSInFunction(line));
             continue;
           case 2:
-            ConfigData384.VSSOutFunctionList.Add(ConfigData384.ReadVSSOutFunction(str3));
+            ConfigData384.VSSOutFunctionList.Add(ConfigData384.ReadVSSOutFunction(line));
             continue;
           case 3:
-            ConfigData384.TriggerSourceList.Add(ConfigData384.ReadTriggerSource(str3));
+            ConfigData384.TriggerSourceList.Add(ConfigData384.ReadTriggerSource(line));
             continue;
           case 4:
-            ConfigData384.AppModeList.Add(ConfigData384.ReadAppMode(str3));
+            ConfigData384.AppModeList.Add(ConfigData384.ReadAppMode(line));
             continue;
           case 5:
-            ConfigData384.VehicleEntryList.Add(ConfigData384.ReadVehicleEntry(str3));
+            ConfigData384.VehicleEntryList.Add(ConfigData384.ReadVehicleEntry(line));
             continue;
           default:
             continue;
@@ -393,49 +389,49 @@ internal class ConfigData384
   public static VehicleEntry384 ReadVehicleEntry(string DataLine)
   {
     Logging.Log((int)loggingLevel_t.EXTREME, "Reading Vehicle Entry: \"" + DataLine + "\"");
-    string[] strArray = DataLine.Split(",".ToCharArray());
-    if (strArray.Length != 4)
-      return (VehicleEntry384) null;
-    int num = int.Parse((string) strArray.GetValue(0));
-    if (num < 0 || num >= ConfigData384.AppModeList.Count)
-      return (VehicleEntry384) null;
+    string[] fields = DataLine.Split(",".ToCharArray());
+    if (fields.Length != 4)
+      return null;
+    int appMode = int.Parse(fields[0]);
+    if (appMode < 0 || appMode >= ConfigData384.AppModeList.Count)
+      return null;
     VehicleEntry384 vehicleEntry384 = new VehicleEntry384();
-    vehicleEntry384.AppMode = ConfigData384.AppModeList[num];
-    vehicleEntry384.Year = (string) strArray.GetValue(1);
-    vehicleEntry384.Make = (string) strArray.GetValue(2);
-    vehicleEntry384.Model = (string) strArray.GetValue(3);
+    vehicleEntry384.AppMode = ConfigData384.AppModeList[appMode];
+    vehicleEntry384.Year = fields[1];
+    vehicleEntry384.Make = fields[2];
+    vehicleEntry384.Model = fields[3];
     return vehicleEntry384;
   }
 
   public static AppMode384 ReadAppMode(string DataLine)
   {
     Logging.Log((int)loggingLevel_t.EXTREME, "Reading AppMode Entry: \"" + DataLine + "\"");
-    string[] strArray = DataLine.Split(",".ToCharArray());
-    if (strArray.Length < 4)
-      return (AppMode384) null;
-    int num1 = int.Parse((string) strArray.GetValue(0));
-    int num2 = int.Parse((string) strArray.GetValue(2));
-    if (num1 < 0 || (uint) num2 > 2U)
-      return (AppMode384) null;
+    string[] fields = DataLine.Split(",".ToCharArray());
+    if (fields.Length < 4)
+      return null;
+    int id = int.Parse(fields[0]);
+    int oemProgrammingOption = int.Parse(fields[2]);
+    if (id < 0 || oemProgrammingOption < 0 || oemProgrammingOption > 2)
+      return null;
     AppMode384 appMode384 = new AppMode384();
-    appMode384.id = num1;
-    appMode384.Name = (string) strArray.GetValue(1);
-    appMode384.OEMProgrammingOption = (OEMProgrammingOption_t) num2;
+    appMode384.id = id;
+    appMode384.Name = fields[1];
+    appMode384.OEMProgrammingOption = (OEMProgrammingOption_t) oemProgrammingOption;
     List<TriggerSource384> triggerSource384List = new List<TriggerSource384>();
     appMode384.AllowedTriggerSources = triggerSource384List;
-    if (((string) strArray.GetValue(3)).StartsWith("*"))
+    if (fields[3].StartsWith("*"))
     {
       for (int index = 0; index < ConfigData384.TriggerSourceList.Count; ++index)
         triggerSource384List.Add(ConfigData384.TriggerSourceList[index]);
     }
     else
     {
-      for (int index1 = 3; index1 < strArray.Length; ++index1)
+      for (int index = 3; index < fields.Length; ++index)
       {
-        int index2 = int.Parse((string) strArray.GetValue(index1));
-        if (index2 < 0 || index2 >= ConfigData384.TriggerSourceList.Count)
+        int triggerSource = int.Parse(fields[index]);
+        if (triggerSource < 0 || triggerSource >= ConfigData384.TriggerSourceList.Count)
           break;
-        triggerSource384List.Add(ConfigData384.TriggerSourceList[index2]);
+        triggerSource384List.Add(ConfigData384.TriggerSourceList[triggerSource]);
       }
     }
     return appMode384;
@@ -444,71 +440,70 @@ internal class ConfigData384
   public static TriggerSource384 ReadTriggerSource(string DataLine)
   {
     Logging.Log((int)loggingLevel_t.EXTREME, "Reading TriggerSource Entry: \"" + DataLine + "\"");
-    string[] strArray = DataLine.Split(",".ToCharArray());
-    if (strArray.Length != 7)
-      return (TriggerSource384) null;
-    int num1 = int.Parse((string) strArray.GetValue(0));
-    bool flag1 = 0 != int.Parse((string) strArray.GetValue(2));
-    int num2 = 0 == int.Parse((string) strArray.GetValue(3)) ? 0 : 1;
-    bool flag2 = ((uint) num2 > 0U);
-    int num3 = int.Parse((string) strArray.GetValue(4));
-    int num4 = int.Parse((string) strArray.GetValue(5));
-    int num5 = int.Parse((string) strArray.GetValue(6));
-    if (num1 < 0 || num3 < 0 || num3 >= ConfigData384.Switch12VFunctionList.Count || num4 < 0 || num4 >= ConfigData384.VSSOutFunctionList.Count || num5 < 0 || num5 >= ConfigData384.VSSInFunctionList.Count)
-      return (TriggerSource384) null;
+    string[] fields = DataLine.Split(",".ToCharArray());
+    if (fields.Length != 7)
+      return null;
+    int id = int.Parse(fields[0]);
+    bool useSpeedLimit = 0 != int.Parse(fields[2]);
+    bool useTimeLimit = 0 != int.Parse(fields[3]);
+    int switch12VFunction = int.Parse(fields[4]);
+    int vssOutFunction = int.Parse(fields[5]);
+    int vssInFunction = int.Parse(fields[6]);
+    if (id < 0 || switch12VFunction < 0 || switch12VFunction >= ConfigData384.Switch12VFunctionList.Count || vssOutFunction < 0 || vssOutFunction >= ConfigData384.VSSOutFunctionList.Count || vssInFunction < 0 || vssInFunction >= ConfigData384.VSSInFunctionList.Count)
+      return null;
     TriggerSource384 triggerSource384 = new TriggerSource384();
-    triggerSource384.id = num1;
-    triggerSource384.Name = (string) strArray.GetValue(1);
-    triggerSource384.useSpeedLimit = flag1;
-    triggerSource384.useTimeLimit = flag2;
-    triggerSource384.ForceSwitch12VFunction = ConfigData384.Switch12VFunctionList[num3];
-    triggerSource384.ForceVSSOutFunction = ConfigData384.VSSOutFunctionList[num4];
-    triggerSource384.ForceVSSInFunction = ConfigData384.VSSInFunctionList[num5];
+    triggerSource384.id = id;
+    triggerSource384.Name = fields[1];
+    triggerSource384.useSpeedLimit = useSpeedLimit;
+    triggerSource384.useTimeLimit = useTimeLimit;
+    triggerSource384.ForceSwitch12VFunction = ConfigData384.Switch12VFunctionList[switch12VFunction];
+    triggerSource384.ForceVSSOutFunction = ConfigData384.VSSOutFunctionList[vssOutFunction];
+    triggerSource384.ForceVSSInFunction = ConfigData384.VSSInFunctionList[vssInFunction];
     return triggerSource384;
   }
 
   public static VSSInFunction384 ReadVSSInFunction(string DataLine)
   {
     Logging.Log((int)loggingLevel_t.EXTREME, "Reading VSSInFunction Entry: \"" + DataLine + "\"");
-    string[] strArray = DataLine.Split(",".ToCharArray());
-    if (strArray.Length != 2)
-      return (VSSInFunction384) null;
-    int num = int.Parse((string) strArray.GetValue(0));
-    if (num < 0)
-      return (VSSInFunction384) null;
+    string[] fields = DataLine.Split(",".ToCharArray());
+    if (fields.Length != 2)
+      return null;
+    int id = int.Parse(fields[0]);
+    if (id < 0)
+      return null;
     VSSInFunction384 vssInFunction384 = new VSSInFunction384();
-    vssInFunction384.id = num;
-    vssInFunction384.Name = (string) strArray.GetValue(1);
+    vssInFunction384.id = id;
+    vssInFunction384.Name = fields[1];
     return vssInFunction384;
   }
 
   public static VSSOutFunction384 ReadVSSOutFunction(string DataLine)
   {
     Logging.Log((int)loggingLevel_t.EXTREME, "Reading VSSOutFunction Entry: \"" + DataLine + "\"");
-    string[] strArray = DataLine.Split(",".ToCharArray());
-    if (strArray.Length != 2)
-      return (VSSOutFunction384) null;
-    int num = int.Parse((string) strArray.GetValue(0));
-    if (num < 0)
-      return (VSSOutFunction384) null;
+    string[] fields = DataLine.Split(",".ToCharArray());
+    if (fields.Length != 2)
+      return null;
+    int id = int.Parse(fields[0]);
+    if (id < 0)
+      return null;
     VSSOutFunction384 vssOutFunction384 = new VSSOutFunction384();
-    vssOutFunction384.id = num;
-    vssOutFunction384.Name = (string) strArray.GetValue(1);
+    vssOutFunction384.id = id;
+    vssOutFunction384.Name = fields[1];
     return vssOutFunction384;
   }
 
   public static Switch12VFunction384 ReadSwitch12VFunction(string DataLine)
   {
     Logging.Log((int)loggingLevel_t.EXTREME, "Reading Switch12V Entry: \"" + DataLine + "\"");
-    string[] strArray = DataLine.Split(",".ToCharArray());
-    if (strArray.Length != 2)
-      return (Switch12VFunction384) null;
-    int num = int.Parse((string) strArray.GetValue(0));
-    if (num < 0)
-      return (Switch12VFunction384) null;
+    string[] fields = DataLine.Split(",".ToCharArray());
+    if (fields.Length != 2)
+      return null;
+    int id = int.Parse(fields[0]);
+    if (id < 0)
+      return null;
     Switch12VFunction384 switchV12Function384 = new Switch12VFunction384();
-    switchV12Function384.id = num;
-    switchV12Function384.Name = (string) strArray.GetValue(1);
+    switchV12Function384.id = id;
+    switchV12Function384.Name = fields[1];
     return switchV12Function384;
   }
 }
