@@ -615,25 +615,25 @@ internal partial class Module1
 	/// Serial32 layout used here: the handle is at offset 28 and a one-byte open flag is at offset
 	/// 32. Both are cleared, so a fresh object reads as closed.
 	/// </summary>
-	internal unsafe static Serial32* InitSerial(Serial32* c)
+	internal unsafe static Serial32* InitSerial(Serial32* port)
 	{
-		*((byte*)c + 32) = 0;
-		*(void**)((byte*)c + 28) = null;
-		return c;
+		*((byte*)port + 32) = 0;
+		*(void**)((byte*)port + 28) = null;
+		return port;
 	}
 
 	/// <summary>
 	/// Returns 1 only when the port was open and CloseHandle succeeded; it returns 0 when the port
 	/// was already closed or the close failed.
 	/// </summary>
-	internal unsafe static int CloseSerial(Serial32* c)
+	internal unsafe static int CloseSerial(Serial32* port)
 	{
 		// The flag is cleared before closing, so a second call does nothing even if the first
 		// CloseHandle failed.
-		if (*((byte*)c + 32) != 0)
+		if (*((byte*)port + 32) != 0)
 		{
-			*((byte*)c + 32) = 0;
-			if (CloseHandle(*(void**)((byte*)c + 28)) != 0)
+			*((byte*)port + 32) = 0;
+			if (CloseHandle(*(void**)((byte*)port + 28)) != 0)
 			{
 				return 1;
 			}
@@ -645,13 +645,13 @@ internal partial class Module1
 	/// Returns -1 for a null buffer, 1 when WriteFile fails, and 0 otherwise. A length of 0 or less
 	/// returns 0 without writing and leaves bytesWritten untouched.
 	/// </summary>
-	internal unsafe static int WriteSerial(Serial32* c, byte* data, int length, int* bytesWritten)
+	internal unsafe static int WriteSerial(Serial32* port, byte* data, int length, int* bytesWritten)
 	{
 		if (data == null)
 		{
 			return -1;
 		}
-		if (length > 0 && WriteFile(*(void**)((byte*)c + 28), data, (uint)length, (uint*)bytesWritten, null) == 0)
+		if (length > 0 && WriteFile(*(void**)((byte*)port + 28), data, (uint)length, (uint*)bytesWritten, null) == 0)
 		{
 			return 1;
 		}
@@ -661,21 +661,21 @@ internal partial class Module1
 	/// <summary>
 	/// Reads only the open flag at offset 32; it does not check the handle.
 	/// </summary>
-	internal unsafe static bool IsSerialOpen(Serial32* c)
+	internal unsafe static bool IsSerialOpen(Serial32* port)
 	{
-		return *((byte*)c + 32) != 0;
+		return *((byte*)port + 32) != 0;
 	}
 
 	/// <summary>
-	/// XORs 63 bytes, e[0] through e[62], three per pass over 21 passes. For example, bytes 01 02
-	/// 04 followed by zeros give 07. The driver pointer c is not read.
+	/// XORs 63 bytes, packet[0] through packet[62], three per pass over 21 passes. For example,
+	/// bytes 01 02 04 followed by zeros give 07. The driver is not read.
 	/// </summary>
-	internal unsafe static byte ComputeChecksum(IUSBDriver* c, byte* e)
+	internal unsafe static byte ComputeChecksum(IUSBDriver* driver, byte* packet)
 	{
 		byte* p;
 		uint count;
 		byte checksum = 0;
-		p = (e + 1);
+		p = (packet + 1);
 		count = 21;
 		do
 		{
@@ -691,62 +691,62 @@ internal partial class Module1
 	/// <summary>
 	/// The Serial32 pointer lives at offset 336 inside the CDC driver.
 	/// </summary>
-	internal unsafe static void CdcClose(USBDriver_CDC* c)
+	internal unsafe static void CdcClose(USBDriver_CDC* driver)
 	{
-		CloseSerial(*(Serial32**)((byte*)c + 336));
+		CloseSerial(*(Serial32**)((byte*)driver + 336));
 	}
 
-	internal unsafe static int CdcReadAswc(USBDriver_CDC* c, byte* e)
-	{
-		return -1;
-	}
-
-	internal unsafe static int CdcWriteAswc(USBDriver_CDC* c, byte* e)
+	internal unsafe static int CdcReadAswc(USBDriver_CDC* driver, byte* data)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcReadPacket(USBDriver_CDC* c, byte* e)
+	internal unsafe static int CdcWriteAswc(USBDriver_CDC* driver, byte* data)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcReadPacketTimeout(USBDriver_CDC* c, byte* e, int t)
+	internal unsafe static int CdcReadPacket(USBDriver_CDC* driver, byte* packet)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcWritePacketTimeout(USBDriver_CDC* c, byte* e, int t)
+	internal unsafe static int CdcReadPacketTimeout(USBDriver_CDC* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcWritePacket(USBDriver_CDC* c, byte* e)
+	internal unsafe static int CdcWritePacketTimeout(USBDriver_CDC* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcSendControl(USBDriver_CDC* c, int e, int t)
+	internal unsafe static int CdcWritePacket(USBDriver_CDC* driver, byte* packet)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcReset(USBDriver_CDC* c)
+	internal unsafe static int CdcSendControl(USBDriver_CDC* driver, int e, int t)
 	{
 		return -1;
 	}
 
-	internal unsafe static int CdcFlush(USBDriver_CDC* c)
+	internal unsafe static int CdcReset(USBDriver_CDC* driver)
 	{
 		return -1;
 	}
 
-	internal unsafe static sbyte* CdcGetStringDescriptor(USBDriver_CDC* c, int id)
+	internal unsafe static int CdcFlush(USBDriver_CDC* driver)
+	{
+		return -1;
+	}
+
+	internal unsafe static sbyte* CdcGetStringDescriptor(USBDriver_CDC* driver, int id)
 	{
 		return null;
 	}
 
-	internal unsafe static int CdcGetDescriptor(USBDriver_CDC* c, int id, byte[] buffer)
+	internal unsafe static int CdcGetDescriptor(USBDriver_CDC* driver, int id, byte[] buffer)
 	{
 		return -1;
 	}
@@ -755,12 +755,12 @@ internal partial class Module1
 	/// The FTDI handle is at offset 272. A nonzero FT_STATUS is only logged and not returned, so
 	/// callers cannot see a failed close.
 	/// </summary>
-	internal unsafe static void FtdiClose(USBDriver_FTDI* c)
+	internal unsafe static void FtdiClose(USBDriver_FTDI* driver)
 	{
-		uint num = FT_Close(*(void**)((byte*)c + 272));
-		if (num != 0)
+		uint rc = FT_Close(*(void**)((byte*)driver + 272));
+		if (rc != 0)
 		{
-			Logging.Log((int)loggingLevel_t.WARNING, string.Concat("Error closing FTDI device, rc = ", num));
+			Logging.Log((int)loggingLevel_t.WARNING, string.Concat("Error closing FTDI device, rc = ", rc));
 			return;
 		}
 		else
@@ -770,13 +770,13 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int FtdiReadAswc(USBDriver_FTDI* c, byte* e)
+	internal unsafe static int FtdiReadAswc(USBDriver_FTDI* driver, byte* data)
 	{
 		Logging.Log((int)loggingLevel_t.ERROR, "ASWC read from FTDI device is not yet supported!");
 		return -1;
 	}
 
-	internal unsafe static int FtdiWriteAswc(USBDriver_FTDI* c, byte* e)
+	internal unsafe static int FtdiWriteAswc(USBDriver_FTDI* driver, byte* data)
 	{
 		Logging.Log((int)loggingLevel_t.ERROR, "ASWC write to FTDI device is not yet supported!");
 		return -1;
@@ -787,54 +787,45 @@ internal partial class Module1
 	/// </summary>
 	internal static bool IsHexDigit(sbyte c)
 	{
-		bool flag;
-		if (isdigit(c) != 0 || c >= 65 && c <= 70)
-		{
-			flag = true;
-		}
-		else
-		{
-			flag = false;
-		}
-		return flag;
+		return isdigit(c) != 0 || c >= 'A' && c <= 'F';
 	}
 
-	internal unsafe static int FtdiReadPacketTimeout(USBDriver_FTDI* c, byte* e, int t)
+	internal unsafe static int FtdiReadPacketTimeout(USBDriver_FTDI* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static int FtdiWritePacketTimeout(USBDriver_FTDI* c, byte* e, int t)
+	internal unsafe static int FtdiWritePacketTimeout(USBDriver_FTDI* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static int FtdiWritePacket(USBDriver_FTDI* c, byte* e)
+	internal unsafe static int FtdiWritePacket(USBDriver_FTDI* driver, byte* packet)
 	{
 		return -1;
 	}
 
-	internal unsafe static int FtdiSendControl(USBDriver_FTDI* c, int e, int t)
+	internal unsafe static int FtdiSendControl(USBDriver_FTDI* driver, int e, int t)
 	{
 		return -1;
 	}
 
-	internal unsafe static int FtdiReset(USBDriver_FTDI* c)
+	internal unsafe static int FtdiReset(USBDriver_FTDI* driver)
 	{
 		return -1;
 	}
 
-	internal unsafe static int FtdiFlush(USBDriver_FTDI* c)
+	internal unsafe static int FtdiFlush(USBDriver_FTDI* driver)
 	{
 		return -1;
 	}
 
-	internal unsafe static sbyte* FtdiGetStringDescriptor(USBDriver_FTDI* c, int id)
+	internal unsafe static sbyte* FtdiGetStringDescriptor(USBDriver_FTDI* driver, int id)
 	{
 		return null;
 	}
 
-	internal unsafe static int FtdiGetDescriptor(USBDriver_FTDI* c, int id, byte[] buffer)
+	internal unsafe static int FtdiGetDescriptor(USBDriver_FTDI* driver, int id, byte[] buffer)
 	{
 		return -1;
 	}
@@ -842,145 +833,145 @@ internal partial class Module1
 	/// <summary>
 	/// The hidapi device handle is at offset 272, the same offset the other HID drivers use.
 	/// </summary>
-	internal unsafe static void Hid293RenesasClose(USBDriver_HID293Renesas* c)
+	internal unsafe static void Hid293RenesasClose(USBDriver_HID293Renesas* driver)
 	{
-		hid_close(*(hid_device_**)((byte*)c + 272));
+		hid_close(*(hid_device_**)((byte*)driver + 272));
 	}
 
 	/// <summary>
-	/// ASWC_READ: the device's answer into e's 64 bytes; SendCommand's result.
+	/// ASWC_READ: the device's answer into data's 64 bytes; SendCommand's result.
 	/// </summary>
-	internal unsafe static int Hid293RenesasReadAswc(USBDriver_HID293Renesas* c, byte* e)
+	internal unsafe static int Hid293RenesasReadAswc(USBDriver_HID293Renesas* driver, byte* data)
 	{
 		byte[] packet = new byte[64];
 		packet[0] = CommandAswcRead;
-		int rc = SendCommand((IUSBDriver*)c, packet);
-		Marshal.Copy(packet, 0, (IntPtr)e, 64);
+		int rc = SendCommand((IUSBDriver*)driver, packet);
+		Marshal.Copy(packet, 0, (IntPtr)data, 64);
 		return rc;
 	}
 
 	/// <summary>
-	/// ASWC_WRITE of e's bytes 6..62; SendCommand's result. e is not changed.
+	/// ASWC_WRITE of data's bytes 6..62; SendCommand's result. data is not changed.
 	/// </summary>
-	internal unsafe static int Hid293RenesasWriteAswc(USBDriver_HID293Renesas* c, byte* e)
+	internal unsafe static int Hid293RenesasWriteAswc(USBDriver_HID293Renesas* driver, byte* data)
 	{
 		byte[] packet = new byte[64];
-		Marshal.Copy((IntPtr)e, packet, 0, 64);
+		Marshal.Copy((IntPtr)data, packet, 0, 64);
 		packet[0] = CommandAswcWrite;
-		return SendCommand((IUSBDriver*)c, packet);
+		return SendCommand((IUSBDriver*)driver, packet);
 	}
 
-	internal unsafe static int Hid293RenesasReadPacket(USBDriver_HID293Renesas* c, byte* e)
+	internal unsafe static int Hid293RenesasReadPacket(USBDriver_HID293Renesas* driver, byte* packet)
 	{
-		return HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout);
+		return HidReadPacket((IUSBDriver*)driver, packet, DefaultReadTimeout);
 	}
 
-	internal unsafe static int Hid293RenesasReadPacketTimeout(USBDriver_HID293Renesas* c, byte* e, int t)
-	{
-		return -1;
-	}
-
-	internal unsafe static int Hid293RenesasWritePacketTimeout(USBDriver_HID293Renesas* c, byte* e, int t)
+	internal unsafe static int Hid293RenesasReadPacketTimeout(USBDriver_HID293Renesas* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static int Hid293RenesasWritePacket(USBDriver_HID293Renesas* c, byte* e)
-	{
-		return HidWritePacket((IUSBDriver*)c, e);
-	}
-
-	internal unsafe static int Hid293RenesasSendControl(USBDriver_HID293Renesas* c, int e, int t)
+	internal unsafe static int Hid293RenesasWritePacketTimeout(USBDriver_HID293Renesas* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static int Hid293RenesasReset(USBDriver_HID293Renesas* c)
+	internal unsafe static int Hid293RenesasWritePacket(USBDriver_HID293Renesas* driver, byte* packet)
+	{
+		return HidWritePacket((IUSBDriver*)driver, packet);
+	}
+
+	internal unsafe static int Hid293RenesasSendControl(USBDriver_HID293Renesas* driver, int e, int t)
 	{
 		return -1;
 	}
 
-	internal unsafe static int Hid293RenesasFlush(USBDriver_HID293Renesas* c)
+	internal unsafe static int Hid293RenesasReset(USBDriver_HID293Renesas* driver)
 	{
 		return -1;
 	}
 
-	internal unsafe static sbyte* Hid293RenesasGetStringDescriptor(USBDriver_HID293Renesas* c, int id)
+	internal unsafe static int Hid293RenesasFlush(USBDriver_HID293Renesas* driver)
+	{
+		return -1;
+	}
+
+	internal unsafe static sbyte* Hid293RenesasGetStringDescriptor(USBDriver_HID293Renesas* driver, int id)
 	{
 		return null;
 	}
 
-	internal unsafe static int Hid293RenesasGetDescriptor(USBDriver_HID293Renesas* c, int id, byte[] buffer)
+	internal unsafe static int Hid293RenesasGetDescriptor(USBDriver_HID293Renesas* driver, int id, byte[] buffer)
 	{
 		return -1;
 	}
 
-	internal unsafe static void HidCW1459Close(USBDriver_HIDCW1459* c)
+	internal unsafe static void HidCW1459Close(USBDriver_HIDCW1459* driver)
 	{
-		hid_close(*(hid_device_**)((byte*)c + 272));
+		hid_close(*(hid_device_**)((byte*)driver + 272));
 	}
 
-	internal unsafe static int HidCW1459ReadAswc(USBDriver_HIDCW1459* c, byte* e)
+	internal unsafe static int HidCW1459ReadAswc(USBDriver_HIDCW1459* driver, byte* data)
 	{
-		return Hid293RenesasReadAswc((USBDriver_HID293Renesas*)c, e);
+		return Hid293RenesasReadAswc((USBDriver_HID293Renesas*)driver, data);
 	}
 
-	internal unsafe static int HidCW1459WriteAswc(USBDriver_HIDCW1459* c, byte* e)
+	internal unsafe static int HidCW1459WriteAswc(USBDriver_HIDCW1459* driver, byte* data)
 	{
-		return Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)c, e);
+		return Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)driver, data);
 	}
 
-	internal unsafe static int HidCW1459ReadPacket(USBDriver_HIDCW1459* c, byte* e)
+	internal unsafe static int HidCW1459ReadPacket(USBDriver_HIDCW1459* driver, byte* packet)
 	{
-		return HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout);
+		return HidReadPacket((IUSBDriver*)driver, packet, DefaultReadTimeout);
 	}
 
-	internal unsafe static int HidCW1459WritePacketTimeout(USBDriver_HIDCW1459* c, byte* e, int t)
-	{
-		return -1;
-	}
-
-	internal unsafe static int HidCW1459WritePacket(USBDriver_HIDCW1459* c, byte* e)
-	{
-		return HidWritePacket((IUSBDriver*)c, e);
-	}
-
-	internal unsafe static int HidCW1459Reset(USBDriver_HIDCW1459* c)
+	internal unsafe static int HidCW1459WritePacketTimeout(USBDriver_HIDCW1459* driver, byte* packet, int timeout)
 	{
 		return -1;
 	}
 
-	internal unsafe static sbyte* HidCW1459GetStringDescriptor(USBDriver_HIDCW1459* c, int id)
+	internal unsafe static int HidCW1459WritePacket(USBDriver_HIDCW1459* driver, byte* packet)
+	{
+		return HidWritePacket((IUSBDriver*)driver, packet);
+	}
+
+	internal unsafe static int HidCW1459Reset(USBDriver_HIDCW1459* driver)
+	{
+		return -1;
+	}
+
+	internal unsafe static sbyte* HidCW1459GetStringDescriptor(USBDriver_HIDCW1459* driver, int id)
 	{
 		return null;
 	}
 
-	internal unsafe static int HidCW1459GetDescriptor(USBDriver_HIDCW1459* c, int id, byte[] buffer)
+	internal unsafe static int HidCW1459GetDescriptor(USBDriver_HIDCW1459* driver, int id, byte[] buffer)
 	{
 		return -1;
 	}
 
-	internal unsafe static void HidNoChecksumClose(USBDriver_HIDNoChecksum* c)
+	internal unsafe static void HidNoChecksumClose(USBDriver_HIDNoChecksum* driver)
 	{
-		hid_close(*(hid_device_**)((byte*)c + 272));
+		hid_close(*(hid_device_**)((byte*)driver + 272));
 	}
 
-	internal unsafe static int HidNoChecksumReadPacket(USBDriver_HIDNoChecksum* c, byte* e)
+	internal unsafe static int HidNoChecksumReadPacket(USBDriver_HIDNoChecksum* driver, byte* packet)
 	{
-		return HidReadPacket((IUSBDriver*)c, e, DefaultReadTimeout);
+		return HidReadPacket((IUSBDriver*)driver, packet, DefaultReadTimeout);
 	}
 
-	internal unsafe static int HidNoChecksumWritePacket(USBDriver_HIDNoChecksum* c, byte* e)
+	internal unsafe static int HidNoChecksumWritePacket(USBDriver_HIDNoChecksum* driver, byte* packet)
 	{
-		return HidWritePacket((IUSBDriver*)c, e);
+		return HidWritePacket((IUSBDriver*)driver, packet);
 	}
 
-	internal unsafe static int HidNoChecksumSendControl(USBDriver_HIDNoChecksum* c, int e, int t)
+	internal unsafe static int HidNoChecksumSendControl(USBDriver_HIDNoChecksum* driver, int e, int t)
 	{
 		return -1;
 	}
 
-	internal unsafe static int HidNoChecksumFlush(USBDriver_HIDNoChecksum* c)
+	internal unsafe static int HidNoChecksumFlush(USBDriver_HIDNoChecksum* driver)
 	{
 		return -1;
 	}

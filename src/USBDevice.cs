@@ -153,31 +153,31 @@ internal partial class Module1
 
 	/// <summary>
 	/// Sends a 64-byte packet as a report after report ID 0. All HID kinds but HIDNoChecksum put
-	/// the checksum of bytes 0..62 into byte 63; e itself is not changed.
+	/// the checksum of bytes 0..62 into byte 63; packet itself is not changed.
 	/// </summary>
-	internal unsafe static int HidWritePacket(IUSBDriver* c, byte* e)
+	internal unsafe static int HidWritePacket(IUSBDriver* driver, byte* packet)
 	{
 		byte* report = stackalloc byte[65];
-		Buffer.MemoryCopy(e, report + 1, 64, 64);
-		if (c->kind != USBDriverKind.HIDNoChecksum)
+		Buffer.MemoryCopy(packet, report + 1, 64, 64);
+		if (driver->kind != USBDriverKind.HIDNoChecksum)
 		{
-			report[64] = ComputeChecksum(c, report + 1);
+			report[64] = ComputeChecksum(driver, report + 1);
 		}
-		return hid_write((hid_device_*)c->handle, report, 65) == 65 ? 0 : -1;
+		return hid_write((hid_device_*)driver->handle, report, 65) == 65 ? 0 : -1;
 	}
 
 	/// <summary>
-	/// Reads one 64-byte packet, waiting up to t ms; fails on a timeout and, for all HID kinds but
-	/// HIDNoChecksum, on a wrong checksum in byte 63.
+	/// Reads one 64-byte packet, waiting up to timeout ms; fails on a timeout and, for all HID kinds
+	/// but HIDNoChecksum, on a wrong checksum in byte 63.
 	/// </summary>
-	internal unsafe static int HidReadPacket(IUSBDriver* c, byte* e, int t)
+	internal unsafe static int HidReadPacket(IUSBDriver* driver, byte* packet, int timeout)
 	{
-		if (hid_read_timeout((hid_device_*)c->handle, e, 64, t) != 64)
+		if (hid_read_timeout((hid_device_*)driver->handle, packet, 64, timeout) != 64)
 		{
 			Logging.Log((int)loggingLevel_t.ERROR, "No packet from the device");
 			return -1;
 		}
-		if (c->kind != USBDriverKind.HIDNoChecksum && e[63] != ComputeChecksum(c, e))
+		if (driver->kind != USBDriverKind.HIDNoChecksum && packet[63] != ComputeChecksum(driver, packet))
 		{
 			Logging.Log((int)loggingLevel_t.ERROR, "Bad checksum in a packet from the device");
 			return -1;

@@ -40,52 +40,52 @@ internal unsafe struct IUSBDriver
 		Marshal.FreeHGlobal((IntPtr)d);
 	}
 
-	internal static int ReadAswc(IUSBDriver* d, byte* e)
+	internal static int ReadAswc(IUSBDriver* d, byte* data)
 	{
 		switch (d->kind)
 		{
-			case USBDriverKind.HIDCW1459: return Module1.HidCW1459ReadAswc((USBDriver_HIDCW1459*)d, e);
-			case USBDriverKind.FTDI: return Module1.FtdiReadAswc((USBDriver_FTDI*)d, e);
-			case USBDriverKind.CDC: return Module1.CdcReadAswc((USBDriver_CDC*)d, e);
-			default: return Module1.Hid293RenesasReadAswc((USBDriver_HID293Renesas*)d, e);
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459ReadAswc((USBDriver_HIDCW1459*)d, data);
+			case USBDriverKind.FTDI: return Module1.FtdiReadAswc((USBDriver_FTDI*)d, data);
+			case USBDriverKind.CDC: return Module1.CdcReadAswc((USBDriver_CDC*)d, data);
+			default: return Module1.Hid293RenesasReadAswc((USBDriver_HID293Renesas*)d, data);
 		}
 	}
 
-	internal static int WriteAswc(IUSBDriver* d, byte* e)
+	internal static int WriteAswc(IUSBDriver* d, byte* data)
 	{
 		switch (d->kind)
 		{
-			case USBDriverKind.HIDCW1459: return Module1.HidCW1459WriteAswc((USBDriver_HIDCW1459*)d, e);
-			case USBDriverKind.FTDI: return Module1.FtdiWriteAswc((USBDriver_FTDI*)d, e);
-			case USBDriverKind.CDC: return Module1.CdcWriteAswc((USBDriver_CDC*)d, e);
-			default: return Module1.Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)d, e);
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459WriteAswc((USBDriver_HIDCW1459*)d, data);
+			case USBDriverKind.FTDI: return Module1.FtdiWriteAswc((USBDriver_FTDI*)d, data);
+			case USBDriverKind.CDC: return Module1.CdcWriteAswc((USBDriver_CDC*)d, data);
+			default: return Module1.Hid293RenesasWriteAswc((USBDriver_HID293Renesas*)d, data);
 		}
 	}
 
 	/// <summary>
 	/// FTDI has no ReadPacket: it reads with the default timeout.
 	/// </summary>
-	internal static int ReadPacket(IUSBDriver* d, byte* e)
+	internal static int ReadPacket(IUSBDriver* d, byte* packet)
 	{
 		switch (d->kind)
 		{
-			case USBDriverKind.HIDCW1459: return Module1.HidCW1459ReadPacket((USBDriver_HIDCW1459*)d, e);
-			case USBDriverKind.HIDNoChecksum: return Module1.HidNoChecksumReadPacket((USBDriver_HIDNoChecksum*)d, e);
-			case USBDriverKind.FTDI: return Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, e, Module1.DefaultReadTimeout);
-			case USBDriverKind.CDC: return Module1.CdcReadPacket((USBDriver_CDC*)d, e);
-			default: return Module1.Hid293RenesasReadPacket((USBDriver_HID293Renesas*)d, e);
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459ReadPacket((USBDriver_HIDCW1459*)d, packet);
+			case USBDriverKind.HIDNoChecksum: return Module1.HidNoChecksumReadPacket((USBDriver_HIDNoChecksum*)d, packet);
+			case USBDriverKind.FTDI: return Module1.FtdiReadPacketTimeout((USBDriver_FTDI*)d, packet, Module1.DefaultReadTimeout);
+			case USBDriverKind.CDC: return Module1.CdcReadPacket((USBDriver_CDC*)d, packet);
+			default: return Module1.Hid293RenesasReadPacket((USBDriver_HID293Renesas*)d, packet);
 		}
 	}
 
-	internal static int WritePacket(IUSBDriver* d, byte* e)
+	internal static int WritePacket(IUSBDriver* d, byte* packet)
 	{
 		switch (d->kind)
 		{
-			case USBDriverKind.HIDCW1459: return Module1.HidCW1459WritePacket((USBDriver_HIDCW1459*)d, e);
-			case USBDriverKind.HIDNoChecksum: return Module1.HidNoChecksumWritePacket((USBDriver_HIDNoChecksum*)d, e);
-			case USBDriverKind.FTDI: return Module1.FtdiWritePacket((USBDriver_FTDI*)d, e);
-			case USBDriverKind.CDC: return Module1.CdcWritePacket((USBDriver_CDC*)d, e);
-			default: return Module1.Hid293RenesasWritePacket((USBDriver_HID293Renesas*)d, e);
+			case USBDriverKind.HIDCW1459: return Module1.HidCW1459WritePacket((USBDriver_HIDCW1459*)d, packet);
+			case USBDriverKind.HIDNoChecksum: return Module1.HidNoChecksumWritePacket((USBDriver_HIDNoChecksum*)d, packet);
+			case USBDriverKind.FTDI: return Module1.FtdiWritePacket((USBDriver_FTDI*)d, packet);
+			case USBDriverKind.CDC: return Module1.CdcWritePacket((USBDriver_CDC*)d, packet);
+			default: return Module1.Hid293RenesasWritePacket((USBDriver_HID293Renesas*)d, packet);
 		}
 	}
 }
