@@ -367,9 +367,9 @@ internal partial class Module1
 		Monitor.Enter(AddCamConfigState.mutex);
 		// Busy means the state is neither idle nor at or past successful. This depends on the enum
 		// values being ordered with the running states below successful.
-		bool flag = (AddCamConfigState.state == addCamThreadState_t.STATE_INACTIVE ? false : AddCamConfigState.state < addCamThreadState_t.STATE_SUCCESS_READ);
+		bool busy = (AddCamConfigState.state == addCamThreadState_t.STATE_INACTIVE ? false : AddCamConfigState.state < addCamThreadState_t.STATE_SUCCESS_READ);
 		Monitor.Exit(AddCamConfigState.mutex);
-		if (flag)
+		if (busy)
 		{
 			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new Add-Cam config thread because one is already running");
 			return false;
@@ -409,9 +409,9 @@ internal partial class Module1
 	{
 		Monitor.Enter(BootloadState.mutex);
 		// Relies on the enum order: any state from successful onward counts as finished.
-		bool flag = ((BootloadState.state == bootloadThreadState_t.NONE || BootloadState.state >= bootloadThreadState_t.BOOTLOAD_SUCCESS) && BootloadState.state != bootloadThreadState_t.FAILED_EXCEPTION);
+		bool canStart = ((BootloadState.state == bootloadThreadState_t.NONE || BootloadState.state >= bootloadThreadState_t.BOOTLOAD_SUCCESS) && BootloadState.state != bootloadThreadState_t.FAILED_EXCEPTION);
 		Monitor.Exit(BootloadState.mutex);
-		if (flag)
+		if (canStart)
 		{
 			Monitor.Enter(BootloadState.mutex);
 			BootloadState.state = bootloadThreadState_t.STARTING;
@@ -440,9 +440,9 @@ internal partial class Module1
 	internal static bool CWGenericVehicleConfigureThreadGo()
 	{
 		Monitor.Enter(GenericVehicleConfigState.mutex);
-		bool flag = (GenericVehicleConfigState.state == genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ZERO ? false : GenericVehicleConfigState.state < genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_SUCCESS_READ);
+		bool busy = (GenericVehicleConfigState.state == genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_ZERO ? false : GenericVehicleConfigState.state < genericVehicleThreadState_t.GENERIC_VEHICLE_THREAD_DONE_SUCCESS_READ);
 		Monitor.Exit(GenericVehicleConfigState.mutex);
-		if (flag)
+		if (busy)
 		{
 			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new generic config thread because one is already running");
 			return false;
@@ -467,9 +467,9 @@ internal partial class Module1
 	internal static bool CWSWCConfigThreadGo()
 	{
 		Monitor.Enter(SWCConfigState.mutex);
-		bool flag = (SWCConfigState.state == swcThreadState_t.IDLE ? false : SWCConfigState.state < swcThreadState_t.FINISHED_SUCCESS_READ);
+		bool busy = (SWCConfigState.state == swcThreadState_t.IDLE ? false : SWCConfigState.state < swcThreadState_t.FINISHED_SUCCESS_READ);
 		Monitor.Exit(SWCConfigState.mutex);
-		if (flag)
+		if (busy)
 		{
 			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new SWC config thread because one is already running");
 			return false;
@@ -495,9 +495,9 @@ internal partial class Module1
 	internal static bool CWTrigger527ConfigureThreadGo()
 	{
 		Monitor.Enter(Trigger527ConfigState.mutex);
-		bool flag = (Trigger527ConfigState.state == addCamThreadState_t.STATE_INACTIVE ? false : Trigger527ConfigState.state < addCamThreadState_t.STATE_SUCCESS_READ);
+		bool busy = (Trigger527ConfigState.state == addCamThreadState_t.STATE_INACTIVE ? false : Trigger527ConfigState.state < addCamThreadState_t.STATE_SUCCESS_READ);
 		Monitor.Exit(Trigger527ConfigState.mutex);
-		if (flag)
+		if (busy)
 		{
 			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new Trigger 527 config thread because one is already running");
 			return false;
@@ -523,9 +523,9 @@ internal partial class Module1
 	internal static bool CWTriggerConfigureThreadGo()
 	{
 		Monitor.Enter(TriggerConfigState.mutex);
-		bool flag = (TriggerConfigState.state == triggerThreadState_t.triggerThreadState_idle ? false : TriggerConfigState.state < triggerThreadState_t.triggerThreadState_successful);
+		bool busy = (TriggerConfigState.state == triggerThreadState_t.triggerThreadState_idle ? false : TriggerConfigState.state < triggerThreadState_t.triggerThreadState_successful);
 		Monitor.Exit(TriggerConfigState.mutex);
-		if (flag)
+		if (busy)
 		{
 			Logging.Log((int)loggingLevel_t.DEBUG, "Did not start new trigger configuration thread because one is already running");
 			return false;
@@ -550,11 +550,10 @@ internal partial class Module1
 	/// </summary>
 	internal static void CWWebDownloadGo()
 	{
-		bool flag;
 		Monitor.Enter(DownloadState.mutex);
-		flag = (DownloadState.state == webDownloadThreadState_t.UNINITIALIZED || DownloadState.state == webDownloadThreadState_t.DONE || DownloadState.state == webDownloadThreadState_t.FAILED);
+		bool canStart = (DownloadState.state == webDownloadThreadState_t.UNINITIALIZED || DownloadState.state == webDownloadThreadState_t.DONE || DownloadState.state == webDownloadThreadState_t.FAILED);
 		Monitor.Exit(DownloadState.mutex);
-		if (flag)
+		if (canStart)
 		{
 			// Both file counters become -1, meaning unknown until the thread reports a total.
 			DownloadState.currentFile = -1;
