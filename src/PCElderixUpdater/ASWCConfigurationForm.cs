@@ -1993,16 +1993,14 @@ namespace PCElderixUpdater {
         private void timerUpdateStatusElements_Tick(object sender, EventArgs e)
         {
             
-            // interception stays true only for IDLE and the finished states. It decides whether
+            // enableControls stays true only for IDLE and the finished states. It decides whether
             // the user may start another operation or edit settings.
-            bool interception = true;
+            bool enableControls = true;
             
             // Copy the shared state under the lock and update the UI outside it, so the UI thread
             // never holds the lock while a popup is open.
             System.Threading.Monitor.Enter(SWCConfigState.mutex);
             swcThreadState_t currentThreadState = SWCConfigState.state;
-            // currentWrite is read here but no branch below uses it.
-            bool currentWrite = SWCConfigState.write;
             System.Threading.Monitor.Exit(SWCConfigState.mutex);
             
             switch (currentThreadState)
@@ -2013,23 +2011,23 @@ namespace PCElderixUpdater {
                 // While the worker runs, the status text keeps its last value and all controls
                 // stay disabled.
                 case swcThreadState_t.THREAD_STARTED:
-                    interception = false;
+                    enableControls = false;
                     break;
                 case swcThreadState_t.STATE_SEARCHING:
                     statusASWCConfig.Text = I18n.getString("ASWC_STATUS_SEARCHING");
-                    interception = false;
+                    enableControls = false;
                     break;
                 case swcThreadState_t.STATE_SEARCHING_FTDI:
                     statusASWCConfig.Text = I18n.getString("ASWC_STATUS_SEARCHING_FTDI");
-                    interception = false;
+                    enableControls = false;
                     break;
                 case swcThreadState_t.STATE_READING:
                     statusASWCConfig.Text = I18n.getString("ASWC_STATUS_READING");
-                    interception = false;
+                    enableControls = false;
                     break;
                 case swcThreadState_t.STATE_WRITING:
                     statusASWCConfig.Text = I18n.getString("ASWC_STATUS_WRITING");
-                    interception = false;
+                    enableControls = false;
                     break;
                 case swcThreadState_t.FINISHED_SUCCESS_READ:
                     statusASWCConfig.Text = I18n.getString("ASWC_STATUS_SUCCESS_READ");
@@ -2124,15 +2122,15 @@ namespace PCElderixUpdater {
                     break;
                 // Unknown states count as busy, so the controls stay locked.
                 default:
-                    interception = false;
+                    enableControls = false;
                     break;
             }
             // This runs on every tick, so the controls follow the worker state even when no button
             // was pressed.
-            buttonReadASWC.Enabled = interception;
-            buttonWriteASWC.Enabled = interception;
-            tabControlASWCConfig.Enabled = interception;
-            actionToolStripMenuItem.Enabled = interception;
+            buttonReadASWC.Enabled = enableControls;
+            buttonWriteASWC.Enabled = enableControls;
+            tabControlASWCConfig.Enabled = enableControls;
+            actionToolStripMenuItem.Enabled = enableControls;
         }
 		
         /// <summary>
@@ -2407,8 +2405,7 @@ namespace PCElderixUpdater {
 
         private void thisScreenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HelpWindow helpWindow = new HelpWindow(0);
-            helpWindow.ShowDialog();
+            new HelpWindow(0).ShowDialog();
         }
 
         private void speedDependentVolumeControlGroup_Enter(object sender, EventArgs e)

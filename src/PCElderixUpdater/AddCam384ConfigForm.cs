@@ -1726,7 +1726,7 @@ namespace PCElderixUpdater
                     int disp2;
                     // Three equal buttons across the final width. Example: a width of 630 gives
                     // three buttons 200 wide at X 5, 213 and 421, leaving 8-pixel gaps.
-                    disp1 = (int)((this.Width - 26) / 3) - 1;
+                    disp1 = (this.Width - 26) / 3 - 1;
                     disp2 = disp1 + 13;
                     this.buttonReadConfig.Width = disp1;
                     this.buttonReadConfig.Location = new System.Drawing.Point(5, this.buttonReadConfig.Location.Y);
@@ -1890,11 +1890,11 @@ namespace PCElderixUpdater
                 {
                     // Checked selects "Program" (index 1) and unchecked selects "Disable" (index
                     // 0). "Unprogram" can only be chosen from the combo itself.
-                    comboBoxOEMProgramMode.SelectedIndex = 1;
+                    comboBoxOEMProgramMode.SelectedIndex = (int)OEMProgrammingOption_t.Program;
                 }
                 else
                 {
-                    comboBoxOEMProgramMode.SelectedIndex = 0;
+                    comboBoxOEMProgramMode.SelectedIndex = (int)OEMProgrammingOption_t.Disable;
                 }
             }
             catch (Exception ex)
@@ -1905,8 +1905,7 @@ namespace PCElderixUpdater
 
         private void thisScreenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HelpWindow hw = new HelpWindow(2);
-            hw.ShowDialog();
+            new HelpWindow(2).ShowDialog();
         }
 
         /// <summary>
@@ -2005,7 +2004,7 @@ namespace PCElderixUpdater
                 fillFields(combo, mode.AllowedTriggerSources.Select(t => new LocalizedAddCamField(t.id, I18n.getString(t.Name))));
             }
             checkBoxOEMProgramming.Checked = false;
-            comboBoxOEMProgramMode.SelectedIndex = 0;
+            comboBoxOEMProgramMode.SelectedIndex = (int)OEMProgrammingOption_t.Disable;
             checkBoxOEMProgramming.Visible = mode.OEMProgrammingOption == OEMProgrammingOption_t.Program;
             labelOEMProgramMode.Visible = comboBoxOEMProgramMode.Visible = mode.OEMProgrammingOption == OEMProgrammingOption_t.Unprogram;
         }
@@ -2131,7 +2130,7 @@ namespace PCElderixUpdater
             selectID(comboBoxSwitched12V, c[14]);
             selectID(comboBoxVSSInput, c[15]);
             selectID(comboBoxVSSOutput, c[16]);
-            checkBoxOEMProgramming.Checked = c[17] == 1;
+            checkBoxOEMProgramming.Checked = c[17] == (int)OEMProgrammingOption_t.Program;
             comboBoxOEMProgramMode.SelectedIndex = c[17];
         }
 

@@ -24,7 +24,7 @@ namespace PCElderixUpdater
 			ElderixDBResults rows = ElderixDBResults.ExecuteSQLStatement(sql, null, false, values);
 			for (int r = 0; r < rows.getRows(); ++r)
 			{
-				RowIDString item = new RowIDString { rowid = (int)(long)rows.getResult(r, 0), @string = rows.getResult(r, 1) as string };
+				RowIDString item = new RowIDString { rowid = (int)(long)rows.getResult(r, 0), text = rows.getResult(r, 1) as string };
 				box.Items.Add(item);
 				if (item.rowid == select)
 				{

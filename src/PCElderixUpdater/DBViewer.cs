@@ -175,9 +175,9 @@ namespace PCElderixUpdater
 
         private void buttonGenericEditor_Click(object sender, EventArgs e)
         {
-            using (DBGenericEditor fwEditor = new DBGenericEditor())
+            using (DBGenericEditor genericEditor = new DBGenericEditor())
             {
-                fwEditor.ShowDialog(this);
+                genericEditor.ShowDialog(this);
             }
         }
     }

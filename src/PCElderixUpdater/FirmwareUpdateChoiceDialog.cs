@@ -29,30 +29,25 @@ namespace PCElderixUpdater
         // Static public entry point, to use from a calling block without the overhead of creating a class instance.
         public static DialogResult doPopup()
         {
-            FirmwareUpdateChoiceDialog dialog;
-            DialogResult returnValue;
-
-            dialog = new FirmwareUpdateChoiceDialog();
-            returnValue = dialog.ShowDialog();
+            FirmwareUpdateChoiceDialog dialog = new FirmwareUpdateChoiceDialog();
+            DialogResult returnValue = dialog.ShowDialog();
             dialog.Close();
             return returnValue;
         }
 
         public FirmwareUpdateChoiceDialog()
         {
-            bool contructionSucceeded;
-
-            contructionSucceeded = false;
+            bool constructionSucceeded = false;
             try
             {
                 InitializeComponent();
-                contructionSucceeded = true;
+                constructionSucceeded = true;
             }
             finally
             {
                 // If InitializeComponent throws, the half-built form is disposed before the
                 // exception leaves the constructor.
-                if (!contructionSucceeded)
+                if (!constructionSucceeded)
                 {
                     base.Dispose(true);
                 }
@@ -83,10 +78,9 @@ namespace PCElderixUpdater
 
         private void cleanUp()
         {
-            IContainer tc = components;
-            if (tc != null)
+            if (components != null)
             {
-                tc.Dispose();
+                components.Dispose();
             }
         }
 

@@ -378,8 +378,7 @@ namespace PCElderixUpdater
 
         private void hELPTHISSCREENToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            HelpWindow h = new HelpWindow(3);
-            h.ShowDialog();
+            new HelpWindow(3).ShowDialog();
         }
 
         private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -423,11 +422,6 @@ namespace PCElderixUpdater
         private void timerUpdateUIElements_Tick(object sender, EventArgs e)
         {
             bool targetEnabledState;
-            bool yearState;
-            bool makeState;
-            bool modelState;
-            bool writeState;
-            bool detectState;
 
             System.Threading.Monitor.Enter(GenericVehicleConfigState.mutex);
             genericVehicleThreadState_t state = GenericVehicleConfigState.state;
@@ -574,16 +568,11 @@ namespace PCElderixUpdater
             }
 
             comboBoxProduct.Enabled = targetEnabledState;
-            yearState = ((targetEnabledState == true) && (enableYear == true)) ? true : false;
-            comboBoxVehicleYear.Enabled = yearState;
-            makeState = ((targetEnabledState == true) && (enableMake == true)) ? true : false;
-            comboBoxVehicleMake.Enabled = makeState;
-            modelState = ((targetEnabledState == true) && (enableModel == true)) ? true : false;
-            comboBoxVehicleModel.Enabled = modelState;
-            detectState = ((targetEnabledState == true) && (allowDetect == true)) ? true : false;
-            buttonDetectProduct.Enabled = detectState;
-            writeState = ((targetEnabledState == true) && (allowWrite == true)) ? true : false;
-            buttonWriteConfig.Enabled = writeState;
+            comboBoxVehicleYear.Enabled = ((targetEnabledState == true) && (enableYear == true)) ? true : false;
+            comboBoxVehicleMake.Enabled = ((targetEnabledState == true) && (enableMake == true)) ? true : false;
+            comboBoxVehicleModel.Enabled = ((targetEnabledState == true) && (enableModel == true)) ? true : false;
+            buttonDetectProduct.Enabled = ((targetEnabledState == true) && (allowDetect == true)) ? true : false;
+            buttonWriteConfig.Enabled = ((targetEnabledState == true) && (allowWrite == true)) ? true : false;
         }
 
         private void buttonDetectProduct_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ namespace PCElderixUpdater
             ElderixDBResults products = ElderixDBResults.ExecuteSQLStatement("SELECT rowid, Name FROM GenericProducts WHERE Hidden = 0 OR ?1 ORDER BY rowid", null, false, showHidden ? "1" : "0");
             for (int r = 0; r < products.getRows(); ++r)
             {
-                comboBoxProduct.Items.Add(new RowIDString { rowid = (int)(long)products.getResult(r, 0), @string = I18n.getString((string)products.getResult(r, 1)) });
+                comboBoxProduct.Items.Add(new RowIDString { rowid = (int)(long)products.getResult(r, 0), text = I18n.getString((string)products.getResult(r, 1)) });
             }
         }
 
@@ -108,7 +108,7 @@ namespace PCElderixUpdater
             ElderixDBResults models = vehicles("rowid, Model", (string)comboBoxVehicleYear.SelectedItem, (string)comboBoxVehicleMake.SelectedItem);
             for (int r = 0; r < models.getRows(); ++r)
             {
-                comboBoxVehicleModel.Items.Add(new RowIDString { rowid = (int)(long)models.getResult(r, 0), @string = (string)models.getResult(r, 1) });
+                comboBoxVehicleModel.Items.Add(new RowIDString { rowid = (int)(long)models.getResult(r, 0), text = (string)models.getResult(r, 1) });
             }
         }
 

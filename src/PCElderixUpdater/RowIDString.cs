@@ -7,13 +7,13 @@
 	internal class RowIDString
 	{
 			public int rowid;
-			public string @string;
+			public string text;
 			/// <summary>
 			/// List and combo controls show this text, while rowid stays hidden.
 			/// </summary>
 			public override string ToString()
 			{
-				return @string;
+				return text;
 			}
 		}
 	}

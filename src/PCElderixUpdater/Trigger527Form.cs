@@ -681,8 +681,8 @@ namespace PCElderixUpdater
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Trigger527Form";
             this.Text = "AXOG Configuration";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Trigger527ConfigurationForm_FormClosing);
-            this.Load += new System.EventHandler(this.Trigger527ConfigurationForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Trigger527Form_FormClosing);
+            this.Load += new System.EventHandler(this.Trigger527Form_Load);
             ((System.ComponentModel.ISupportInitialize)(this.numericAcc1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericParkBrake1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericHighBeam1)).EndInit();
@@ -701,7 +701,7 @@ namespace PCElderixUpdater
         /// This form was opened from otherform, and that form is shown again on every close,
         /// including through the Main Menu button.
         /// </summary>
-        private void Trigger527ConfigurationForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void Trigger527Form_FormClosing(object sender, FormClosingEventArgs e)
         {
             otherform.Show();
         }
@@ -814,9 +814,9 @@ namespace PCElderixUpdater
         /// Delayed Off) and hides them for the latched and Off modes. A code with no case leaves
         /// visibility as it was.
         /// </summary>
-        private void AccControlBox_Update(int num)
+        private void AccControlBox_Update(int index)
         {
-            switch ( AdjustOptionId(_OPTION_TYPE.TYPE_ACC, num) )
+            switch ( AdjustOptionId(_OPTION_TYPE.TYPE_ACC, index) )
             {
                 case 1: // Timed
                     numericAcc1.Visible = true;
@@ -839,18 +839,18 @@ namespace PCElderixUpdater
 
             // Setting SelectedIndex to its current value raises no SelectedIndexChanged event, so
             // this does not call AccType_Changed again when reached from that handler.
-            comboBoxAccType.SelectedIndex = num;
+            comboBoxAccType.SelectedIndex = index;
         }
 
         /// <summary>
         /// Reverse time is limited to 120 instead of the 1000 used by the other outputs. The limit
         /// is set again on every mode change, so it does not rely only on the designer value.
         /// </summary>
-        private void RevControlBox_Update(int num)
+        private void RevControlBox_Update(int index)
         {
             numericReverse1.Maximum = 120;
 
-            switch (AdjustOptionId(_OPTION_TYPE.TYPE_REVERSE, num))
+            switch (AdjustOptionId(_OPTION_TYPE.TYPE_REVERSE, index))
             {
                 case 1: // Timed
                     numericReverse1.Visible = true;
@@ -877,9 +877,9 @@ namespace PCElderixUpdater
 
 
 
-        private void ParkBrakeControlBox_Update(int num)
+        private void ParkBrakeControlBox_Update(int index)
         {
-            switch (AdjustOptionId(_OPTION_TYPE.TYPE_PARK_BRAKE, num))
+            switch (AdjustOptionId(_OPTION_TYPE.TYPE_PARK_BRAKE, index))
             {
                 case 1: // Timed
                     numericParkBrake1.Visible = true;
@@ -905,9 +905,9 @@ namespace PCElderixUpdater
         /// Double Pulse (code 8) exists only for high beam and takes no time value, so it hides the
         /// time box.
         /// </summary>
-        private void HighBeamControlBox_Update(int num)
+        private void HighBeamControlBox_Update(int index)
         {
-            switch (AdjustOptionId(_OPTION_TYPE.TYPE_HIGH_BEAM, num))
+            switch (AdjustOptionId(_OPTION_TYPE.TYPE_HIGH_BEAM, index))
             {
                 case 1: // Timed
                     numericHighBeam1.Visible = true;
@@ -934,9 +934,9 @@ namespace PCElderixUpdater
         /// Unlike the other outputs, this switch also treats code 0 as Timed. Code 0 comes from
         /// SelectedIndex -1, which happens when the list has no selection.
         /// </summary>
-        private void LeftSigControlBox_Update(int num)
+        private void LeftSigControlBox_Update(int index)
         {
-            switch (AdjustOptionId(_OPTION_TYPE.TYPE_LEFT_SIGNAL, num))
+            switch (AdjustOptionId(_OPTION_TYPE.TYPE_LEFT_SIGNAL, index))
             {
                 case 0:
                 case 1: // Timed
@@ -959,10 +959,10 @@ namespace PCElderixUpdater
             }
         }
 
-        private void RightSigControlBox_Update(int num)
+        private void RightSigControlBox_Update(int index)
         {
 
-            switch (AdjustOptionId(_OPTION_TYPE.TYPE_RIGHT_SIGNAL, num))
+            switch (AdjustOptionId(_OPTION_TYPE.TYPE_RIGHT_SIGNAL, index))
             {
                 case 1: // Timed
                     numericRightSig1.Visible = true;
@@ -984,10 +984,10 @@ namespace PCElderixUpdater
             }
         }
 
-        private void IllumControlBox_Update(int num)
+        private void IllumControlBox_Update(int index)
         {
 
-            switch (AdjustOptionId(_OPTION_TYPE.TYPE_ILLUM, num))
+            switch (AdjustOptionId(_OPTION_TYPE.TYPE_ILLUM, index))
             {
                 case 1: // Timed
                     numericIllum1.Visible = true;
@@ -1014,14 +1014,12 @@ namespace PCElderixUpdater
 
         private void AccType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxAccType.SelectedIndex;
-            AccControlBox_Update(n);
+            AccControlBox_Update(comboBoxAccType.SelectedIndex);
         }
 
         private void RevType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxRevType.SelectedIndex;
-            RevControlBox_Update(n);
+            RevControlBox_Update(comboBoxRevType.SelectedIndex);
         }
 
 
@@ -1029,32 +1027,27 @@ namespace PCElderixUpdater
 
         private void ParkBrakeType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxParkType.SelectedIndex;
-            ParkBrakeControlBox_Update(n);
+            ParkBrakeControlBox_Update(comboBoxParkType.SelectedIndex);
         }
 
         private void HighBeamType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxHighBeamType.SelectedIndex;
-            HighBeamControlBox_Update(n);
+            HighBeamControlBox_Update(comboBoxHighBeamType.SelectedIndex);
         }
 
         private void LeftSignalType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxLeftType.SelectedIndex;
-            LeftSigControlBox_Update(n);
+            LeftSigControlBox_Update(comboBoxLeftType.SelectedIndex);
         }
 
         private void RightSignalType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxRightType.SelectedIndex;
-            RightSigControlBox_Update(n);
+            RightSigControlBox_Update(comboBoxRightType.SelectedIndex);
         }
 
         private void IllumType_Changed(object sender, EventArgs e)
         {
-            int n = comboBoxIlluType.SelectedIndex;
-            IllumControlBox_Update(n);
+            IllumControlBox_Update(comboBoxIlluType.SelectedIndex);
         }
 
 
@@ -1106,7 +1099,7 @@ namespace PCElderixUpdater
                 case addCamThreadState_t.STATE_SUCCESS_READ:
                     statusLabelTriggerConfig.Text = I18n.getString("AXOG_STATUS_SUCCESS_READING");
                     // The read result is applied once per click. pendingReadResult stops later
-                    // ticks that still see CAM_SUCCESS_READ from overwriting the user's edits.
+                    // ticks that still see STATE_SUCCESS_READ from overwriting the user's edits.
                     if (pendingReadResult)
                     {
                         updateWithReadResult();
@@ -1284,7 +1277,7 @@ namespace PCElderixUpdater
 
 
 
-        private void Trigger527ConfigurationForm_Load(object sender, EventArgs e)
+        private void Trigger527Form_Load(object sender, EventArgs e)
         {
             doLocalization();
             fillVehicleList(comboBoxVehicleYear, "SELECT DISTINCT Year FROM Vehicles527 ORDER BY Year DESC");
